@@ -1,0 +1,31 @@
+using DG.Tweening;
+using Protobuf;
+using UnityEngine;
+using UnityEngine.UI;
+using view;
+/// <summary>
+/// Its only action opens the function shop on the SHUSI tab, then shows the buy view.
+/// </summary>
+public class BuyLingwuPanel : PanelBase
+{
+    private GameObject btnSure;
+    public override void OnStart()
+    {
+        btnSure = CommonGameObject.GetChild(this.rootObj, "content/item2/btnSure");
+        AddButtonClick(btnSure, OnSureButtonClick);
+        AddBackButtonClick();
+    }
+
+    public override void OnShow()
+    {
+
+    }
+
+    void OnSureButtonClick(GameObject go)
+    {
+        // The shop view is opened before the buy view, so the buy view is shown second.
+        Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIFuncShop, true, FuncShopType.SHUSI);
+        Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIBuyLingwuView);
+
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine.UI;
+using DG.Tweening;
+using UnityEngine;
+using Spine.Unity;
+using Spine;
+using Client;
+using view;
+using UnityEngine.SceneManagement;
+using Client.AssetStream;
+
+/// <summary>
+/// Loading screen with no setup or show behaviour of its own.
+/// </summary>
+public class LoadingPanel : PanelBase
+{
+    public override void OnStart()
+    {
+    }
+
+    public override void OnShow()
+    {
+
+    }
+
+}
