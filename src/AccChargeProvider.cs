@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Fight;
 using LitJson;
 using UnityEngine;
 

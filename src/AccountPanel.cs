@@ -1,4 +1,3 @@
-using Assets.Scripts.LitJson;
 using LitJson;
 using Protobuf;
 using System;

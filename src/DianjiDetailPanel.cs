@@ -1,5 +1,4 @@
 using System;
-using PCustomDataType;
 using UnityEngine;
 using UnityEngine.UI;
 using view;

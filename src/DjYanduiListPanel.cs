@@ -1,5 +1,5 @@
-using PCustomDataType;
 using UnityEngine;
+using view;
 using UnityEngine.UI;
 
 /// <summary>

@@ -97,11 +97,11 @@ public class FriendPanel : PanelBase
         nameText.text = friend.Name;
         lvText.text = friend.Level + "";
 
-        GameObject btnSend = GameObjectUtil.GetChild(obj, "btnSend");
-        GameObject btnGain = GameObjectUtil.GetChild(obj, "btnGain");
-        GameObject btnQiechuo = GameObjectUtil.GetChild(obj, "btnQiechuo");
-        GameObject btnDelete = GameObjectUtil.GetChild(obj, "btnDelete");
-        GameObject btnMail = GameObjectUtil.GetChild(obj, "btnMail");
+        GameObject btnSend = CommonGameObject.GetChild(obj, "btnSend");
+        GameObject btnGain = CommonGameObject.GetChild(obj, "btnGain");
+        GameObject btnQiechuo = CommonGameObject.GetChild(obj, "btnQiechuo");
+        GameObject btnDelete = CommonGameObject.GetChild(obj, "btnDelete");
+        GameObject btnMail = CommonGameObject.GetChild(obj, "btnMail");
 
         AddButtonClick<long>(btnQiechuo, OnFriendQiechuoClick, friend.Id);
         AddButtonClick<PBFriendItem>(btnDelete, OnFriendDeleteClick, friend);
@@ -112,13 +112,13 @@ public class FriendPanel : PanelBase
         if (Singleton<ShejiaoManager>.Instance.checkIsSend(friend.Id))
         {
             btnSend.GetComponent<UnityEngine.UI.Button>().interactable = false;
-            GameObjectUtil.GetChildComponent<UnityEngine.UI.Text>(btnSend, "Text").text = "已送爱心";
-            GameObjectUtil.GetChildComponent<UnityEngine.UI.Text>(btnSend, "Text").color = Color.red;
+            CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(btnSend, "Text").text = "已送爱心";
+            CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(btnSend, "Text").color = Color.red;
         }
         else
         {
-            GameObjectUtil.GetChildComponent<UnityEngine.UI.Text>(btnSend, "Text").text = "赠送爱心";
-            GameObjectUtil.GetChildComponent<UnityEngine.UI.Text>(btnSend, "Text").color = Color.green;
+            CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(btnSend, "Text").text = "赠送爱心";
+            CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(btnSend, "Text").color = Color.green;
             AddButtonClick<long>(btnSend, OnFriendSendHeartClick, friend.Id);
         }
 
@@ -129,22 +129,22 @@ public class FriendPanel : PanelBase
             if (Singleton<ShejiaoManager>.Instance.checkIsGain(friend.Id))
             {
                 btnGain.GetComponent<UnityEngine.UI.Button>().interactable = false;
-                GameObjectUtil.GetChildComponent<UnityEngine.UI.Text>(btnGain, "Text").text = "已领爱心";
-                GameObjectUtil.GetChildComponent<UnityEngine.UI.Text>(btnGain, "Text").color = Color.red;
+                CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(btnGain, "Text").text = "已领爱心";
+                CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(btnGain, "Text").color = Color.red;
             }
             else
             {
                 btnGain.GetComponent<UnityEngine.UI.Button>().interactable = true;
-                GameObjectUtil.GetChildComponent<UnityEngine.UI.Text>(btnGain, "Text").text = "领取爱心";
-                GameObjectUtil.GetChildComponent<UnityEngine.UI.Text>(btnGain, "Text").color = Color.green;
+                CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(btnGain, "Text").text = "领取爱心";
+                CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(btnGain, "Text").color = Color.green;
                 AddButtonClick<long>(btnGain.GetComponent<UnityEngine.UI.Button>(), OnFriendGainHeartClick, friend.Id );
             }
         }
         else
         {
             btnGain.GetComponent<UnityEngine.UI.Button>().interactable = false;
-            GameObjectUtil.GetChildComponent<UnityEngine.UI.Text>(btnGain, "Text").text = "领取爱心";
-            GameObjectUtil.GetChildComponent<UnityEngine.UI.Text>(btnGain, "Text").color = Color.red;
+            CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(btnGain, "Text").text = "领取爱心";
+            CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(btnGain, "Text").color = Color.red;
         }
 
         if (friend.Online)
@@ -174,8 +174,8 @@ public class FriendPanel : PanelBase
         nameText.text = friend.Name;
         lvText.text = friend.Level + "";
 
-        GameObject btn1 = GameObjectUtil.GetChild(obj, "btnAgree");
-        GameObject btn2 = GameObjectUtil.GetChild(obj, "btnRefuse");
+        GameObject btn1 = CommonGameObject.GetChild(obj, "btnAgree");
+        GameObject btn2 = CommonGameObject.GetChild(obj, "btnRefuse");
 
         AddButtonClick<long>(btn1, OnAgreeAddFriendClick, friend.Id);
         AddButtonClick<long>(btn2, OnRefuseAddFriendClick, friend.Id);
@@ -189,7 +189,7 @@ public class FriendPanel : PanelBase
         nameText.text = friend.Name;
         lvText.text =  "Lv."+friend.Level;
 
-        GameObject btnApply = GameObjectUtil.GetChild(obj, "btnApply");
+        GameObject btnApply = CommonGameObject.GetChild(obj, "btnApply");
 
         AddButtonClick<long>(btnApply, OnFriendApplyClick, friend.PlayerId);
     }
@@ -220,11 +220,11 @@ public class FriendPanel : PanelBase
     private void OnFriendRecommend(ClientEvent e)
     {
         destoryAllPerfabItems("recommend");
-        GameObject btnApply = GameObjectUtil.GetChild(objs[1], "btnApply");
+        GameObject btnApply = CommonGameObject.GetChild(objs[1], "btnApply");
         AddButtonClick(btnApply, OnFriendApplyIdClick);
 
-        GameObject content = GameObjectUtil.GetChild(objs[1], "list/Viewport/Content");
-        GameObject item = GameObjectUtil.GetChild(content, "item");
+        GameObject content = CommonGameObject.GetChild(objs[1], "list/Viewport/Content");
+        GameObject item = CommonGameObject.GetChild(content, "item");
         // Parameter 0 of this event must be the PBRecommendFriendList from the server.
         var recommendList = e.GetParameter<PBRecommendFriendList>(0);
         for (int i = 0; i < recommendList.List.Count; i++)
@@ -268,12 +268,12 @@ public class FriendPanel : PanelBase
         //清空列表展示
         destoryAllPerfabItems("applys");
 
-        GameObject btnDeleteAll = GameObjectUtil.GetChild(objs[2], "btnDeleteAll");
+        GameObject btnDeleteAll = CommonGameObject.GetChild(objs[2], "btnDeleteAll");
         AddButtonClick(btnDeleteAll.GetComponent<UnityEngine.UI.Button>(), OnBtnDeleteAllClick);
-        var count = GameObjectUtil.GetChildComponent<UnityEngine.UI.Text>(objs[2], "Text");
+        var count = CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(objs[2], "Text");
         //列表
-        GameObject content = GameObjectUtil.GetChild(objs[2], "list/Viewport/Content");
-        GameObject item = GameObjectUtil.GetChild(content, "item");
+        GameObject content = CommonGameObject.GetChild(objs[2], "list/Viewport/Content");
+        GameObject item = CommonGameObject.GetChild(content, "item");
         var applyList = Singleton<ShejiaoManager>.Instance.GetApplyList();
 
         count.text = string.Format("收到请求：<color=#00FF00>{0}</color>", applyList.Count);
@@ -400,7 +400,7 @@ public class FriendPanel : PanelBase
 
     private void OnFriendApplyIdClick(GameObject go)
     {
-        UnityEngine.UI.InputField inputField = GameObjectUtil.GetChildComponent<UnityEngine.UI.InputField>(objs[1],"InputField");
+        UnityEngine.UI.InputField inputField = CommonGameObject.GetChildComponent<UnityEngine.UI.InputField>(objs[1],"InputField");
 
         // Only an empty field is caught here; long.Parse throws on text that is not a number.
         if(inputField.text.Equals(""))
@@ -432,7 +432,7 @@ public class FriendPanel : PanelBase
         Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.FriendApply, pb);
 
         // The button is disabled right away so the same player is not asked twice from this list.
-        GameObjectUtil.GetChildComponent<UnityEngine.UI.Text>(go, "Text").text = "已申请";
+        CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(go, "Text").text = "已申请";
         go.GetComponent<UnityEngine.UI.Button>().interactable = false;
         GameUtil.ShowUIMessage("申请成功");
     }

@@ -129,8 +129,8 @@ public class GuildMainPanel : PanelBase
         btnCreate = CommonGameObject.GetChild(objs[5], "btnCreate");
          
         
-        millContent = GameObjectUtil.GetChild(objs[1], "item2/orders/Viewport/Content");
-        millPrefab = GameObjectUtil.GetChild(millContent, "item");
+        millContent = CommonGameObject.GetChild(objs[1], "item2/orders/Viewport/Content");
+        millPrefab = CommonGameObject.GetChild(millContent, "item");
 
         AddButtonClick(btnShop, OnShopClick);
         AddButtonClick(btnRecord, OnRecordClick);
@@ -276,8 +276,8 @@ public class GuildMainPanel : PanelBase
             guildNameText.text = Singleton<GuildManager>.Instance.GetGuildInfo().Name;
             // Only the chairman and vice chairman ask for the join-request list. It is what tab
             // index 4 shows.
-            if (Singleton<GuildManager>.Instance.GetMyGuildJob() == (int)GuildJob.VICE_CHAIRMAN ||
-                Singleton<GuildManager>.Instance.GetMyGuildJob() == (int)GuildJob.CHAIRMAN)
+            if (Singleton<GuildManager>.Instance.GetMyGuildJob() == (int)GuildJob.Duozhu ||
+                Singleton<GuildManager>.Instance.GetMyGuildJob() == (int)GuildJob.Bangzhu)
             {
                 Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildApplyList, PBUtil.Int(1));
             }
@@ -327,8 +327,8 @@ public class GuildMainPanel : PanelBase
     private void UpdateTab1Info()
     {
         //帮会简介
-        if (Singleton<GuildManager>.Instance.GetMyGuildJob() == (int)GuildJob.VICE_CHAIRMAN ||
-                     Singleton<GuildManager>.Instance.GetMyGuildJob() == (int)GuildJob.CHAIRMAN)
+        if (Singleton<GuildManager>.Instance.GetMyGuildJob() == (int)GuildJob.Duozhu ||
+                     Singleton<GuildManager>.Instance.GetMyGuildJob() == (int)GuildJob.Bangzhu)
         {
             // The apply tab is shown here and not in OnUpdateGuildMainPanel, so it only appears
             // once tab 0 has been drawn for an officer.
@@ -420,8 +420,8 @@ public class GuildMainPanel : PanelBase
         int level = Singleton<GuildManager>.Instance.TempMillInfo.Level;
         int exp = Singleton<GuildManager>.Instance.TempMillInfo.Coin;
         //左边是当前等级
-        GameObject comp = GameObjectUtil.GetChild(objs[1],"item2/current");
-        GameObject target = GameObjectUtil.GetChild(objs[1],"item2/target");
+        GameObject comp = CommonGameObject.GetChild(objs[1],"item2/current");
+        GameObject target = CommonGameObject.GetChild(objs[1],"item2/target");
        
           UpdateGuildMillLevelAdd(comp,level);
           // The right-hand side previews the next level. At level 9 it asks for level 10, which

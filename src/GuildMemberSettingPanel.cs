@@ -49,12 +49,12 @@ public class GuildMemberSettingPanel : PanelBase
         // Only a leader keeps every button enabled. A deputy viewing a leader or deputy gets
         // nothing; a deputy viewing anyone else can only expel. Every other rank gets nothing.
         // Buttons are only ever disabled here, never re-enabled.
-        if (Singleton<GuildManager>.Instance.GetMyGuildJob() != (int)GuildJob.Leader)
+        if (Singleton<GuildManager>.Instance.GetMyGuildJob() != (int)GuildJob.Bangzhu)
         {
 
             if (Singleton<GuildManager>.Instance.GetMyGuildJob() == (int)GuildJob.Duozhu)
             {
-                if (member.Job == (int)GuildJob.Leader || member.Job == (int)GuildJob.Duozhu)
+                if (member.Job == (int)GuildJob.Bangzhu || member.Job == (int)GuildJob.Duozhu)
                 {
 
                     btnGuildLeader.interactable = false;
@@ -94,7 +94,7 @@ public class GuildMemberSettingPanel : PanelBase
             {
                 // The pair carries the target job first and the player id second; the same request
                 // code serves all three rank changes.
-                Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildModityJob, PBUtil.PairIntLong((int)GuildJob.Leader, member.PlayerId));
+                Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildModityJob, PBUtil.PairIntLong((int)GuildJob.Bangzhu, member.PlayerId));
                 Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIGuildMemberSetting, false, null, null);
             }
         };

@@ -163,7 +163,7 @@ public class HotTipManager
 	public static void GetTaskDailyTips(object[] info)
     {
 		int num = 0;
-		var dailys = Singleton<PlayerManager>.Instance.GetMissionListByType(MissionType.Daily);
+		var dailys = Singleton<PlayerManager>.Instance.GetMissionListByType((int)MissionType.DAILY);
 		for (int i = 0; i < dailys.Count; i++)
         {
 			// Status 2 counts as a finished mission; only unfinished missions whose progress has
@@ -200,7 +200,7 @@ public class HotTipManager
 	}
 	public static void GetTaskAllTips(object[] info)
 	{
-		var dailys = Singleton<PlayerManager>.Instance.GetMissionListByType(MissionType.Weekly);
+		var dailys = Singleton<PlayerManager>.Instance.GetMissionListByType((int)MissionType.CHENGJIU);
 		for (int i = 0; i < dailys.Count; i++)
 		{
 			if (dailys[i].Status != 2)
@@ -995,8 +995,8 @@ public class HotTipManager
 	}
 	public static void GetEquipsTips(object[] info)
 	{
-		// Slots run from 0 up to but not including the NONE value of EquipPos.
-		for (int i = 0; i < (int)EquipPos.NONE; i++)
+		// Slots run from 0 up to but not including the last EquipPos value.
+		for (int i = 0; i < (int)EquipPos.JIEZHI; i++)
 		{
 			object[] arg = new object[] { false, new object[] { i } };
 			GetWearEquipTipsByPos(arg);

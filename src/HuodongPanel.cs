@@ -490,7 +490,7 @@ public class HuodongPanel : PanelBase
             }
         }
 
-        GameObject headBar = GameObjectUtil.GetChild(go, "zhizhen");
+        GameObject headBar = CommonGameObject.GetChild(go, "zhizhen");
         // Only Key 1 plays the wheel animation, aimed at the first result's slot, and delays the
         // reward popup until the spin ends. Any other key shows the rewards at once.
         if (pBIntTriple.Key == 1)

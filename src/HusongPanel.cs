@@ -1,4 +1,3 @@
-using Panel;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -260,7 +260,7 @@ public class IL_NetManager : Singleton<IL_NetManager>
     /// </summary>
     /// <param name="id"></param>
     /// <param name="message"></param>
-    public void SendMessage2Server(int id, IMessage message)
+    public void SendMessage2Server(int id, IMessage message = null)
     {
         CommonDebugLog.Log(" send message to server id = " + id);
         // Frame layout: a 16-bit length, a 16-bit id, then the protobuf body. The length counts

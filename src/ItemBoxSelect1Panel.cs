@@ -1,4 +1,3 @@
-using Panel;
 using Protobuf;
 using System;
 using System.Collections.Generic;

@@ -86,7 +86,7 @@ public class ItemDetailPanel : PanelBase
                         if (sure)
                         {
                             IL_UIManager.Instance.ShowView(GameSetting.NameUIItemDetail, false);
-                            Singleton<IL_NetManager>.Instance.SendMessage2Server(Protobuf.RequestCode.QizhenResolve, PBUtil.Pair(conf.id, currentCount));
+                            Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.QizhenResolve, PBUtil.Pair(conf.id, currentCount));
                         }
                     };
                     // Fragment yield is 4 to the power of quality minus 1, for example quality 3
@@ -139,7 +139,7 @@ public class ItemDetailPanel : PanelBase
             priceText.text = "不可出售";
         }
 
-        if (conf.use_func != ItemUseFunc.NONE)
+        if (conf.use_func != ItemUseFunc.UNKNOW)
         {
             AddFuncButton("使用", OnUseButtonClick, "useBtn");
         }
@@ -185,7 +185,7 @@ public class ItemDetailPanel : PanelBase
         }
     }
     void Ensure2ResolveBook(int count) {
-        Singleton<IL_NetManager>.Instance.SendMessage2Server(Protobuf.RequestCode.BookResolve, (PBUtil.Pair(data.Item1, count)));
+        Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.BookResolve, (PBUtil.Pair(data.Item1, count)));
         IL_UIManager.Instance.ShowView(GameSetting.NameUIItemDetail, false);
     }
     void OnFragComposeClick(GameObject go)
@@ -207,13 +207,13 @@ public class ItemDetailPanel : PanelBase
         // without asking.
         if (data.Item2 / conf.need_count < 2)
         {
-            Singleton<IL_NetManager>.Instance.SendMessage2Server(Protobuf.RequestCode.FragCompose, PBUtil.Pair(conf.id, 1));
+            Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.FragCompose, PBUtil.Pair(conf.id, 1));
             return;
         }
 
         Action<int> selectAction = result =>
         {
-            Singleton<IL_NetManager>.Instance.SendMessage2Server(Protobuf.RequestCode.FragCompose, PBUtil.Pair(conf.id, result));
+            Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.FragCompose, PBUtil.Pair(conf.id, result));
             IL_UIManager.Instance.ShowView(GameSetting.NameUIItemDetail, false);
         };
 
@@ -228,7 +228,7 @@ public class ItemDetailPanel : PanelBase
             ItemCfg itemConf = Singleton<ItemProvider>.Instance.GetConfById(data.Item1);
             Action<int> chooseSelectAction = f =>
             {
-                Singleton<IL_NetManager>.Instance.SendMessage2Server(Protobuf.RequestCode.ItemUse, PBUtil.Triple(data.Item1, e, f));
+                Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.ItemUse, PBUtil.Triple(data.Item1, e, f));
                 IL_UIManager.Instance.ShowView(GameSetting.NameUIItemDetail, false);
             };
             // Choose-drop items open a second picker for which drop to take; its index goes as the
@@ -246,7 +246,7 @@ public class ItemDetailPanel : PanelBase
             }
             else
             {
-                Singleton<IL_NetManager>.Instance.SendMessage2Server(Protobuf.RequestCode.ItemUse, PBUtil.Triple(data.Item1, e, 0));
+                Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.ItemUse, PBUtil.Triple(data.Item1, e, 0));
                 IL_UIManager.Instance.ShowView(GameSetting.NameUIItemDetail, false);
             }
         };
@@ -269,7 +269,7 @@ public class ItemDetailPanel : PanelBase
     {
         Action<int> selectAction = result =>
         {
-            Singleton<IL_NetManager>.Instance.SendMessage2Server(Protobuf.RequestCode.ItemSell, PBUtil.Pair(data.Item1, result));
+            Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.ItemSell, PBUtil.Pair(data.Item1, result));
             IL_UIManager.Instance.ShowView(GameSetting.NameUIItemDetail, false);
         };
         IL_UIManager.Instance.ShowView(GameSetting.NameUIItemNumSelect, true, new object[] { "sell", data.Item1, selectAction });

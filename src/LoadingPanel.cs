@@ -3,10 +3,8 @@ using DG.Tweening;
 using UnityEngine;
 using Spine.Unity;
 using Spine;
-using Client;
 using view;
 using UnityEngine.SceneManagement;
-using Client.AssetStream;
 
 /// <summary>
 /// Loading screen with no setup or show behaviour of its own.

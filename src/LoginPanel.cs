@@ -1,4 +1,3 @@
-using Game;
 using LitJson;
 using Protobuf;
 using System;

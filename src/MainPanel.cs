@@ -1,4 +1,3 @@
-using GameDataModel;
 using UnityEngine;
 using UnityEngine.UI;
 using view;
@@ -258,44 +257,43 @@ public class MainPanel : PanelBase
         // default.
         ClientEvent FubenTips = Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GECheckGameFunLockState);
         FubenTips.AddParameter(btnDailyDungeon);
-        FubenTips.AddParameter((int)FunctionType.DailyDungeon);
+        FubenTips.AddParameter(FunId.BRANCH_DUNGEON);
         FubenTips.AddParameter(false);
         FubenTips.AddParameter(new object[] { 0.6f, 0.6f });
 
         ClientEvent ShimenTips = Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GECheckGameFunLockState);
-        // The escort button is checked against the Shimen function type, not an escort type.
         ShimenTips.AddParameter(btnHusong);
-        ShimenTips.AddParameter((int)FunctionType.Shimen);
+        ShimenTips.AddParameter(FunId.HUSONG);
         ShimenTips.AddParameter(false);
         ShimenTips.AddParameter(new object[] { 0.6f, 0.6f });
 
         ClientEvent ArenaTips = Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GECheckGameFunLockState);
         ArenaTips.AddParameter(btnArena);
-        ArenaTips.AddParameter((int)FunctionType.ARENA);
+        ArenaTips.AddParameter(FunId.ARENA);
         ArenaTips.AddParameter(false);
         ArenaTips.AddParameter(new object[] { 0.6f, 0.6f });
 
         ClientEvent TowerTips = Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GECheckGameFunLockState);
         TowerTips.AddParameter(btnTower);
-        TowerTips.AddParameter((int)FunctionType.TOWER);
+        TowerTips.AddParameter(FunId.TOWER);
         TowerTips.AddParameter(false);
         TowerTips.AddParameter(new object[] { 0.6f, 0.6f });
 
         ClientEvent BossTips = Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GECheckGameFunLockState);
         BossTips.AddParameter(btnBoss);
-        BossTips.AddParameter((int)FunctionType.BOSS);
+        BossTips.AddParameter(FunId.WORLD_BOSS);
         BossTips.AddParameter(false);
         BossTips.AddParameter(new object[] { 0.6f, 0.6f });
 
         ClientEvent WgTips = Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GECheckGameFunLockState);
         WgTips.AddParameter(btnWgDungeon);
-        WgTips.AddParameter((int)FunctionType.WuGongDungeon);
+        WgTips.AddParameter(FunId.WUGONG_DUNGEON);
         WgTips.AddParameter(false);
         WgTips.AddParameter(new object[] { 0.6f, 0.6f });
 
         ClientEvent GuildTips = Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GECheckGameFunLockState);
         GuildTips.AddParameter(btnGuild);
-        GuildTips.AddParameter((int)FunctionType.GuildAct);
+        GuildTips.AddParameter(FunId.GUILD);
         GuildTips.AddParameter(false);
         GuildTips.AddParameter(new object[] { 0.6f, 0.6f });
 

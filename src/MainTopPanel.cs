@@ -1,4 +1,3 @@
-using GameDataModel;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using view;
-using MiniJSON;
 using UnityEngine.UI;
 using Protobuf;
 using System;

@@ -323,8 +323,8 @@ public class MissionPanel : PanelBase
             GameUtil.SetButtonText(btnFunc, "未达成");
             btnFunc.GetComponent<Button>().interactable = false;
         }
-        GameObject contentGo = GameObjectUtil.GetChild(obj, "rewards");
-        GameObject reward = GameObjectUtil.GetChild(contentGo, "item");
+        GameObject contentGo = CommonGameObject.GetChild(obj, "rewards");
+        GameObject reward = CommonGameObject.GetChild(contentGo, "item");
         for (int i = 0; i < missionCfg.reward.Count; ++i)
         {
             GameObject rewardGo = getListItemPerfab("reward", reward);

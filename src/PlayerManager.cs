@@ -713,7 +713,7 @@ public class PlayerManager : Singleton<PlayerManager>
     public void OnQizhenEquip(PBPairGainLose pb)
     {
         OnGainLose(pb.GainLose);
-        if (pb.Key == (int)QizhenType.mai)
+        if (pb.Key == 0)
         {
             // The mai config id is one above Value, so Value 0 reads config 1. Every listed slot
             // that exists is reset to 0, which is activated and unequipped.

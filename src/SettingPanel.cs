@@ -59,8 +59,8 @@ public class SettingPanel : PanelBase
 
     private void UpdateTextInfo()
     {
-        Text voiceText = GameObjectUtil.GetChildComponent<Text>(btnVoice, "Text");
-        Text soundText = GameObjectUtil.GetChildComponent<Text>(btnSound, "Text");
+        Text voiceText = CommonGameObject.GetChildComponent<Text>(btnVoice, "Text");
+        Text soundText = CommonGameObject.GetChildComponent<Text>(btnSound, "Text");
         if (PlayerPrefs.GetInt("voice") == 0)
         {
             voiceText.text = "背景音乐：开";

@@ -31,7 +31,7 @@ public class SignPanel : PanelBase
       if (pbSignMission.Status == 2) return;
 
       // The panel is not updated here. It changes only when GESignMissionComplete arrives.
-      Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.MissionGain, pbSignMission.Id.Int());
+      Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.MissionGain, PBUtil.Int(pbSignMission.Id));
    }
 
    public override void OnShow()

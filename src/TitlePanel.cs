@@ -352,7 +352,7 @@ public class TitlePanel : PanelBase
 
    private void OnTitleEquipClick(GameObject go, int id)
    {
-      Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.EquipTitle, id.Int());
+      Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.EquipTitle, PBUtil.Int(id));
    }
 
 

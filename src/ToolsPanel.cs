@@ -7,7 +7,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using view;
-using game.main;
 
 public class ToolsPanel : PanelBase
 {

@@ -14,10 +14,10 @@ public class TowerLeaderPanel : PanelBase
     public override void OnStart()
     {
         ownerText = CommonGameObject.GetChildComponent<Text>(rootObj,"content/owner");
-        rewardText = GameObjectUtil.GetChildComponent<Text>(rootObj, "content/reward");
+        rewardText = CommonGameObject.GetChildComponent<Text>(rootObj, "content/reward");
         
-        content = GameObjectUtil.GetChild(rootObj, "content/list/Viewport/Content");
-        prefab = GameObjectUtil.GetChild(content, "item");
+        content = CommonGameObject.GetChild(rootObj, "content/list/Viewport/Content");
+        prefab = CommonGameObject.GetChild(content, "item");
         AddBackButtonClick();
     }
 

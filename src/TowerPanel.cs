@@ -15,7 +15,7 @@ public class TowerPanel : PanelBase
     {
         maxLayerText = CommonGameObject.GetChildComponent<Text>(rootObj, "tower/history");
         info = CommonGameObject.GetChild(rootObj, "tower/list/info");
-        rewardText = GameObjectUtil.GetChildComponent<Text>(info, "reward");
+        rewardText = CommonGameObject.GetChildComponent<Text>(info, "reward");
         // Child names are one-based ("item1" to "item5"), while the click index stays zero-based
         // so it matches the list from GetShowConfsByLevel.
         for (var i = 0; i < items.Length; i++)
@@ -28,7 +28,7 @@ public class TowerPanel : PanelBase
         btnReset = CommonGameObject.GetChild(rootObj, "tower/btnReset");
         btnChallenge = CommonGameObject.GetChild(rootObj, "tower/btnChallenge");
         btnShop = CommonGameObject.GetChild(rootObj, "tower/btnShop");
-        costText = GameObjectUtil.GetChildComponent<Text>(btnReset, "cost");
+        costText = CommonGameObject.GetChildComponent<Text>(btnReset, "cost");
         AddButtonClick(btnRush, OnTowerRushClick);
         AddButtonClick(btnReset, OnTowerResetClick);
         AddButtonClick(btnChallenge, (o)=>{Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUITowerLeader, true);});
@@ -146,7 +146,7 @@ public class TowerPanel : PanelBase
             TowerLayerCfg conf = confs[i];
             Text name = CommonGameObject.GetChildComponent<Text>(items[i], "name");
             GameObject btnGo = CommonGameObject.GetChild(items[i], "btnGo");
-            GameObject done = GameObjectUtil.GetChild(items[i], "done");
+            GameObject done = CommonGameObject.GetChild(items[i], "done");
             name.text = string.Format("第{0}层", conf.id);
             // Both markers are reset each pass because rows are reused when the visible window
             // moves.

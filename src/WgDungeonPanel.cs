@@ -1,12 +1,9 @@
 using System;
 using Protobuf;
-using ClientCommon;
-using Common.Pb;
-using ProtoBuf;
 using UnityEngine;
+using view;
 using DG.Tweening;
 using UnityEngine.UI;
-using EventType = ClientCommon.EventType;
 using Random = System.Random;
 using Object = System.Object;
 

@@ -1,5 +1,5 @@
-using Common.Pb;
 using UnityEngine;
+using view;
 using UnityEngine.UI;
 
 /// <summary>

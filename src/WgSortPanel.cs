@@ -1,4 +1,5 @@
 using UnityEngine;
+using view;
 
 /// <summary>
 /// Picks a skill sort key and closes itself.

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using view;
 using UnityEngine.UI;
 using Protobuf;
-using Common.Pb;
 
 /// <summary>
 /// Unlocks a skill's special moves in order, then refines a chosen move's trigger chance.

@@ -1,6 +1,6 @@
-using Common.Pb;
 using Protobuf;
 using UnityEngine;
+using view;
 using UnityEngine.UI;
 
 /// <summary>

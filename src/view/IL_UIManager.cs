@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DefaultNamespace;
 using DG.Tweening;
-using ILRuntime.CLR.Method;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -211,7 +209,12 @@ namespace view
         /// <summary>
         /// 统一的显示 UI 调用方式.
         /// </summary>
-        public void ShowView(string viewName, bool show, object[] args = null, Action action = null)
+        public void ShowView(string viewName, bool show = true, params object[] args)
+        {
+            ShowView(viewName, show, args, null);
+        }
+
+        public void ShowView(string viewName, bool show, object[] args, Action action)
         {
             // 如果 UI 正在加载,更新加载参数
             if (loadingViewMap.ContainsKey(viewName))

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+
+/// <summary>
+/// One game session for a test: the GameServer stand-in in-process, with the replies the test sets, and the player
+/// (example/) in its own process, since the game's state is static. Commands go to the player one at a time and
+/// their output comes back before the next, so a test can assert between steps.
+/// </summary>
+public sealed class GameSession : IDisposable
+{
+    /// <summary>Sent after each command: its echo marks the end of the command's output.</summary>
+    const string Fence = "wait 0";
+
+    public readonly GameServer Server;
+    /// <summary>Everything the player printed, echoes included.</summary>
+    public readonly List<string> Output = new List<string>();
+    readonly StringBuilder errors = new StringBuilder();
+    readonly BlockingCollection<string> lines = new BlockingCollection<string>();
+    readonly string dataDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+    readonly Process player;
+
+    /// <summary>
+    /// Starts the server (after <paramref name="setup"/> has set its replies) and the player. A player with a
+    /// <paramref name="platform"/> (UNITY_PLATFORM) other than the desktop one reads the live server list and notice.
+    /// </summary>
+    public GameSession(Action<GameServer> setup = null, string platform = null)
+    {
+        Server = new GameServer();
+        setup?.Invoke(Server);
+        Server.Start();
+        Directory.CreateDirectory(dataDir);
+        var start = new ProcessStartInfo("dotnet")
+        {
+            RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
+            StandardInputEncoding = new UTF8Encoding(false), StandardOutputEncoding = Encoding.UTF8, StandardErrorEncoding = Encoding.UTF8,
+            WorkingDirectory = dataDir,
+        };
+        start.ArgumentList.Add(PlayerPath());
+        // The code's hosts (update.example, notice.example, the login host) all reach the server through the proxy.
+        start.Environment["http_proxy"] = start.Environment["HTTP_PROXY"] = "http://127.0.0.1:" + Server.HttpPort;
+        start.Environment.Remove("no_proxy");
+        start.Environment.Remove("NO_PROXY");
+        start.Environment["PERSISTENT_DATA_PATH"] = dataDir;
+        if (platform != null) start.Environment["UNITY_PLATFORM"] = platform;
+        player = Process.Start(start);
+        player.OutputDataReceived += (o, e) => { if (e.Data == null) lines.CompleteAdding(); else lines.Add(e.Data); };
+        player.ErrorDataReceived += (o, e) => { if (e.Data != null) lock (errors) errors.AppendLine(e.Data); };
+        player.BeginOutputReadLine();
+        player.BeginErrorReadLine();
+    }
+
+    static string PlayerPath()
+    {
+        // Beside the tests, or in the player's own build output under the same artifacts folder.
+        var here = AppContext.BaseDirectory;
+        var beside = Path.Combine(here, "Player.dll");
+        if (File.Exists(beside) && File.Exists(Path.Combine(here, "Player.runtimeconfig.json"))) return beside;
+        var dir = new DirectoryInfo(here.TrimEnd(Path.DirectorySeparatorChar));
+        return Path.Combine(dir.Parent.Parent.FullName, "Player", dir.Name, "Player.dll");
+    }
+
+    /// <summary>The player's log (standard error).</summary>
+    public string Errors
+    {
+        get { lock (errors) return errors.ToString(); }
+    }
+
+    /// <summary>Runs one command (click, input, drag, wait, screen) and returns the lines it printed.</summary>
+    public List<string> Run(string command)
+    {
+        player.StandardInput.WriteLine(command);
+        player.StandardInput.WriteLine(Fence);
+        player.StandardInput.Flush();
+        var result = new List<string>();
+        bool started = false;
+        var timeout = TimeSpan.FromSeconds(30 + (command.StartsWith("wait ") ? double.Parse(command.Substring(5)) : 0));
+        while (true)
+        {
+            if (!lines.TryTake(out var line, timeout))
+                throw new Exception("player gave no answer to '" + command + "'; output:\n" + string.Join("\n", Output) + "\nlog:\n" + Errors);
+            Output.Add(line);
+            if (line == "> " + Fence && started) return result;
+            if (line == "> " + command) started = true;
+            else if (started) result.Add(line);
+        }
+    }
+
+    /// <summary>Every active object on the screen: its path from its window, and its text in quotes.</summary>
+    public List<string> Screen()
+    {
+        return Run("screen");
+    }
+
+    /// <summary>Lets the game run until a screen line contains <paramref name="text"/>; returns that screen.</summary>
+    public List<string> WaitFor(string text, double seconds = 10)
+    {
+        var end = DateTime.UtcNow.AddSeconds(seconds);
+        while (true)
+        {
+            var screen = Screen();
+            if (screen.Any(l => l.Contains(text))) return screen;
+            if (DateTime.UtcNow > end)
+                throw new Exception("the screen never showed '" + text + "':\n" + string.Join("\n", screen) + "\nlog:\n" + Errors);
+            Run("wait 0.2");
+        }
+    }
+
+    public void Dispose()
+    {
+        try
+        {
+            player.StandardInput.WriteLine("quit");
+            player.StandardInput.Flush();
+        }
+        catch (IOException) { }
+        if (!player.WaitForExit(5000)) player.Kill(true);
+        player.Dispose();
+        Server.Stop();
+        try { Directory.Delete(dataDir, true); } catch (IOException) { }
+    }
+}
