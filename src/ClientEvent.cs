@@ -41,11 +41,18 @@ public class ClientEvent
     }
 
     /// <summary>
-    /// The value is cast straight to T, so a boxed int must be read as int, not long.
+    /// The value is cast straight to T, so a boxed int must be read as int, not long. A single
+    /// value read as object[] comes back as a one-element array: panels add one id as the
+    /// optional hot-tip parameter, and the checks read it as ((object[])info[1])[0].
     /// </summary>
     public T GetParameter<T>(int index)
     {
-        return (T)parameters[index];
+        object p = parameters[index];
+        if (typeof(T) == typeof(object[]) && !(p is object[]))
+        {
+            return (T)(object)new object[] { p };
+        }
+        return (T)p;
     }
 
     public int GetParametersCout()

@@ -2,10 +2,11 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
+using System.Text.Json.Nodes;
 
 /// <summary>
 /// One game session for a test: the GameServer stand-in in-process, with the replies the test sets, and the player
@@ -27,7 +28,8 @@ public sealed class GameSession : IDisposable
 
     /// <summary>
     /// Starts the server (after <paramref name="setup"/> has set its replies) and the player. A player with a
-    /// <paramref name="platform"/> (UNITY_PLATFORM) other than the desktop one reads the live server list and notice.
+    /// <paramref name="platform"/> (UNITY_PLATFORM, a RuntimePlatform name such as Android) other than a desktop one
+    /// reads the live server list and notice.
     /// </summary>
     public GameSession(Action<GameServer> setup = null, string platform = null)
     {
@@ -79,7 +81,7 @@ public sealed class GameSession : IDisposable
         player.StandardInput.Flush();
         var result = new List<string>();
         bool started = false;
-        var timeout = TimeSpan.FromSeconds(30 + (command.StartsWith("wait ") ? double.Parse(command.Substring(5)) : 0));
+        var timeout = TimeSpan.FromSeconds(30 + (command.StartsWith("wait ") ? double.Parse(command.Substring(5), CultureInfo.InvariantCulture) : 0));
         while (true)
         {
             if (!lines.TryTake(out var line, timeout))
@@ -109,6 +111,19 @@ public sealed class GameSession : IDisposable
                 throw new Exception("the screen never showed '" + text + "':\n" + string.Join("\n", screen) + "\nlog:\n" + Errors);
             Run("wait 0.2");
         }
+    }
+
+    /// <summary>
+    /// Logs in to the server's ready hero (AuthLogin answered as the script answers CreateChar) and returns the
+    /// main screen.
+    /// </summary>
+    public List<string> EnterGame()
+    {
+        Server.MergeScript(new JsonObject { ["AuthLogin"] = Server.Script["CreateChar"].DeepClone() });
+        WaitFor("LoginView/bg/btnServer/Text");
+        Run("click NoticeView/bg/btnSure");
+        Run("click LoginView/bg/btnLogin");
+        return WaitFor("MainView");
     }
 
     public void Dispose()

@@ -1,10 +1,11 @@
+// Stand-in for the rewarded-ad SDK bridge (CsjAdManager). No ad is shown: a load reports "loaded" and a show
+// reports "opened", "finished" and "closed", each on a later frame, through HotFacade.OnExternalMessage in the
+// form the SDK's callbacks take.
 using LitJson;
 using UnityEngine;
 
 /// <summary>
-/// Stand-in for the rewarded-ad SDK bridge. No ad is shown: a load reports "loaded" and a show
-/// reports "opened", "finished" and "closed", each on a later frame, through
-/// HotFacade.OnExternalMessage in the SDK's callback form.
+/// The rewarded-ad bridge the hot code calls (see the top of this file).
 /// </summary>
 public class CsjAdManager
 {

@@ -1,7 +1,8 @@
+// Stand-in for the TalkingData analytics SDK: every report is only written to the log.
 using UnityEngine;
 
 /// <summary>
-/// Stand-in for the TalkingData analytics SDK: every report is only written to the log.
+/// The analytics reports Util makes (see the top of this file).
 /// </summary>
 public static class TalkingData
 {
