@@ -10,7 +10,8 @@ using UnityEngine.UI;
 /// The player: builds what the game's scene holds, starts the game, runs its frames at 30 a second
 /// and plays the touches read from standard input, one a line:
 /// click PATH, input PATH TEXT, drag PATH X Y, wait SECONDS, screen, quit.
-/// PATH starts with the window's name; the rest is a Transform.Find path inside it.
+/// PATH starts with the window's name; the rest is a Transform.Find path inside it. A name may end in #N to
+/// take the Nth of the children with that name (list items cloned from one template share it).
 /// </summary>
 public static class Program
 {
@@ -149,9 +150,12 @@ public static class Program
 
     private static Transform Child(Transform parent, string name)
     {
+        int hash = name.LastIndexOf('#');
+        int nth = hash < 0 ? 1 : int.Parse(name.Substring(hash + 1), CultureInfo.InvariantCulture);
+        name = hash < 0 ? name : name.Substring(0, hash);
         for (int i = 0; i < parent.childCount; i++)
         {
-            if (parent.GetChild(i).name == name)
+            if (parent.GetChild(i).name == name && --nth == 0)
             {
                 return parent.GetChild(i);
             }

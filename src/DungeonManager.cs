@@ -408,8 +408,8 @@ public class DungeonManager: Singleton<DungeonManager>
 
     public void OnWgDungeonSweep(PBGainLose data)
     {
-        // A sweep raises the count here, unlike ReduceWgDungeonTimes, which lowers it on a battle.
-        wgDungeonTimes ++;
+        // A sweep spends an attempt, as a battle does in ReduceWgDungeonTimes.
+        wgDungeonTimes --;
         PlayerManager.Instance.OnGainLose(data);
         
         ClientEventManager.Instance.AddEvent(GameEventID.GEWgDungeonTimesChange, false);
@@ -526,9 +526,6 @@ public class DungeonManager: Singleton<DungeonManager>
             PlayerManager.Instance.OnGainLose(pb.Combat.GainLose);
         };
         Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIShowCombat, true, new object[] { pb.Combat, action }, null);
-        // Gains and losses are applied here immediately and again by the replay callback when it
-        // runs, so a change to either place affects how often the player's resources move.
-        PlayerManager.Instance.OnGainLose(pb.Combat.GainLose);
     }
 
     public void OnTowerBattle(PBTowerBattleResult pb)

@@ -156,7 +156,9 @@ public class EquipDetailPanel : PanelBase
         // Items with upgrade levels ask for confirmation first; level 1 or lower sells at once.
         if(entity.Level > 1)
         {
-            Action f = () => {
+            Action<bool> f = (sure) => {
+                if (!sure)
+                    return;
                 IL_NetManager.Instance.SendMessage2Server(RequestCode.SellEquip, PBUtil.Long(entity.EntityId));
                 IL_UIManager.Instance.ShowView(GameSetting.NameUIEquipDetail, false);
             };

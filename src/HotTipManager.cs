@@ -187,10 +187,9 @@ public class HotTipManager
 			var conf = Singleton<DailyMissionRewardProvider>.Instance.GetConfById(i);
 			if (conf != null)
 			{
-				// Strictly more completed dailies than the reward's need is required; with need 3,
-				// four finished missions are needed. Reward ids 1 to 3 are tried and missing
-				// configs are skipped.
-				if (num>conf.need&&!Singleton<PlayerManager>.Instance.GainDaily.Contains(i))
+				// As many completed dailies as the reward's need are required. Reward ids 1 to 3 are
+				// tried and missing configs are skipped.
+				if (num>=conf.need&&!Singleton<PlayerManager>.Instance.GainDaily.Contains(i))
                 {
 					info[0] = true;
 					return;

@@ -120,7 +120,7 @@ public class MainPanel : PanelBase
 
         // Both a level-up and leaving a guild change the info block, so both refresh every line of
         // it rather than only the changed field.
-        RegisterEvent(GameEventID.GEHeroLevelUp, UpdateMainInfo);
+        RegisterEvent(GameEventID.GEPlayerLevelUp, UpdateMainInfo);
         RegisterEvent(GameEventID.GEGuildExit, UpdateMainInfo);
         // Binding an account changes AccountType, which decides whether the register button stays
         // visible.

@@ -109,9 +109,8 @@ public class MissionPanel : PanelBase
             {
                 dailyDesc.text = string.Format("完成<color=#A20000>{0}</color>个", cfg.need);
                 BoxStatus status = BoxStatus.Lock;
-                // The box only unlocks when the claimed count is strictly greater than the need,
-                // so with a need of 5, five claims still show it locked.
-                if (hadGainCount > cfg.need)
+                // The box unlocks once the claimed count reaches the need.
+                if (hadGainCount >= cfg.need)
                 {
                     dailyDesc.text = string.Format("完成<color=#009600>{0}</color>个", cfg.need);
                     // GainDaily holds the box ids already collected; a collected box shows empty,

@@ -163,9 +163,8 @@ public class TowerLeaderPanel : PanelBase
                     false, sure });
                 return;
             }
-            // A player who holds no floor attacks straight away, using the regular tower attack
-            // request.
-            Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.TowerAttack, PBUtil.Int(item.Layer));
+            // A player who holds no floor attacks straight away.
+            Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.TowerPVPAttack, PBUtil.Int(item.Layer));
         });
     }
 

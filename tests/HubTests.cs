@@ -1,0 +1,93 @@
+using System;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Xunit;
+
+public class HubTests
+{
+    /// <summary>A session whose hero is the server's ready hero, changed by <paramref name="hero"/>; past the first stage, so no guide.</summary>
+    internal static GameSession Start(Action<JsonObject> hero = null)
+    {
+        return new GameSession(s =>
+        {
+            var fields = s.Script["CreateChar"][0]["fields"].AsObject();
+            fields["dungeonInfo"] = new JsonObject { ["mainId"] = 2 };
+            hero?.Invoke(fields);
+        });
+    }
+
+    /// <summary>
+    /// B5 main hub with A9 locks and toasts: the info block, the lock overlay on a feature the hero's level has not
+    /// opened, its tip as a toast, a level-up from an experience push refreshing the block, the bottom tabs hiding and
+    /// showing their views, a quick-go opening its screen and the top bar's "+" opening the buy screen.
+    /// </summary>
+    [Fact]
+    public void MainHubNavigatesLocksAndBuys()
+    {
+        using var session = Start();
+        var screen = session.EnterGame();
+        Assert.Contains("MainView/bg/info/items/level/desc \"等级：<color=#009600>1</color>\"", screen);
+        Assert.Contains("MainView/bg/info/items/battle/desc \"战力：<color=#009600>1200</color>\"", screen);
+        Assert.Contains("MainTopView/bg/currency/item(Clone)/Text \"铜币:<color=#00CB00>10000</color>\"", screen);
+        Assert.Contains("MainView/bg/fun/btnBoss/gameFunLock", screen);
+        Assert.DoesNotContain("MainView/bg/fun/btnCall/gameFunLock", screen);
+
+        // World boss needs 阅历 level 2: a toast tells why and nothing opens.
+        session.Run("click MainView/bg/fun/btnBoss");
+        screen = session.WaitFor("阅历达到初出茅庐二重开启");
+        Assert.Contains("message(Clone)/Text \"阅历达到初出茅庐二重开启\"", screen);
+        Assert.DoesNotContain(screen, l => l.StartsWith("BossView"));
+
+        // 100 experience fills level 1 (LevelCfg need_exp 100): the shown block follows at once.
+        session.Server.Push("PlayerGainLose", "PBGainLose", new { resChange = new[] { new { key = 104, value = 100 } } });
+        session.WaitFor("等级：<color=#009600>2</color>");
+
+        session.Run("click MainBottomView/bg/btns/btn2");
+        screen = session.Screen();
+        Assert.Contains("FormationView/obj1/levelInfo/battleScore \"当前战力：1200\"", screen);
+        Assert.DoesNotContain(screen, l => l.StartsWith("MainView"));
+        session.Run("click MainBottomView/bg/btns/btn1");
+        screen = session.Screen();
+        Assert.Contains("MainView/bg/info/items/level/desc \"等级：<color=#009600>2</color>\"", screen);
+        Assert.DoesNotContain(screen, l => l.StartsWith("FormationView"));
+
+        session.Run("click MainView/bg/fun/btnCall");
+        Assert.Contains("HeroCallView/item1/cost1 \"铜币:10000\"", session.Screen());
+        session.Run("click HeroCallView/btnBack");
+
+        // The second row of the top bar is copper coins; its "+" opens the copper purchase.
+        session.Run("click MainTopView/bg/currency/item(Clone)#2/add");
+        screen = session.WaitFor("BuyTongbiView");
+        Assert.Contains("BuyTongbiView/content/item1/reward \"铜币：11000\"", screen);
+        Assert.Empty(session.Server.Requests.Select(r => r.Code).Where(c => c != "AuthLogin" && c != "Ping"));
+    }
+
+    /// <summary>B6 the hero: FormationView tab 0, the attribute detail and the 阅历 screen; B5 HelpView from the sect screen.</summary>
+    [Fact]
+    public void HeroScreensShowProfileAttributesAndYueli()
+    {
+        using var session = Start();
+        session.EnterGame();
+        session.Run("click MainBottomView/bg/btns/btn2");
+        var screen = session.Screen();
+        Assert.Contains("FormationView/obj1/levelInfo/exper/Text \"初出茅庐一重\"", screen);
+        Assert.Contains("FormationView/obj1/levelInfo/hp/Text \"1000\"", screen);
+        Assert.Contains("FormationView/obj1/equipInfo/equip1/name \"铁剑\"", screen);
+        Assert.Contains("FormationView/obj1/equipInfo/equip2/level \"衣服\"", screen);
+        Assert.Contains("FormationView/obj1/equipInfo/equip2/add", screen);
+
+        session.Run("click FormationView/obj1/levelInfo/btnDetail");
+        screen = session.Screen();
+        Assert.Contains("HeroAttrDetailView/obj1/job/item1/Text \"血刀门     一阶\"", screen);
+        session.Run("click HeroAttrDetailView/btnBack");
+
+        session.Run("click FormationView/obj1/levelInfo/btnExper");
+        screen = session.WaitFor("YueliView");
+        Assert.Contains(screen, l => l.StartsWith("YueliView/bg/process/line1/Text \"阅历值：<color=#00CB00>100</color>"));
+
+        session.Run("click MainBottomView/bg/btns/btn4");
+        session.Run("click MenpaiView/bg/obj1/btnHelp");
+        screen = session.WaitFor("HelpView");
+        Assert.Contains("HelpView/bg/title/name \"门派晋升\"", screen);
+    }
+}

@@ -1,0 +1,159 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
+using Protobuf;
+using Xunit;
+
+/// <summary>Summon, missions, sign-in, new-player rewards, the seven-day event and the inn (B38–B43).</summary>
+public class MissionTests
+{
+    /// <summary>
+    /// Starts a session whose login hero carries the given LoginSuccess fields (past the first stage, so no guide
+    /// starts), with the given reply entries, and enters the main screen.
+    /// </summary>
+    internal static GameSession Enter(string fields, string replies = "{}", string platform = null)
+    {
+        var session = new GameSession(s =>
+        {
+            var login = s.Script["CreateChar"][0]["fields"].AsObject();
+            login["dungeonInfo"] = new JsonObject { ["mainId"] = 2 };
+            foreach (var kv in JsonNode.Parse(fields).AsObject().ToList()) login[kv.Key] = kv.Value?.DeepClone();
+            s.MergeScript(replies);
+        }, platform);
+        session.EnterGame();
+        return session;
+    }
+
+    /// <summary>A reply entry: the response code and a message of the given type and fields.</summary>
+    internal static string Reply(string code, string type, string fields)
+    {
+        return "\"" + code + "\":[{\"code\":\"" + code + "\",\"type\":\"" + type + "\",\"fields\":" + fields + "}]";
+    }
+
+    /// <summary>Clicks, lets the reply arrive, and returns the screen.</summary>
+    internal static List<string> Click(GameSession session, string path)
+    {
+        session.Run("click " + path);
+        session.Run("wait 0.5");
+        return session.Screen();
+    }
+
+    /// <summary>
+    /// B38 summon: a free normal single call sends QianjiCall(1, 1); the reply clears the free flag, so the
+    /// label turns to the cost, and the gain shows. Ten high calls with ten vouchers held cost the vouchers.
+    /// </summary>
+    [Fact]
+    public void SummonNormalAndHigh()
+    {
+        using var session = Enter("{\"normalFree\":true,\"bagItems\":[{\"key\":10038,\"value\":10}]}", "{"
+            + Reply("QianjiCall", "PBPairGainLose", "{\"key\":1,\"value\":1,\"gainLose\":{\"itemChange\":[{\"key\":10039,\"value\":1}]}}") + "}");
+        session.Run("click MainView/bg/fun/btnCall");
+        var screen = session.WaitFor("HeroCallView");
+        Assert.Contains("HeroCallView/item1/cost1 \"免费\"", screen);
+        Assert.Contains("HeroCallView/item2/cost10 \"千机券:10\"", screen);
+
+        screen = Click(session, "HeroCallView/item1/btn1");
+        var call = (PBPair)session.Server.WaitForRequest("QianjiCall").Message;
+        Assert.Equal((1, 1), (call.Key, call.Value));
+        Assert.Contains("HeroCallView/item1/cost1 \"铜币:10000\"", screen);
+        Assert.Contains("message(Clone)/Text \"获得突破丹x1\"", screen);
+
+        session.Server.MergeScript("{" + Reply("QianjiCall", "PBPairGainLose", "{\"key\":2,\"value\":2,\"gainLose\":{\"itemChange\":[{\"key\":10038,\"value\":-10}]}}") + "}");
+        screen = Click(session, "HeroCallView/item2/btn10");
+        call = (PBPair)session.Server.WaitForRequest("QianjiCall", 2).Message;
+        Assert.Equal((2, 2), (call.Key, call.Value));
+        Assert.Contains("HeroCallView/item2/cost10 \"元宝:1800\"", screen);
+        Assert.Contains("message(Clone)/Text \"消耗千机券x10\"", screen);
+    }
+
+    /// <summary>The texts of the screen lines whose path matches <paramref name="pattern"/>, in screen order.</summary>
+    internal static List<string> Texts(List<string> screen, string pattern)
+    {
+        return screen.Select(l => Regex.Match(l, "^" + pattern + " \"(.*)\"$", RegexOptions.Singleline))
+            .Where(m => m.Success).Select(m => m.Groups[1].Value).ToList();
+    }
+
+    /// <summary>
+    /// B39 missions: a finished daily is claimed (MissionGain) and turns to done; with two claimed the second chest
+    /// opens and is claimed through its popup (GainDailyProcess), then shows empty; the MissionChange push makes a
+    /// running mission claimable; a "go" button leads to its feature.
+    /// </summary>
+    [Fact]
+    public void MissionsChestsPushAndGo()
+    {
+        using var session = Enter("{\"mission\":{\"list\":[{\"id\":201,\"process\":1},{\"id\":202,\"process\":1,\"status\":2},{\"id\":203},{\"id\":204}]}}", "{"
+            + Reply("MissionGain", "PBPairGainLose", "{\"key\":201,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":12000}]}}") + ","
+            + Reply("GainDailyProcess", "PBPairGainLose", "{\"key\":2,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":220}]}}") + "}");
+        session.Run("click MainView/bg/normal/btnTask");
+        var screen = session.WaitFor("MissionView");
+        // Rows are clones of the list's "item" (the first child); rebuilt lists reuse them under the name "item".
+        const string rows = "MissionView/content/missions/Viewport/Content/item[^/]*";
+        Assert.Equal(new[] { "挑战一次日常副本", "完成一次护送", "挑战一次门派比武", "进行一次快速战斗" }, Texts(screen, rows + "/missionDesc"));
+        Assert.Equal(new[] { "领取", "前往", "未达成", "已完成" }, Texts(screen, rows + "/btnFunc/Text"));
+        Assert.Contains("MissionView/content/daily/process/reward2/lock", screen);
+
+        screen = Click(session, "MissionView/content/missions/Viewport/Content/item(Clone)/btnFunc");
+        Assert.Equal(201, ((PBInt)session.Server.WaitForRequest("MissionGain").Message).Value);
+        Assert.Contains("message(Clone)/Text \"获得铜币x2000\"", screen);
+        Assert.Equal(new[] { "前往", "未达成", "已完成", "已完成" }, Texts(screen, rows + "/btnFunc/Text"));
+        Assert.Contains("MissionView/content/daily/process/reward2/open", screen);
+
+        screen = Click(session, "MissionView/content/daily/process/reward2");
+        Assert.Contains("DungeonBoxView/bg/info \"可领取\"", screen);
+        screen = Click(session, "DungeonBoxView/bg/btnSure");
+        Assert.Equal(2, ((PBInt)session.Server.WaitForRequest("GainDailyProcess").Message).Value);
+        Assert.DoesNotContain(screen, l => l.StartsWith("DungeonBoxView"));
+        Assert.Contains("MissionView/content/daily/process/reward2/empty", screen);
+        Assert.Contains("message(Clone)/Text \"获得元宝x20\"", screen);
+
+        session.Server.Push("MissionChange", "PBMissionList", JsonNode.Parse("{\"list\":[{\"id\":204,\"process\":1}]}"));
+        screen = session.WaitFor("\"领取\"");
+        Assert.Equal(new[] { "挑战一次门派比武", "完成一次护送", "挑战一次日常副本", "进行一次快速战斗" }, Texts(screen, rows + "/missionDesc"));
+
+        // The escort mission, second row, goes to the escort screen.
+        session.Run("click MissionView/content/missions/Viewport/Content/item#3/btnFunc");
+        session.WaitFor("HusongView");
+    }
+
+    /// <summary>B40 sign-in: today's sign-in mission is claimed (MissionGain); the button turns to signed.</summary>
+    [Fact]
+    public void DailySignIn()
+    {
+        using var session = Enter("{\"mission\":{\"list\":[{\"id\":503,\"process\":1}]}}", "{"
+            + Reply("MissionGain", "PBPairGainLose", "{\"key\":503,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":260}]}}") + "}");
+        session.Run("click MainView/bg/activity/btnSign");
+        var screen = session.WaitFor("SignView");
+        Assert.Equal(new[] { "元宝", "铜币", "元宝", "铜币", "元宝", "铜币", "元宝" }, Texts(screen, "SignView/content/list/Viewport/Content/50[1-7]/name"));
+        Assert.Contains("SignView/content/list/Viewport/Content/506/count \"x1.2万\"", screen);
+
+        screen = Click(session, "SignView/content/btnSign");
+        Assert.Equal(503, ((PBInt)session.Server.WaitForRequest("MissionGain").Message).Value);
+        Assert.Contains("SignView/content/btnSign/Text \"已签到\"", screen);
+        Assert.Contains("message(Clone)/Text \"获得元宝x60\"", screen);
+        Assert.Contains("MainTopView/bg/currency/item(Clone)/Text \"元宝:<color=#00CB00>260</color>\"", screen);
+    }
+
+    /// <summary>
+    /// B41 new-player rewards: the second day's mission is today's; claiming it (MissionGain) marks its row gained
+    /// and the button claimed.
+    /// </summary>
+    [Fact]
+    public void NewPlayerLoginReward()
+    {
+        using var session = Enter("{\"mission\":{\"list\":[{\"id\":302,\"process\":2}]}}", "{"
+            + Reply("MissionGain", "PBPairGainLose", "{\"key\":302,\"gainLose\":{\"itemChange\":[{\"key\":10039,\"value\":2}]}}") + "}");
+        session.Run("click MainView/bg/activity/btnNewPlayer");
+        var screen = session.WaitFor("NewLoginView");
+        Assert.Equal(new[] { "第一天", "第二天", "第三天", "第四天", "第五天", "第六天", "第七天" }, Texts(screen, "NewLoginView/bg/item./name"));
+        Assert.Contains("NewLoginView/bg/item2/state", screen);
+        Assert.Contains("NewLoginView/bg/item1/gain", screen);
+        Assert.DoesNotContain("NewLoginView/bg/item2/gain", screen);
+
+        screen = Click(session, "NewLoginView/bg/btnGain");
+        Assert.Equal(302, ((PBInt)session.Server.WaitForRequest("MissionGain").Message).Value);
+        Assert.Contains("NewLoginView/bg/btnGain/Text \"已领取\"", screen);
+        Assert.Contains("NewLoginView/bg/item2/gain", screen);
+        Assert.Contains("message(Clone)/Text \"获得突破丹x2\"", screen);
+    }
+}
