@@ -52,7 +52,7 @@ public class ArenaPanel : PanelBase
     {
         if(Singleton<PlayerManager>.Instance.ArenaTimes <= 0) {
             GameUtil.ShowUIMessage("挑战次数不足！");
-           
+            return;
         }
         Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIArenaChoose);
     }

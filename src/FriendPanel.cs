@@ -87,8 +87,8 @@ public class FriendPanel : PanelBase
     /// </summary>
     private void InitFriendBaseInfo(GameObject obj, PBFriendItem friend)
     {
-        //ID
-        obj.tag = friend.Id + "";
+        //ID: OnFriendSendGift finds the row by this name
+        obj.name = friend.Id + "";
 
         var nameText = CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(obj, "name");
         var lvText = CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(obj, "lv");
@@ -330,14 +330,14 @@ public class FriendPanel : PanelBase
 
     private void OnFriendDeleteClick(GameObject go, PBFriendItem friend)
     {
-        var confirm = new System.Action<int>(data =>
+        var confirm = new System.Action<bool>(data =>
         {
-            if (data == 1)
+            if (data)
             {
                 var pbLong = new PBLong();
                 pbLong.Value = friend.Id;
 
-                // The delete request is sent only when the prompt returns 1.
+                // The delete request is sent only when the prompt returns true (OK).
                 Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.FriendDelete, pbLong);
             }
         });

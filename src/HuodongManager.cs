@@ -184,8 +184,7 @@ public class HuodongManager : Singleton<HuodongManager>
             {
                 find = true;
                 CommonDebugLog.Log(" pair value change ");
-                // An existing exchange record grows by pb.Value, but a new record at line 179
-                // starts at 1, so the first exchange counts as one whatever pb.Value holds.
+                // An existing exchange record grows by pb.Value, the count exchanged.
                 iter.Value += pb.Value;
                 break;
             }
@@ -195,7 +194,7 @@ public class HuodongManager : Singleton<HuodongManager>
         {
             var exchangeTime = new PBPair();
             exchangeTime.Key = pb.Key;
-            exchangeTime.Value = 1;
+            exchangeTime.Value = pb.Value;
             huodongInfo.Exchange.Record.Add(exchangeTime);
         }
 

@@ -194,13 +194,13 @@ public class IL_NetManager : Singleton<IL_NetManager>
         this.RegisterServerEvent<PBBossInfo>(ResponseCode.BOSS_REBORN, PBBossInfo.Parser, Singleton<PlayerManager>.Instance.OnBossReborn);
         //佳友信息相关
         this.RegisterServerEvent<PBRecommendFriendList>(ResponseCode.FriendRecommend, PBRecommendFriendList.Parser, Singleton<ShejiaoManager>.Instance.OnFriendRecommend);
-        this.RegisterServerEvent<PBGuildList>(ResponseCode.FriendBeApply, PBGuildList.Parser, Singleton<GuildManager>.Instance.OnGuildRecommendList);
-        this.RegisterServerEvent<PBGuildList>(ResponseCode.FriendAdd, PBGuildList.Parser, Singleton<GuildManager>.Instance.OnGuildRecommendList);
-        this.RegisterServerEvent<PBGuildList>(ResponseCode.FriendDelete, PBGuildList.Parser, Singleton<GuildManager>.Instance.OnGuildRecommendList);
-        this.RegisterServerEvent<PBGuildList>(ResponseCode.FriendSendGift, PBGuildList.Parser, Singleton<GuildManager>.Instance.OnGuildRecommendList);
-        this.RegisterServerEvent<PBGuildList>(ResponseCode.FriendGainGift, PBGuildList.Parser, Singleton<GuildManager>.Instance.OnGuildRecommendList);
-        this.RegisterServerEvent<PBGuildList>(ResponseCode.FriendInfoChange, PBGuildList.Parser, Singleton<GuildManager>.Instance.OnGuildRecommendList);
-        this.RegisterServerEvent<PBGuildList>(ResponseCode.FriendDeleteAllApply, PBGuildList.Parser, Singleton<GuildManager>.Instance.OnGuildRecommendList);
+        this.RegisterServerEvent<PBFriendItem>(ResponseCode.FriendBeApply, PBFriendItem.Parser, Singleton<ShejiaoManager>.Instance.OnFriendBeApply);
+        this.RegisterServerEvent<PBFriendItem>(ResponseCode.FriendAdd, PBFriendItem.Parser, Singleton<ShejiaoManager>.Instance.OnFriendAdd);
+        this.RegisterServerEvent<PBLong>(ResponseCode.FriendDelete, PBLong.Parser, Singleton<ShejiaoManager>.Instance.OnFriendDelete);
+        this.RegisterServerEvent<PBLong>(ResponseCode.FriendSendGift, PBLong.Parser, Singleton<ShejiaoManager>.Instance.OnFriendSendGift);
+        this.RegisterServerEvent<PBLong>(ResponseCode.FriendGainGift, PBLong.Parser, Singleton<ShejiaoManager>.Instance.OnFriendGainGift);
+        this.RegisterServerEvent<PBFriendItem>(ResponseCode.FriendInfoChange, PBFriendItem.Parser, Singleton<ShejiaoManager>.Instance.OnFriendInfoChange);
+        this.RegisterServerEvent<PBUnKnow>(ResponseCode.FriendDeleteAllApply, PBUnKnow.Parser, Singleton<ShejiaoManager>.Instance.OnFriendDeleteAllApply);
         //门派信息相关
         this.RegisterServerEvent<PBGuildList>(ResponseCode.GuildRecommend, PBGuildList.Parser, Singleton<GuildManager>.Instance.OnGuildRecommendList);
         this.RegisterServerEvent<PBGuildCreateInfo>(ResponseCode.GuildCreate, PBGuildCreateInfo.Parser, Singleton<GuildManager>.Instance.OnGuildCreate);

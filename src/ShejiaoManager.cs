@@ -225,6 +225,74 @@ public class ShejiaoManager : Singleton<ShejiaoManager>
         Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GEFriendRecommend).AddParameter(pb);
     }
 
+    //好友申请、添加、删除、爱心和信息变化：改动登录时的列表，再通知好友界面
+    public void OnFriendBeApply(PBFriendItem pb)
+    {
+        friendInfo.ApplyFriend.Add(pb);
+        Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GEFriendApplyChange);
+    }
+
+    /// <summary>
+    /// The new friend leaves the request list, as the reply to accepting it.
+    /// </summary>
+    public void OnFriendAdd(PBFriendItem pb)
+    {
+        RemoveFriendItem(friendInfo.ApplyFriend, pb.Id);
+        friendInfo.Friend.Add(pb);
+        Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GEFriendChange);
+    }
+
+    /// <summary>
+    /// Drops the id from both the friends and the requests.
+    /// </summary>
+    public void OnFriendDelete(PBLong pb)
+    {
+        RemoveFriendItem(friendInfo.Friend, pb.Value);
+        RemoveFriendItem(friendInfo.ApplyFriend, pb.Value);
+        Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GEFriendChange);
+    }
+
+    public void OnFriendSendGift(PBLong pb)
+    {
+        friendInfo.SendList.Add(pb.Value);
+        Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GEFriendSendGift).AddParameter(pb.Value);
+    }
+
+    public void OnFriendGainGift(PBLong pb)
+    {
+        friendInfo.GainList.Add(pb.Value);
+        Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GEFriendSendGift).AddParameter(pb.Value);
+    }
+
+    public void OnFriendInfoChange(PBFriendItem pb)
+    {
+        for (int i = 0; i < friendInfo.Friend.Count; i++)
+        {
+            if (friendInfo.Friend[i].Id == pb.Id)
+            {
+                friendInfo.Friend[i] = pb;
+            }
+        }
+        Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GEFriendChange);
+    }
+
+    public void OnFriendDeleteAllApply(PBUnKnow pb)
+    {
+        friendInfo.ApplyFriend.Clear();
+        Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GEFriendApplyChange);
+    }
+
+    private void RemoveFriendItem(RepeatedField<PBFriendItem> list, long id)
+    {
+        for (int i = list.Count - 1; i >= 0; i--)
+        {
+            if (list[i].Id == id)
+            {
+                list.RemoveAt(i);
+            }
+        }
+    }
+
     //聊天记录
     private Dictionary<int, PBChatHistory> chatInfo = new Dictionary<int, PBChatHistory>();
     public void OnChatHistory(PBChatHistory pb)

@@ -4,18 +4,18 @@ using Protobuf;
 using Xunit;
 
 /// <summary>Starts a session whose hero logs in with the given state and whose server answers as given.</summary>
-static class Hero
+static class EquipBag
 {
     /// <summary>
-    /// <paramref name="login"/>: LoginSuccess fields put over the default hero's; <paramref name="replies"/>: reply
-    /// script entries. Returns in the main screen, past the guide.
+    /// <paramref name="replies"/>: reply script entries; <paramref name="login"/>: LoginSuccess fields put over the
+    /// default hero's. Returns in the main screen, past the guide.
     /// </summary>
-    public static GameSession Enter(string login, string replies)
+    public static GameSession Enter(string replies, params string[] login)
     {
         var session = new GameSession(s =>
         {
             var fields = s.Script["CreateChar"][0]["fields"].AsObject();
-            foreach (var kv in JsonNode.Parse(login).AsObject().ToList()) fields[kv.Key] = kv.Value.DeepClone();
+            foreach (var kv in login.SelectMany(l => JsonNode.Parse(l).AsObject().ToList())) fields[kv.Key] = kv.Value.DeepClone();
             s.MergeScript(replies);
         });
         session.EnterGame();
@@ -24,7 +24,7 @@ static class Hero
         return session;
     }
 
-    /// <summary>LoginSuccess with an added reply to one request: a GainLose-carrying message.</summary>
+    /// <summary>A reply script entry: the request answered with one message.</summary>
     public static string Reply(string request, string code, string type, string fields)
     {
         return "{\"" + request + "\":[{\"code\":\"" + code + "\",\"type\":\"" + type + "\",\"fields\":" + fields + "}]}";
@@ -47,7 +47,7 @@ public class EquipTests
 
     static GameSession Formation(string replies)
     {
-        var session = Hero.Enter(Equips, replies);
+        var session = EquipBag.Enter(replies, Equips);
         session.Run("click MainBottomView/bg/btns/btn2");
         session.WaitFor(Slot + "1/name \"铁剑\"");
         return session;
@@ -72,7 +72,7 @@ public class EquipTests
         Assert.DoesNotContain(screen, l => l.StartsWith("EquipSelectView"));
 
         // The sword's "更换" lists the other swords, weakest first.
-        session.Server.MergeScript(Hero.Reply("WearEquip", "WearEquip", "PBLong", "{\"value\":2002}"));
+        session.Server.MergeScript(EquipBag.Reply("WearEquip", "WearEquip", "PBLong", "{\"value\":2002}"));
         session.Run("click " + Slot + "1");
         session.Run(DetailBtn + "1");
         screen = session.Screen();
@@ -94,7 +94,7 @@ public class EquipTests
     [Fact]
     public void Strengthen()
     {
-        using var session = Formation(Hero.Reply("StrengthenEquip", "StrenEquip", "PBGainLose", """
+        using var session = Formation(EquipBag.Reply("StrengthenEquip", "StrenEquip", "PBGainLose", """
             { "resChange": [ { "key": 101, "value": 9900 } ],
               "equipChange": [ { "entityId": 2001, "equipId": 40101, "level": 4 } ], "equipLose": [ 2003 ] }
             """));
@@ -121,7 +121,7 @@ public class EquipTests
     [Fact]
     public void PassOn()
     {
-        using var session = Formation(Hero.Reply("EquipChuancheng", "ChuanchenEquip", "PBGainLose", """
+        using var session = Formation(EquipBag.Reply("EquipChuancheng", "ChuanchenEquip", "PBGainLose", """
             { "resChange": [ { "key": 101, "value": 6500 } ],
               "equipChange": [ { "entityId": 2001, "equipId": 40101, "level": 0, "extAttr": [ { "key": 3, "value": 15 } ] },
                                { "entityId": 2003, "equipId": 40101, "level": 3, "extAttr": [ { "key": 4, "value": 8 } ] } ] }
@@ -192,12 +192,12 @@ public class EquipTests
     [Fact]
     public void SellOneAndInBulk()
     {
-        using var session = Hero.Enter(Equips, """
+        using var session = EquipBag.Enter("""
             { "SellEquip": [ { "code": "EquipSell", "type": "PBGainLose", "fields": {
                   "resChange": [ { "key": 101, "value": 10300 } ], "equipLose": [ 2002 ] } } ],
               "AutoSellEquip": [ { "code": "EquipSell", "type": "PBGainLose", "fields": {
                   "resChange": [ { "key": 101, "value": 10500 } ], "equipLose": [ 2003, 2004 ] } } ] }
-            """);
+            """, Equips);
         session.Run("click MainBottomView/bg/btns/btn3");
         session.Run("click BagView/bg/btns1/btn4");
         Assert.Contains("BagView/bg/count/Text \"3/100\"", session.Screen());

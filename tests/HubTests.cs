@@ -59,7 +59,7 @@ public class HubTests
         session.Run("click MainTopView/bg/currency/item(Clone)#2/add");
         screen = session.WaitFor("BuyTongbiView");
         Assert.Contains("BuyTongbiView/content/item1/reward \"铜币：11000\"", screen);
-        Assert.Empty(session.Server.Requests.Select(r => r.Code).Where(c => c != "AuthLogin" && c != "Ping"));
+        Assert.DoesNotContain(session.Server.Requests, r => r.Code != "AuthLogin" && r.Code != "Ping");
     }
 
     /// <summary>B6 the hero: FormationView tab 0, the attribute detail and the 阅历 screen; B5 HelpView from the sect screen.</summary>
@@ -89,5 +89,33 @@ public class HubTests
         session.Run("click MenpaiView/bg/obj1/btnHelp");
         screen = session.WaitFor("HelpView");
         Assert.Contains("HelpView/bg/title/name \"门派晋升\"", screen);
+    }
+
+    /// <summary>
+    /// A9 hot tips: the red dot on the mail button lights when an unread mail arrives; the martial-art screen's level-up
+    /// button lights while the study points cover a level, beside the list's own dot.
+    /// </summary>
+    [Fact]
+    public void HotTipsFollowTheirState()
+    {
+        using var session = Start();
+        session.Server.Script["CreateChar"].AsArray().Add(new JsonObject
+        {
+            ["code"] = "WugongSync", ["type"] = "PBWugongList",
+            ["fields"] = new JsonObject { ["list"] = new JsonArray(new JsonObject { ["entityId"] = 1001, ["confId"] = 111, ["level"] = 1 }) },
+        });
+        session.EnterGame();
+        session.Run("wait 0.5");
+        Assert.DoesNotContain("MainView/bg/normal/btnMail/hotTips", session.Screen());
+        session.Server.Push("NewMail", "PBMailEntity", new { entityId = 5001, title = "补偿" });
+        session.WaitFor("MainView/bg/normal/btnMail/hotTips");
+
+        session.Run("click MainBottomView/bg/btns/btn5");
+        session.Run("click WugongView/bg/obj1/list/item1");
+        session.WaitFor("WugongStrenView");
+        session.Run("wait 0.5");
+        var screen = session.Screen();
+        Assert.Contains(screen, l => l.StartsWith("WugongStrenView/") && l.EndsWith("/hotTips"));
+        Assert.Contains("WugongView/bg/obj1/list/item1/hotTips", screen);
     }
 }

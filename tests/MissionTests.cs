@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -155,5 +156,69 @@ public class MissionTests
         Assert.Contains("NewLoginView/bg/btnGain/Text \"已领取\"", screen);
         Assert.Contains("NewLoginView/bg/item2/gain", screen);
         Assert.Contains("message(Clone)/Text \"获得突破丹x2\"", screen);
+    }
+
+    /// <summary>
+    /// B42 seven-day event on day 2: day 2's login reward is claimed (SevenGainReward) and moves to the claimed end;
+    /// day 2's half-price offer is bought (SevenBuy); after the SevenChange push the level goal shows claimable.
+    /// </summary>
+    [Fact]
+    public void SevenDayClaimBuyAndPush()
+    {
+        using var session = Enter("{\"sevenDays\":[{\"id\":1,\"process\":2,\"gainList\":[0]},{\"id\":2,\"process\":1},{\"id\":3}]}", "{"
+            + Reply("SevenGainReward", "PBPairGainLose", "{\"key\":1,\"value\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":300}]}}") + ","
+            + Reply("SevenBuy", "PBPairGainLose", "{\"key\":1,\"value\":0,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":230}],\"itemChange\":[{\"key\":10039,\"value\":5}]}}").Replace("\"code\":\"SevenBuy\"", "\"code\":\"SevenDayBuy\"") + "}");
+        session.Run("click MainView/bg/activity/btnSevenDay");
+        var screen = session.WaitFor("SevenDayView");
+        const string rows = "SevenDayView/bg/list/Viewport/Content/item[^/]*";
+        Assert.Equal("第 2 日登录好礼", Texts(screen, rows + "/dsec")[0]);
+        Assert.Equal(new[] { "领取", "未完成", "未完成", "未完成", "未完成", "未完成", "已领" }, Texts(screen, rows + "/btnFunc/Text"));
+        Assert.Contains("SevenDayView/bg/subBtns/btn2/Text \"阅历成长\"", screen);
+
+        screen = Click(session, "SevenDayView/bg/list/Viewport/Content/item(Clone)/btnFunc");
+        var gain = (PBPair)session.Server.WaitForRequest("SevenGainReward").Message;
+        Assert.Equal((1, 1), (gain.Key, gain.Value));
+        Assert.Equal(new[] { "第 1 日登录好礼", "第 2 日登录好礼" }, Texts(screen, rows + "/dsec").TakeLast(2));
+        Assert.Equal(new[] { "已领", "已领" }, Texts(screen, rows + "/btnFunc/Text").TakeLast(2));
+        Assert.Contains("message(Clone)/Text \"获得元宝x100\"", screen);
+
+        screen = Click(session, "SevenDayView/bg/subBtns/btn4");
+        Assert.Equal(new[] { "突破丹x5" }, Texts(screen, rows + "/dsec"));
+        Assert.Equal(new[] { "元宝x70" }, Texts(screen, rows + "/process"));
+        screen = Click(session, "SevenDayView/bg/list/Viewport/Content/item#2/btnFunc");
+        var buy = (PBPair)session.Server.WaitForRequest("SevenBuy").Message;
+        Assert.Equal((1, 0), (buy.Key, buy.Value));
+        Assert.Equal(new[] { "已购买" }, Texts(screen, rows + "/btnFunc/Text"));
+        Assert.Contains("message(Clone)/Text \"消耗元宝x70\"", screen);
+
+        session.Server.Push("SevenChange", "PBPairList", JsonNode.Parse("{\"list\":[{\"key\":2,\"value\":2}]}"));
+        session.Run("wait 0.5");
+        screen = Click(session, "SevenDayView/bg/subBtns/btn2");
+        Assert.Equal(new[] { "领取", "未完成" }, Texts(screen, rows + "/btnFunc/Text"));
+    }
+
+    /// <summary>
+    /// B43 inn: at 13:00 local the noon supply (speed card 10053 before 14:00) is ready and the evening one is
+    /// not; claiming slot 0 (KezhanGain) marks it claimed.
+    /// </summary>
+    [Fact]
+    public void InnNoonSupply()
+    {
+        long noon = new DateTimeOffset(new DateTime(2024, 3, 1, 13, 0, 0, DateTimeKind.Local)).ToUnixTimeSeconds();
+        using var session = Enter("{\"serverTime\":" + noon + "}", "{"
+            + Reply("KezhanGain", "PBPairGainLose", "{\"key\":0,\"value\":" + noon + ",\"gainLose\":{\"itemChange\":[{\"key\":10053,\"value\":1}]}}") + "}");
+        session.Run("click MainView/bg/activity/btnkezhan");
+        var screen = session.WaitFor("KezhanView");
+        Assert.Contains("KezhanView/bg/item1/desc \"补给已经准备好\\n请大侠笑纳\"", screen);
+        Assert.Contains("KezhanView/bg/item1/reward \"加速卡(小)x1\"", screen);
+        Assert.Contains("KezhanView/bg/item2/desc \"补给正在准备中\\n请大侠稍后再来\"", screen);
+        Assert.Contains("! KezhanView/bg/item2/btnGain is not interactable", session.Run("click KezhanView/bg/item2/btnGain"));
+
+        screen = Click(session, "KezhanView/bg/item1/btnGain");
+        Assert.Equal(0, ((PBInt)session.Server.WaitForRequest("KezhanGain").Message).Value);
+        Assert.Contains("KezhanView/bg/item1/btnGain/Text \"已领取\"", screen);
+        Assert.Contains("KezhanView/bg/item1/desc \"领取完毕\\n请大侠明天再来\"", screen);
+        Assert.Contains("message(Clone)/Text \"获得加速卡(小)x1\"", screen);
+        Assert.Single(session.Server.Requests, r => r.Code == "KezhanGain");
     }
 }

@@ -109,4 +109,67 @@ public class SocialTests
         Assert.DoesNotContain(screen, l => l.StartsWith("ChatView/content/list") && (l.Contains("幸会") || l.Contains("在下无名")));
         Assert.Equal(0, session.Server.Requests.Count(r => r.Code == "ChatWithChannel" && ((PBChatRq)r.Message).Content == ""));
     }
+
+    /// <summary>
+    /// B54 friends: hearts sent and collected, a recommended player asked, a pushed request accepted and another
+    /// refused, a friend's info pushed and a friend deleted through the prompt; each reply redraws the lists.
+    /// </summary>
+    [Fact]
+    public void FriendsGiftsRequestsAndDelete()
+    {
+        using var session = Enter(new JsonObject { ["friendInfo"] = JsonNode.Parse(
+            "{\"friend\":[{\"id\":20001,\"name\":\"张三\",\"level\":5,\"online\":true,\"sendGift\":true}],"
+            + "\"applyFriend\":[{\"id\":20002,\"name\":\"李四\",\"level\":3}]}") });
+        const string friends = "FriendView/content/obj1/friends/Viewport/Content/";
+        const string applys = "FriendView/content/obj3/list/Viewport/Content/";
+        session.Run("click MainView/bg/normal/btnFriend");
+        var screen = session.WaitFor(friends + "20001/name \"张三\"");
+        Assert.Contains("FriendView/content/obj1/count \"好友数量：<color=#00FF00>1/30</color>\"", screen);
+
+        Reply(session, "FriendSendGift", "FriendSendGift", "PBLong", "{\"value\":20001}");
+        session.Run("click " + friends + "20001/btnSend");
+        Assert.Equal(20001, ((PBLong)session.Server.WaitForRequest("FriendSendGift").Message).Value);
+        session.WaitFor(friends + "20001/btnSend/Text \"已送爱心\"");
+        Reply(session, "FriendGainGift", "FriendGainGift", "PBLong", "{\"value\":20001}");
+        session.Run("click " + friends + "20001/btnGain");
+        Assert.Equal(20001, ((PBLong)session.Server.WaitForRequest("FriendGainGift").Message).Value);
+        session.WaitFor(friends + "20001/btnGain/Text \"已领爱心\"");
+
+        Reply(session, "FriendRecommend", "FriendRecommend", "PBRecommendFriendList", "{\"list\":[{\"playerId\":20005,\"name\":\"王五\",\"level\":9}]}");
+        session.Run("click FriendView/content/btns/btn2");
+        session.Server.WaitForRequest("FriendRecommend");
+        session.WaitFor("FriendView/content/obj2/list/Viewport/Content/item(Clone)/lv \"Lv.9\"");
+        session.Run("click FriendView/content/obj2/list/Viewport/Content/item(Clone)/btnApply");
+        Assert.Equal(20005, ((PBLong)session.Server.WaitForRequest("FriendApply").Message).Value);
+        session.WaitFor("\"已申请\"");
+
+        session.Run("click FriendView/content/btns/btn3");
+        Reply(session, "FriendApplyRes", "FriendAdd", "PBFriendItem", "{\"id\":20002,\"name\":\"李四\",\"level\":3}");
+        session.Run("click " + applys + "item(Clone)/btnAgree");
+        var res = (PBPairIntLong)session.Server.WaitForRequest("FriendApplyRes").Message;
+        Assert.Equal((2, 20002L), (res.Key, res.Value));
+        session.WaitFor("收到请求：<color=#00FF00>0</color>");
+        session.Server.Push("FriendBeApply", "PBFriendItem", JsonNode.Parse("{\"id\":20006,\"name\":\"赵六\",\"level\":2}"));
+        // The row recycled from 李四's is named "item" again, after the template of that name.
+        screen = session.WaitFor(applys + "item/name \"赵六\"");
+        Assert.Contains("FriendView/content/obj3/Text \"收到请求：<color=#00FF00>1</color>\"", screen);
+        Reply(session, "FriendApplyRes", "FriendDelete", "PBLong", "{\"value\":20006}");
+        session.Run("click " + applys + "item#2/btnRefuse");
+        res = (PBPairIntLong)session.Server.WaitForRequest("FriendApplyRes", 2).Message;
+        Assert.Equal((1, 20006L), (res.Key, res.Value));
+        screen = session.WaitFor("收到请求：<color=#00FF00>0</color>");
+        Assert.DoesNotContain(screen, l => l.Contains("赵六"));
+
+        session.Run("click FriendView/content/btns/btn1");
+        Assert.Contains(friends + "20002/name \"李四\"", session.WaitFor("好友数量：<color=#00FF00>2/30</color>"));
+        session.Server.Push("FriendInfoChange", "PBFriendItem", JsonNode.Parse("{\"id\":20002,\"name\":\"李四\",\"level\":4,\"online\":true}"));
+        session.WaitFor(friends + "20002/lv \"4\"");
+        Reply(session, "FriendDelete", "FriendDelete", "PBLong", "{\"value\":20001}");
+        session.Run("click " + friends + "20001/btnDelete");
+        session.WaitFor("PromptView/content/info");
+        session.Run("click PromptView/content/btnOK");
+        Assert.Equal(20001, ((PBLong)session.Server.WaitForRequest("FriendDelete").Message).Value);
+        screen = session.WaitFor("好友数量：<color=#00FF00>1/30</color>");
+        Assert.DoesNotContain(screen, l => l.Contains("张三"));
+    }
 }

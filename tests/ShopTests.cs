@@ -1,0 +1,135 @@
+using System.Linq;
+using System.Text.Json.Nodes;
+using Protobuf;
+using Xunit;
+using static MissionTests;
+
+/// <summary>Events, top-up and VIP, buying currency, ads and the function shops (B44–B51).</summary>
+public class ShopTests
+{
+    /// <summary>
+    /// B44 event milestones: the charge-total tab claims its reached row (HuodongAccChargeGain), which moves to the
+    /// claimed end; the HuodongAccChargeChange push makes the next one reachable; the summon tab shows the
+    /// HuodongCallProcessChange push; the login tab claims day 2 (HuodongAccLoginGain); after HuodongEnd the ended
+    /// event's tab is gone.
+    /// </summary>
+    [Fact]
+    public void EventMilestonesAndPushes()
+    {
+        using var session = Enter("{\"activeIds\":[1,5,6],\"huodongInfo\":{\"accCharge\":{\"process\":10},\"callInfo\":{\"process\":3},"
+            + "\"accLogin\":{\"process\":2,\"gains\":[1]},\"turntable\":{},\"exchange\":{},\"chargeGift\":{}}}", "{"
+            + Reply("HuodongAccChargeGain", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":260}]}}") + ","
+            + Reply("HuodongAccLoginGain", "PBPairGainLose", "{\"key\":2,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":320}]}}") + "}");
+        session.Run("click MainView/bg/activity/btnHuodong");
+        var screen = session.WaitFor("HuodongView");
+        Assert.Equal(new[] { "累计充值", "千机召唤", "累计登录" }, Texts(screen, "HuodongView/content/btns/btn./Text"));
+        const string charge = "HuodongView/content/obj1/lsit/Viewport/Content/item[^/]*";
+        Assert.Equal(new[] { "10/6", "10/30" }, Texts(screen, charge + "/process"));
+        Assert.Contains("HuodongView/content/endTime \"活动结束时间：<color=#009600>2099-12-31 23:59</color>\"", screen);
+
+        screen = Click(session, "HuodongView/content/obj1/lsit/Viewport/Content/item(Clone)/btnGain");
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("HuodongAccChargeGain").Message).Value);
+        Assert.Equal(new[] { "累计使用<b>30</b>广告币", "累计使用<b>6</b>广告币" }, Texts(screen, charge + "/title"));
+        Assert.Equal(new[] { "领取", "已领" }, Texts(screen, charge + "/btnGain/Text"));
+        Assert.Contains("message(Clone)/Text \"获得元宝x60\"", screen);
+
+        session.Server.Push("HuodongAccChargeChange", "PBInt", JsonNode.Parse("{\"value\":30}"));
+        session.Server.Push("HuodongCallProcessChange", "PBInt", JsonNode.Parse("{\"value\":12}"));
+        session.Run("wait 0.5");
+        screen = Click(session, "HuodongView/content/btns/btn1");
+        Assert.Equal(new[] { "30/30", "30/6" }, Texts(screen, charge + "/process"));
+        screen = Click(session, "HuodongView/content/btns/btn5");
+        Assert.Equal(new[] { "12/10", "12/50" }, Texts(screen, "HuodongView/content/obj5/list/Viewport/Content/item[^/]*/process/Text"));
+
+        screen = Click(session, "HuodongView/content/btns/btn6");
+        const string login = "HuodongView/content/obj6/lsit/Viewport/Content/item[^/]*";
+        Assert.Equal(new[] { "累计登录2天", "累计登录3天", "累计登录1天" }, Texts(screen, login + "/title"));
+        screen = Click(session, "HuodongView/content/obj6/lsit/Viewport/Content/item#2/btnGain");
+        Assert.Equal(2, ((PBInt)session.Server.WaitForRequest("HuodongAccLoginGain").Message).Value);
+        Assert.Equal(new[] { "累计登录3天", "累计登录1天", "累计登录2天" }, Texts(screen, login + "/title"));
+
+        session.Server.Push("HuodongEnd", "PBInt", JsonNode.Parse("{\"value\":6}"));
+        session.Run("wait 0.5");
+        session.Run("click HuodongView/btnBack");
+        screen = Click(session, "MainView/bg/activity/btnHuodong");
+        Assert.Equal(new[] { "累计充值", "千机召唤" }, Texts(screen, "HuodongView/content/btns/btn./Text"));
+        Assert.DoesNotContain("HuodongView/content/btns/btn6", screen);
+    }
+
+    /// <summary>
+    /// B45 lucky wheel: a single spin (HuodongTurntablePlay 1) takes 2500 points off the score; the wheel turns for
+    /// five seconds and then the gains show.
+    /// </summary>
+    [Fact]
+    public void LuckyWheelSpin()
+    {
+        using var session = Enter("{\"activeIds\":[2],\"huodongInfo\":{\"turntable\":{\"score\":30000},\"accCharge\":{},\"exchange\":{},\"chargeGift\":{},\"callInfo\":{},\"accLogin\":{}}}", "{"
+            + Reply("HuodongTurntablePlay", "PBIntTripleList", "{\"key\":1,\"list\":[{\"a\":3,\"b\":10039,\"c\":1}]}").Replace("\"code\":\"HuodongTurntablePlay\"", "\"code\":\"HuodongTurnPlay\"") + "}");
+        session.Run("click MainView/bg/activity/btnHuodong");
+        var screen = session.WaitFor("HuodongView");
+        Assert.Equal(new[] { "铜币", "元宝", "突破丹", "千机券" }, Texts(screen, "HuodongView/content/obj2/circle/item./item/name").Take(4));
+        Assert.Contains("HuodongView/content/obj2/score \"当前积分：30000\"", screen);
+
+        screen = Click(session, "HuodongView/content/obj2/btn1");
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("HuodongTurntablePlay").Message).Value);
+        Assert.Contains("HuodongView/content/obj2/score \"当前积分：27500\"", screen);
+        Assert.DoesNotContain(screen, l => l.StartsWith("ItemGainView"));
+        session.Run("wait 5");
+        screen = session.WaitFor("ItemGainView");
+        Assert.Equal(new[] { "突破丹", "1" }, Texts(screen, "ItemGainView/content/list/Viewport/Content/item[^/]*/(name|count)"));
+    }
+
+    /// <summary>
+    /// B46 exchange: a row opens the count picker; three are exchanged (HuodongExchange id, 3) and the row's
+    /// remaining count drops by three.
+    /// </summary>
+    [Fact]
+    public void EventExchange()
+    {
+        using var session = Enter("{\"activeIds\":[3],\"bagItems\":[{\"key\":10051,\"value\":100}],\"huodongInfo\":{\"exchange\":{},\"turntable\":{},\"accCharge\":{},\"chargeGift\":{},\"callInfo\":{},\"accLogin\":{}}}", "{"
+            + Reply("HuodongExchange", "PBPairGainLose", "{\"key\":1,\"value\":3,\"gainLose\":{\"itemChange\":[{\"key\":10051,\"value\":-30},{\"key\":10039,\"value\":3}]}}") + "}");
+        session.Run("click MainView/bg/activity/btnHuodong");
+        var screen = session.WaitFor("HuodongView");
+        const string rows = "HuodongView/content/obj3/bg/list/Viewport/Content/item[^/]*";
+        Assert.Contains("HuodongView/content/obj3/bg/value \"经书：100\"", screen);
+        Assert.Equal(new[] { "剩余<b>10</b>个" }, Texts(screen, rows + "/remain"));
+        Assert.Equal(new[] { "经书：10", "经书：50" }, Texts(screen, rows + "/price"));
+
+        screen = Click(session, "HuodongView/content/obj3/bg/list/Viewport/Content/item(Clone)");
+        Assert.Contains("ItemNumSelectView/bg/num \"10\"", screen);
+        session.Run("click ItemNumSelectView/bg/btnReset");
+        session.Run("click ItemNumSelectView/bg/btnAdd");
+        session.Run("click ItemNumSelectView/bg/btnAdd");
+        screen = Click(session, "ItemNumSelectView/bg/btnSure");
+        var ask = (PBPair)session.Server.WaitForRequest("HuodongExchange").Message;
+        Assert.Equal((1, 3), (ask.Key, ask.Value));
+        Assert.DoesNotContain(screen, l => l.StartsWith("ItemNumSelectView"));
+        Assert.Contains("HuodongView/content/obj3/bg/value \"经书：70\"", screen);
+        Assert.Equal(new[] { "剩余<b>7</b>个" }, Texts(screen, rows + "/remain"));
+    }
+
+    /// <summary>
+    /// B47 gift packs: a pack paid with ad coins is bought (HuodongChargeGift) and then sold out; a pack dearer
+    /// than the coins held is refused by the panel without a request.
+    /// </summary>
+    [Fact]
+    public void EventGiftPacks()
+    {
+        using var session = Enter("{\"activeIds\":[4],\"currency\":[{\"key\":115,\"value\":10}],\"huodongInfo\":{\"chargeGift\":{},\"exchange\":{},\"turntable\":{},\"accCharge\":{},\"callInfo\":{},\"accLogin\":{}}}", "{"
+            + Reply("HuodongChargeGift", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":115,\"value\":4}],\"itemChange\":[{\"key\":10039,\"value\":5}]}}") + "}");
+        session.Run("click MainView/bg/activity/btnHuodong");
+        var screen = session.WaitFor("HuodongView");
+        const string rows = "HuodongView/content/obj4/list/Viewport/Content/item[^/]*";
+        Assert.Equal(new[] { "突破礼包", "千机礼包" }, Texts(screen, rows + "/title"));
+        Assert.Equal(new[] { "6广告币", "30广告币" }, Texts(screen, rows + "/btnGain/Text"));
+
+        screen = Click(session, "HuodongView/content/obj4/list/Viewport/Content/item(Clone)#2/btnGain");
+        Assert.DoesNotContain(session.Server.Requests, r => r.Code == "HuodongChargeGift");
+        Assert.Contains(screen, l => l.StartsWith("message(Clone)/Text") && l.Contains("广告币"));
+
+        screen = Click(session, "HuodongView/content/obj4/list/Viewport/Content/item(Clone)/btnGain");
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("HuodongChargeGift").Message).Value);
+        Assert.Equal(new[] { "0/1", "1/1" }, Texts(screen, rows + "/process"));
+        Assert.Contains("message(Clone)/Text \"获得突破丹x5\"", screen);
+    }
+}
