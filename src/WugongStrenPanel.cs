@@ -137,19 +137,19 @@ public class WugongStrenPanel : PanelBase {
         ClientEvent levelBtn1 = Singleton<ClientEventManager>.Instance.AddEvent (GameEventID.GERegisterHotTips);
         levelBtn1.AddParameter (this);
         levelBtn1.AddParameter (btnOne.gameObject /*要添加红点的对象*/ );
-        levelBtn1.AddParameter (StringKey.WUGONG_ONE_LV_TIPS /*红点id*/ );
+        levelBtn1.AddParameter (StringKey.WUGONG_ONE_LV_TIPS /*红点id*/, 0f, 0f);
         levelBtn1.AddParameter (wugong.EntityId);
 
         ClientEvent levelBtn10 = Singleton<ClientEventManager>.Instance.AddEvent (GameEventID.GERegisterHotTips);
         levelBtn10.AddParameter (this);
         levelBtn10.AddParameter (btnTen.gameObject /*要添加红点的对象*/ );
-        levelBtn10.AddParameter (StringKey.WUGONG_ONE_LV10_TIPS /*红点id*/ );
+        levelBtn10.AddParameter (StringKey.WUGONG_ONE_LV10_TIPS /*红点id*/, 0f, 0f);
         levelBtn10.AddParameter (wugong.EntityId);
 
         ClientEvent breakBtn = Singleton<ClientEventManager>.Instance.AddEvent (GameEventID.GERegisterHotTips);
         breakBtn.AddParameter (this);
         breakBtn.AddParameter (btnBreak.gameObject /*要添加红点的对象*/ );
-        breakBtn.AddParameter (StringKey.WUGONG_ONE_TUPO_TIPS /*红点id*/ );
+        breakBtn.AddParameter (StringKey.WUGONG_ONE_TUPO_TIPS /*红点id*/, 0f, 0f);
         breakBtn.AddParameter (wugong.EntityId);
 
         ClientEvent zhaoshiBtn = Singleton<ClientEventManager>.Instance.AddEvent (GameEventID.GERegisterHotTips);
@@ -158,13 +158,13 @@ public class WugongStrenPanel : PanelBase {
         // buttons in that order. If the order or count changes, the wrong button gets the hint or
         // the index goes out of range.
         zhaoshiBtn.AddParameter (getListItems ("btnItem") [0] /*要添加红点的对象*/ );
-        zhaoshiBtn.AddParameter (StringKey.WUGONG_ONE_ZS_TIPS /*红点id*/ );
+        zhaoshiBtn.AddParameter (StringKey.WUGONG_ONE_ZS_TIPS /*红点id*/, 0f, 0f);
         zhaoshiBtn.AddParameter (wugong.EntityId);
 
         ClientEvent jingJieBtn = Singleton<ClientEventManager>.Instance.AddEvent (GameEventID.GERegisterHotTips);
         jingJieBtn.AddParameter (this);
         jingJieBtn.AddParameter (getListItems ("btnItem") [1] /*要添加红点的对象*/ );
-        jingJieBtn.AddParameter (StringKey.WUGONG_ONE_JJ_TIPS /*红点id*/ );
+        jingJieBtn.AddParameter (StringKey.WUGONG_ONE_JJ_TIPS /*红点id*/, 0f, 0f);
         jingJieBtn.AddParameter (wugong.EntityId);
 
     }

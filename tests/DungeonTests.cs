@@ -208,7 +208,6 @@ public class DungeonTests
         session.Run("click TowerLeaderView/content/list/Viewport/Content/2/btnBattle");
         Assert.Equal(2, ((PBInt)session.Server.WaitForRequest("TowerPVPAttack").Message).Value);
         screen = CloseResult(session);
-        System.IO.File.WriteAllLines("/tmp/dg/t34.txt", screen); System.IO.File.WriteAllText("/tmp/dg/t34err.txt", session.Errors);
         Assert.Contains("MainView/bg/info/items/level/desc \"等级：<color=#009600>2</color>\"", screen);
         Assert.DoesNotContain(session.Server.Requests, r => r.Code == "TowerAttack");
 

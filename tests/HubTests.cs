@@ -93,12 +93,13 @@ public class HubTests
 
     /// <summary>
     /// A9 hot tips: the red dot on the mail button lights when an unread mail arrives; the martial-art screen's level-up
-    /// button lights while the study points cover a level, beside the list's own dot.
+    /// buttons light while the study points cover one and ten levels, beside the list's own dot.
     /// </summary>
     [Fact]
     public void HotTipsFollowTheirState()
     {
-        using var session = Start();
+        // Study points (103) enough for ten levels of the quality-1 art.
+        using var session = Start(h => h["currency"][2]["value"] = 5000);
         session.Server.Script["CreateChar"].AsArray().Add(new JsonObject
         {
             ["code"] = "WugongSync", ["type"] = "PBWugongList",
@@ -107,7 +108,7 @@ public class HubTests
         session.EnterGame();
         session.Run("wait 0.5");
         Assert.DoesNotContain("MainView/bg/normal/btnMail/hotTips", session.Screen());
-        session.Server.Push("NewMail", "PBMailEntity", new { entityId = 5001, title = "补偿" });
+        session.Server.Push("NewMail", "PBMailEntity", new { entityId = 5001, content = "补偿" });
         session.WaitFor("MainView/bg/normal/btnMail/hotTips");
 
         session.Run("click MainBottomView/bg/btns/btn5");
@@ -115,7 +116,8 @@ public class HubTests
         session.WaitFor("WugongStrenView");
         session.Run("wait 0.5");
         var screen = session.Screen();
-        Assert.Contains(screen, l => l.StartsWith("WugongStrenView/") && l.EndsWith("/hotTips"));
+        Assert.Contains("WugongStrenView/content/lv/Image/btn1/hotTips", screen);
+        Assert.Contains("WugongStrenView/content/lv/Image/btn10/hotTips", screen);
         Assert.Contains("WugongView/bg/obj1/list/item1/hotTips", screen);
     }
 }

@@ -76,7 +76,7 @@ public class ShopTests
         Assert.DoesNotContain(screen, l => l.StartsWith("ItemGainView"));
         session.Run("wait 5");
         screen = session.WaitFor("ItemGainView");
-        Assert.Equal(new[] { "突破丹", "1" }, Texts(screen, "ItemGainView/content/list/Viewport/Content/item[^/]*/(name|count)"));
+        Assert.Equal(new[] { "突破丹", "1" }, Texts(screen, "ItemGainView/content/list/Viewport/Content/item[^/]*/(?:name|count)"));
     }
 
     /// <summary>
@@ -131,5 +131,76 @@ public class ShopTests
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("HuodongChargeGift").Message).Value);
         Assert.Equal(new[] { "0/1", "1/1" }, Texts(screen, rows + "/process"));
         Assert.Contains("message(Clone)/Text \"获得突破丹x5\"", screen);
+    }
+
+    /// <summary>
+    /// B48 top-up: a product dearer than the ad coins held is refused by the panel; a cheaper one is bought
+    /// (TokenCharge); the UpdateVipInfo push before the reply shows the new VIP exp, the first-charge bonus turns
+    /// to the usual one, and the VIP screen shows the same level.
+    /// </summary>
+    [Fact]
+    public void TopUpWithAdCoinsAndVip()
+    {
+        using var session = Enter("{\"currency\":[{\"key\":102,\"value\":200},{\"key\":115,\"value\":3}],\"vipInfo\":{\"vipExp\":60}}",
+            "{\"TokenCharge\":[{\"code\":\"UpdateVipInfo\",\"type\":\"PBVipInfo\",\"fields\":{\"vipExp\":70,\"chargeRecord\":[{\"key\":1,\"value\":1}]}},"
+            + "{\"code\":\"TokenCharge\",\"type\":\"PBPairGainLose\",\"fields\":{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":115,\"value\":2},{\"key\":102,\"value\":320}]}}}]}");
+        session.Run("click MainView/bg/activity/btnFuli");
+        var screen = session.WaitFor("ChargeView");
+        const string rows = "ChargeView/bg/list1/Viewport/Content/item[^/]*";
+        Assert.Equal(new[] { "60元宝", "300元宝", "600元宝" }, Texts(screen, rows + "/name"));
+        Assert.Equal(new[] { "1广告币", "5广告币", "10广告币" }, Texts(screen, rows + "/btnBuy/Text"));
+        Assert.Equal("首次额外赠送<size=22><b>60</b></size>元宝", Texts(screen, rows + "/dis")[0]);
+        Assert.Contains("ChargeView/bg/vip/Text \"60/100\"", screen);
+
+        screen = Click(session, "ChargeView/bg/list1/Viewport/Content/item(Clone)#2/btnBuy");
+        Assert.DoesNotContain(session.Server.Requests, r => r.Code == "TokenCharge");
+        Assert.Contains(screen, l => l.StartsWith("message(Clone)/Text") && l.Contains("广告币"));
+
+        screen = Click(session, "ChargeView/bg/list1/Viewport/Content/item(Clone)/btnBuy");
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("TokenCharge").Message).Value);
+        Assert.Contains("message(Clone)/Text \"获得元宝x120\"", screen);
+        Assert.Equal("额外赠送<size=22><b>6</b></size>元宝", Texts(screen, rows + "/dis")[0]);
+        Assert.Contains("ChargeView/bg/vip/Text \"70/100\"", screen);
+
+        screen = Click(session, "ChargeView/bg/vip/btnTq");
+        Assert.Contains("VipView/bg/vip/level \"Vip.0\"", screen);
+        Assert.Contains("VipView/bg/vip/Text \"70/100\"", screen);
+        Assert.Contains(screen, l => l.StartsWith("VipView/bg/list1/Viewport/Content/") && l.Contains("可购买铜币<color=#009600>5</color>次"));
+    }
+
+    /// <summary>
+    /// B49 buying currency: from the top bar's copper "+", one batch is bought (BuyCurrenry 1, 1) and the reply's
+    /// crit and count show; from the bag screen's study-point "+", one batch of study points (BuyCurrenry 2, 1).
+    /// </summary>
+    [Fact]
+    public void BuyCopperAndStudyPoints()
+    {
+        using var session = Enter("{}", "{" + Reply("BuyCurrenry", "PBTripleGainLose", "{\"a\":1,\"c\":2,"
+            + "\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":30000},{\"key\":102,\"value\":190}]}}") + "}");
+        // The top bar's rows follow its currency list: copper second, study points fifth.
+        session.Run("click MainTopView/bg/currency/item(Clone)#2/add");
+        var screen = session.WaitFor("BuyTongbiView");
+        Assert.Contains("BuyTongbiView/content/Text \"已购买次数：0/5\"", screen);
+        Assert.Contains(screen, l => l.StartsWith("BuyTongbiView/content/item1/cost \"元宝："));
+
+        screen = Click(session, "BuyTongbiView/content/item1/btnSure");
+        var buy = (PBPair)session.Server.WaitForRequest("BuyCurrenry").Message;
+        Assert.Equal((1, 1), (buy.Key, buy.Value));
+        Assert.Contains("BuyTongbiView/content/Text \"已购买次数：1/5\"", screen);
+        Assert.Contains("message(Clone)/Text \"恭喜击中2倍的暴击！\"", screen);
+        Assert.Contains("message(Clone)/Text \"获得铜币x20000\"", screen);
+
+        session.Run("click BuyTongbiView/btnBack");
+        session.Run("click MainBottomView/bg/btns/btn3");
+        session.Run("click MainTopView/bg/currency/item(Clone)#5/add");
+        screen = session.WaitFor("BuyXuexiView");
+        Assert.Contains("BuyXuexiView/content/Text \"已购买次数：0/5\"", screen);
+        session.Server.MergeScript("{" + Reply("BuyCurrenry", "PBTripleGainLose", "{\"a\":1,\"b\":1,\"c\":1,"
+            + "\"gainLose\":{\"resChange\":[{\"key\":103,\"value\":1500},{\"key\":102,\"value\":180}]}}") + "}");
+        screen = Click(session, "BuyXuexiView/content/item1/btnSure");
+        buy = (PBPair)session.Server.WaitForRequest("BuyCurrenry", 2).Message;
+        Assert.Equal((2, 1), (buy.Key, buy.Value));
+        Assert.Contains("BuyXuexiView/content/Text \"已购买次数：1/5\"", screen);
+        Assert.Contains("message(Clone)/Text \"获得学习点x1000\"", screen);
     }
 }

@@ -172,4 +172,45 @@ public class SocialTests
         screen = session.WaitFor("好友数量：<color=#00FF00>1/30</color>");
         Assert.DoesNotContain(screen, l => l.Contains("张三"));
     }
+
+    /// <summary>
+    /// B55 titles: a title earned through the TitleProcessChange push can be equipped from the formation screen,
+    /// the detail view lists the passive and active effects, and it can be taken off again.
+    /// </summary>
+    [Fact]
+    public void TitleEarnEquipAndRemove()
+    {
+        using var session = Enter(new JsonObject { ["titles"] = JsonNode.Parse(
+            "[{\"id\":1,\"level\":0,\"process\":0},{\"id\":2,\"level\":1,\"process\":2}]") });
+        session.Run("click MainBottomView/bg/btns/btn2");
+        session.Run("click FormationView/obj1/levelInfo/btnTitle");
+        var screen = session.WaitFor("TitleView/bg/info/name \"初学乍练\"");
+        Assert.Contains("TitleView/bg/info/currentLevel \"当前称号等级：<color=#00CB00>Lv.0</color>\"", screen);
+        Assert.Contains(session.Run("click TitleView/bg/info/sureBtn"), l => l.StartsWith("!"));
+
+        // The push changes no screen by itself: the title reads it when opened again.
+        session.Server.Push("TitleProcessChange", "PBTitleList", JsonNode.Parse("{\"list\":[{\"id\":1,\"level\":1,\"process\":1}]}"));
+        session.Run("click TitleView/btnBack");
+        session.Run("click FormationView/obj1/levelInfo/btnTitle");
+        screen = session.WaitFor("当前称号等级：<color=#00CB00>Lv.1</color>");
+        Assert.Contains("TitleView/bg/info/progressText \"收集进度：<color=#00CB00>1/3</color>\"", screen);
+        Reply(session, "EquipTitle", "TitleEquip", "PBInt", "{\"value\":1}");
+        session.Run("click TitleView/bg/info/sureBtn");
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("EquipTitle").Message).Value);
+        screen = session.WaitFor("TitleView/bg/info/sureBtn/Text \"卸下\"");
+        Assert.Contains("TitleView/bg/activeNameText \"初学乍练\"", screen);
+        Assert.Contains("TitleView/bg/activeDescText \"攻击+10\"", screen);
+
+        session.Run("click TitleView/bg/attrBtn");
+        screen = session.WaitFor("TitleAttrDetailView");
+        Assert.Equal(new[] { "被动效果", "气血+100", "主动效果", "攻击+10" }, screen
+            .Where(l => l.StartsWith("TitleAttrDetailView/list/Viewport/Content/") && l.Contains('"')).Select(l => l.Split('"')[1]));
+        session.Run("click TitleAttrDetailView/btnBack");
+
+        Reply(session, "EquipTitle", "TitleEquip", "PBInt", "{\"value\":0}");
+        session.Run("click TitleView/bg/info/sureBtn");
+        Assert.Equal(0, ((PBInt)session.Server.WaitForRequest("EquipTitle", 2).Message).Value);
+        screen = session.WaitFor("TitleView/bg/activeNameText \"暂无称号\"");
+        Assert.Contains("TitleView/bg/info/sureBtn/Text \"装备\"", screen);
+    }
 }

@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Protobuf;
+using Xunit;
+
+public class GuildTests
+{
+    const string Me = "{\"playerId\":10001,\"name\":\"无名\",\"level\":2,\"job\":3,\"contri\":50,\"online\":true}";
+
+    /// <summary>Starts a session whose login hero carries the given LoginSuccess fields (JSON), and enters the main screen.</summary>
+    static GameSession Enter(string fields, Action<GameServer> setup = null)
+    {
+        var session = new GameSession(s =>
+        {
+            var login = s.Script["CreateChar"][0]["fields"].AsObject();
+            foreach (var kv in JsonNode.Parse(fields).AsObject().ToList()) login[kv.Key] = kv.Value?.DeepClone();
+            setup?.Invoke(s);
+        });
+        session.EnterGame();
+        return session;
+    }
+
+    static void Reply(GameServer server, string request, string code, string type = null, string fields = null)
+    {
+        server.MergeScript(new JsonObject { [request] = new JsonArray(new JsonObject
+            { ["code"] = code, ["type"] = type, ["fields"] = fields == null ? null : JsonNode.Parse(fields) }) });
+    }
+
+    /// <summary>
+    /// B56: without a guild the list and create tabs show; applying to a listed guild flips its button, creating
+    /// one opens the guild's own tabs, leaving closes the screen; a GuildJoinGuild push makes the player a member
+    /// and a GuildBeKick push ends it.
+    /// </summary>
+    [Fact]
+    public void FindApplyCreateLeaveJoinAndKick()
+    {
+        using var session = Enter("{\"level\":2}", s => Reply(s, "GuildRecommend", "GuildRecommend", "PBGuildList",
+            "{\"guilds\":[{\"guildId\":501,\"name\":\"青龙帮\",\"level\":2,\"currNum\":8,\"totalNum\":40,\"createName\":\"龙头\",\"announce\":\"欢迎\"},"
+            + "{\"guildId\":502,\"name\":\"白虎堂\",\"level\":1,\"currNum\":3,\"totalNum\":30,\"createName\":\"虎头\"}]}"));
+        session.Run("click MainView/bg/fun/btnGuild");
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildRecommend").Message).Value);
+        var screen = session.WaitFor("GuildMainView/bg/obj4/info/name \"青龙帮\"");
+        Assert.Contains("GuildMainView/bg/title/name \"暂无帮会\"", screen);
+        Assert.Equal(new[] { "btn4", "btn6" }, screen.Where(l => l.StartsWith("GuildMainView/btns/btn") && l.Count(c => c == '/') == 2).Select(l => l.Split('/')[2]));
+
+        session.Run("click GuildMainView/bg/obj4/list/Viewport/Content/502");
+        Reply(session.Server, "GuildApplyJoin", "GuildApplySuccess", "PBPairIntLong", "{\"key\":1,\"value\":502}");
+        session.Run("click GuildMainView/bg/obj4/info/btnJoin");
+        var apply = (PBPairIntLong)session.Server.WaitForRequest("GuildApplyJoin").Message;
+        Assert.Equal((1, 502L), (apply.Key, apply.Value));
+        session.WaitFor("GuildMainView/bg/obj4/info/btnJoin/Text \"取消申请\"");
+
+        session.Run("click GuildMainView/btns/btn6");
+        screen = session.WaitFor("GuildMainView/bg/obj6/info");
+        Assert.Contains(screen, l => l.StartsWith("GuildMainView/bg/obj6/info \"消耗：") && l.Contains("元宝x500") && l.Contains("初出茅庐二重"));
+        session.Run("input GuildMainView/bg/obj6/InputField 天下第一大帮会");
+        session.Run("click GuildMainView/bg/obj6/btnCreate");
+        session.WaitFor("请输入6位以下的字符");
+        Reply(session.Server, "GuildCreate", "GuildCreate", "PBGuildCreateInfo", "{\"guild\":{\"guildId\":77,\"name\":\"新帮\",\"level\":1,"
+            + "\"contri\":0,\"currNum\":1,\"totalNum\":30,\"announce\":\"初立\",\"members\":[" + Me + "]},\"guildInfo\":{\"bossTimes\":2}}");
+        session.Run("input GuildMainView/bg/obj6/InputField 新帮");
+        session.Run("click GuildMainView/bg/obj6/btnCreate");
+        Assert.Equal("新帮", ((PBString)session.Server.WaitForRequest("GuildCreate").Message).Value);
+        Assert.Single(session.Server.Requests, r => r.Code == "GuildCreate");
+        screen = session.WaitFor("GuildMainView/bg/title/name \"新帮\"");
+        Assert.Contains("GuildMainView/bg/obj1/num \"帮会人数: 1/30\"", screen);
+        Assert.Contains("GuildMainView/bg/obj1/list/Viewport/Content/10001/name \"昵称：无名\"", screen);
+
+        session.Run("click GuildMainView/btns/btn2");
+        session.Run("click GuildMainView/bg/obj2/btnExit");
+        session.WaitFor("PromptView/content/info \"确定退出帮会?\"");
+        Reply(session.Server, "GuildExit", "GuildExit");
+        session.Run("click PromptView/content/btnOK");
+        session.Server.WaitForRequest("GuildExit");
+        screen = session.WaitFor("您已成功退出帮会！");
+        Assert.DoesNotContain("GuildMainView", screen);
+
+        // Another guild's leader accepts the player: the push makes the player a member of that guild.
+        session.Server.Push("GuildJoinGuild", "PBGuild", JsonNode.Parse("{\"guildId\":501,\"name\":\"青龙帮\",\"level\":2,\"currNum\":9,\"totalNum\":40,"
+            + "\"members\":[" + Me.Replace("\"job\":3", "\"job\":1") + "]}"));
+        session.Run("wait 0.2");
+        session.Run("click MainView/bg/fun/btnGuild");
+        screen = session.WaitFor("GuildMainView/bg/title/name \"青龙帮\"");
+        Assert.Contains("GuildMainView/bg/obj1/num \"帮会人数: 9/40\"", screen);
+        session.Server.Push("GuildBeKick");
+        screen = session.WaitFor("您已被踢出帮会！");
+        Assert.DoesNotContain("GuildMainView", screen);
+    }
+}
