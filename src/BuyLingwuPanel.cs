@@ -23,9 +23,9 @@ public class BuyLingwuPanel : PanelBase
 
     void OnSureButtonClick(GameObject go)
     {
-        // The shop view is opened before the buy view, so the buy view is shown second.
+        // Opens the shop and closes this view.
         Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIFuncShop, true, FuncShopType.SHUSI);
-        Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIBuyLingwuView);
+        Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIBuyLingwuView, false);
 
     }
 }

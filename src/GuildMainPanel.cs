@@ -815,7 +815,7 @@ public class GuildMainPanel : PanelBase
                     score.text = "战力：" + guildMember.BattleScore;
 
                     AddButtonClick(agreeBtn, (gameObject) => {
-                        Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildApplyJoin, PBUtil.Long(guildMember.PlayerId));
+                        Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildAgreeJoin, PBUtil.Long(guildMember.PlayerId));
                     });
 
                     AddButtonClick(refuseBtn, (gameObject) => {

@@ -172,6 +172,7 @@ public class GuildManager : Singleton<GuildManager>
 	}
 	public void OnJoinGuild(PBGuild pb)
 	{
+		guildId = pb.GuildId;
 		guildInfo = pb;
 		Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEGuildInfo, false);
 	}

@@ -87,4 +87,75 @@ public class GuildTests
         screen = session.WaitFor("您已被踢出帮会！");
         Assert.DoesNotContain("GuildMainView", screen);
     }
+
+    const string Guild = "{\"guildId\":77,\"name\":\"新帮\",\"level\":1,\"contri\":3000,\"currNum\":2,\"totalNum\":30,\"announce\":\"初立\",\"members\":[" + Me + ","
+        + "{\"playerId\":20001,\"name\":\"张三\",\"level\":1,\"job\":1,\"contri\":5,\"logoutTime\":1699999000}]}";
+
+    /// <summary>Logs in as the leader of guild 77 (GuildInfo answered after login) and opens the guild screen.</summary>
+    static GameSession EnterGuild(string fields = "{}", Action<GameServer> setup = null)
+    {
+        var login = JsonNode.Parse(fields).AsObject();
+        login["guildId"] = 77;
+        var session = Enter(login.ToJsonString(), s =>
+        {
+            Reply(s, "GuildInfo", "GuildInfo", "PBGuild", Guild);
+            setup?.Invoke(s);
+        });
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildInfo").Message).Value);
+        session.Run("click MainView/bg/fun/btnGuild");
+        session.WaitFor("GuildMainView/bg/title/name \"新帮\"");
+        return session;
+    }
+
+    /// <summary>
+    /// B57: the leader saves the announcement, accepts one applicant and refuses another, sees the GuildMemberJoin
+    /// push in the roster, makes a member a 堂主 and expels him.
+    /// </summary>
+    [Fact]
+    public void LeaderRunsTheGuild()
+    {
+        using var session = EnterGuild("{}", s => Reply(s, "GuildApplyList", "GuildApplyList", "PBApplyList",
+            "{\"members\":[{\"playerId\":30001,\"name\":\"李四\",\"level\":1,\"battleScore\":900},{\"playerId\":30002,\"name\":\"王五\",\"level\":2}]}"));
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildApplyList").Message).Value);
+        const string roster = "GuildMainView/bg/obj1/list/Viewport/Content/";
+
+        Reply(session.Server, "GuildSaveAnnounce", "GuildSaveAnnounce", "PBString", "{\"value\":\"招贤纳士\"}");
+        session.Run("input GuildMainView/bg/obj1/notice 招贤纳士");
+        session.Run("click GuildMainView/bg/obj1/btnSave");
+        Assert.Equal("招贤纳士", ((PBString)session.Server.WaitForRequest("GuildSaveAnnounce").Message).Value);
+
+        const string applys = "GuildMainView/bg/obj5/list/Viewport/Content/";
+        session.Run("click GuildMainView/btns/btn5");
+        var screen = session.WaitFor(applys + "30002/name \"王五\"");
+        Assert.Contains(applys + "30001/score \"战力：900\"", screen);
+        Reply(session.Server, "GuildAgreeJoin", "GuildAgreeJoin", "PBLong", "{\"value\":30001}");
+        session.Run("click " + applys + "30001/btnAgree");
+        Assert.Equal(30001, ((PBLong)session.Server.WaitForRequest("GuildAgreeJoin").Message).Value);
+        session.Server.Push("GuildMemberJoin", "PBGuildMember", JsonNode.Parse("{\"playerId\":30001,\"name\":\"李四\",\"level\":1,\"job\":1,\"online\":true}"));
+        Reply(session.Server, "GuildRefuseJoin", "GuildRefuseJoin", "PBLong", "{\"value\":30002}");
+        session.Run("click " + applys + "30002/btnRefuse");
+        Assert.Equal(30002, ((PBLong)session.Server.WaitForRequest("GuildRefuseJoin").Message).Value);
+        session.Run("wait 0.2");
+        screen = session.Screen();
+        Assert.DoesNotContain(screen, l => l.StartsWith(applys + "3000"));
+
+        session.Run("click GuildMainView/btns/btn1");
+        screen = session.WaitFor(roster + "30001/name \"昵称：李四\"");
+        Assert.Contains("GuildMainView/bg/obj1/notice \"招贤纳士\"", screen);
+
+        Reply(session.Server, "GuildModityJob", "GuildModityJob", "PBPairIntLong", "{\"key\":2,\"value\":20001}");
+        session.Run("click " + roster + "20001");
+        session.Run("click GuildMemberSettingView/bg/btn2");
+        var job = (PBPairIntLong)session.Server.WaitForRequest("GuildModityJob").Message;
+        Assert.Equal((2, 20001L), (job.Key, job.Value));
+        screen = session.WaitFor(roster + "20001/job/Text \"堂主\"");
+        Assert.DoesNotContain("GuildMemberSettingView", screen);
+
+        Reply(session.Server, "GuildKickMember", "GuildKick", "PBLong", "{\"value\":20001}");
+        session.Run("click " + roster + "20001");
+        session.Run("click GuildMemberSettingView/bg/btn4");
+        Assert.Equal(20001, ((PBLong)session.Server.WaitForRequest("GuildKickMember").Message).Value);
+        screen = session.WaitFor("GuildMainView/bg/obj1/num \"帮会人数: 1/30\"");
+        Assert.DoesNotContain(screen, l => l.StartsWith(roster + "20001"));
+    }
 }

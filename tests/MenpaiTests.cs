@@ -165,7 +165,7 @@ public class MenpaiTests
         Assert.Contains("MenpaiView/bg/obj3/types/type4/layer \"层数:4\"", screen);
         Assert.Contains("MenpaiView/bg/obj3/count1/Text \"半价修炼次数：1\"", screen);
         Assert.Contains("MenpaiView/bg/obj3/count2/Text \"免费高级修炼次数：1/10\"", screen);
-        Assert.Contains(screen, l => l.StartsWith("MenpaiView/bg/obj3/info1/btn2/cost") && l.Contains("10\""));
+        Assert.Contains("MenpaiView/bg/obj3/info1/btn2/cost \"元宝x10\"", screen);
         Assert.Contains("MenpaiView/bg/obj3/info1/btn3/cost \"免费\"", screen);
 
         session.Run("click MenpaiView/bg/obj3/info1/btn2");
@@ -175,7 +175,7 @@ public class MenpaiTests
         Assert.Contains("MenpaiView/bg/obj3/info2/exp/Text \"50/300\"", screen);
         Assert.Contains("MenpaiView/bg/obj3/types/type1/layer \"层数:2\"", screen);
         Assert.Contains("MenpaiView/bg/obj3/count1/Text \"半价修炼次数：0\"", screen);
-        Assert.Contains(screen, l => l.StartsWith("MenpaiView/bg/obj3/info1/btn2/cost") && l.Contains("20\""));
+        Assert.Contains("MenpaiView/bg/obj3/info1/btn2/cost \"元宝x20\"", screen);
         session.WaitFor("MenpaiView/bg/obj3/count1/time \"00:01:2");
 
         session.Server.Push("MasterDiscountTimesRecovery", "PBInt", new { value = 1 });

@@ -203,4 +203,109 @@ public class ShopTests
         Assert.Contains("BuyXuexiView/content/Text \"已购买次数：1/5\"", screen);
         Assert.Contains("message(Clone)/Text \"获得学习点x1000\"", screen);
     }
+
+    /// <summary>
+    /// B50 ads on this platform: an ad-shop item asks for its reward at once (AdShopBuy); the reply counts one more
+    /// ad, lowers the item's remaining times and starts the cooldown, which refuses the next ad; the first
+    /// milestone box, reached, is claimed through its popup (AdGainProcess).
+    /// </summary>
+    [Fact]
+    public void AdRewardsAndMilestoneBox()
+    {
+        using var session = Enter("{\"adTimes\":4}", "{"
+            + Reply("AdShopBuy", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":115,\"value\":1}]}}") + ","
+            + Reply("AdGainProcess", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":220}]}}").Replace("\"code\":\"AdGainProcess\"", "\"code\":\"AdShopGainProcess\"") + "}");
+        // The top bar's sixth row is the ad coin.
+        session.Run("click MainTopView/bg/currency/item(Clone)#6/add");
+        var screen = session.WaitFor("AdsView");
+        const string rows = "AdsView/content/list/Viewport/Content/item[^/]*";
+        Assert.Equal(new[] { "广告币\\nx1", "铜币\\nx1万", "突破丹\\nx1" }, Texts(screen, rows + "/Text"));
+        Assert.Contains("AdsView/content/daily/process/Text \"4/20\"", screen);
+        Assert.Contains("AdsView/content/daily/process/reward1/lock", screen);
+        Assert.Contains("AdsView/content/tickText \"广告已准备就绪\"", screen);
+
+        screen = Click(session, "AdsView/content/list/Viewport/Content/item(Clone)");
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("AdShopBuy").Message).Value);
+        Assert.Contains("AdsView/content/daily/process/Text \"5/20\"", screen);
+        Assert.Equal("剩余<b><color=#009600>9</color></b>次", Texts(screen, rows + "/remain")[0]);
+        Assert.Contains(screen, l => l.StartsWith("AdsView/content/tickText \"广告冷却倒计时还剩："));
+        screen = Click(session, "AdsView/content/list/Viewport/Content/item(Clone)#2");
+        Assert.Contains("message(Clone)/Text \"广告冷却中！请稍后\"", screen);
+        Assert.Single(session.Server.Requests, r => r.Code == "AdShopBuy");
+
+        Assert.Contains("AdsView/content/daily/process/reward1/open", screen);
+        screen = Click(session, "AdsView/content/daily/process/reward1");
+        Assert.Contains("DungeonBoxView/bg/info \"可领取\"", screen);
+        screen = Click(session, "DungeonBoxView/bg/btnSure");
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("AdGainProcess").Message).Value);
+        Assert.Contains("AdsView/content/daily/process/reward1/empty", screen);
+        Assert.Contains("message(Clone)/Text \"获得元宝x20\"", screen);
+    }
+
+    /// <summary>
+    /// B50/A6 ads on a mobile platform: the item loads the rewarded ad, which reports loaded, opened, finished and
+    /// closed through HotFacade.OnExternalMessage; only then is the reward asked (AdShopBuy).
+    /// </summary>
+    [Fact]
+    public void AdOnMobileGoesThroughTheAdSdk()
+    {
+        using var session = Enter("{}", "{" + Reply("AdShopBuy", "PBPairGainLose", "{\"key\":3,\"gainLose\":{\"itemChange\":[{\"key\":10039,\"value\":1}]}}") + "}", "Android");
+        session.Run("click MainTopView/bg/currency/item(Clone)#6/add");
+        session.WaitFor("AdsView");
+        session.Run("click AdsView/content/list/Viewport/Content/item(Clone)#3");
+        Assert.Equal(3, ((PBInt)session.Server.WaitForRequest("AdShopBuy").Message).Value);
+        var log = session.Errors;
+        Assert.True(log.IndexOf("[Ads] load rewarded ad, slot 0") < log.IndexOf("[Ads] show rewarded ad"));
+        Assert.Contains("message(Clone)/Text \"获得突破丹x1\"", session.WaitFor("获得突破丹x1"));
+        Assert.DoesNotContain(session.Screen(), l => l.StartsWith("LoadingView"));
+    }
+
+    /// <summary>
+    /// B51 function shop: the ShopInfo push opens the market; a row is bought through the count picker
+    /// (ShopFuncBuy index, count, type) and its remaining count drops; a row dearer than the yuanbao held is
+    /// refused; a confirmed refresh (ShopFresh type, sub type) and the ShopChange push bring new goods.
+    /// </summary>
+    [Fact]
+    public void FunctionShopBuyAndRefresh()
+    {
+        using var session = Enter("{}", "{"
+            + Reply("ShopFuncBuy", "PBTripleGainLose", "{\"a\":1,\"b\":2,\"c\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":180}],\"itemChange\":[{\"key\":10039,\"value\":2}]}}") + ","
+            + "\"ShopFresh\":[{\"code\":\"ShopFresh\",\"type\":\"PBPairGainLose\",\"fields\":{\"key\":1,\"value\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":160}]}}},"
+            + "{\"code\":\"ShopChange\",\"type\":\"PBShop\",\"fields\":{\"type\":1,\"goods\":[{\"index\":1,\"itemId\":10058,\"itemCount\":1,\"priceType\":101,\"priceCount\":5000,\"subType\":1,\"remain\":1}]}}]}");
+        session.Server.Push("ShopInfo", "PBShopList", JsonNode.Parse("{\"list\":[{\"type\":1,\"goods\":["
+            + "{\"index\":1,\"itemId\":10039,\"itemCount\":1,\"priceType\":102,\"priceCount\":10,\"subType\":1,\"remain\":5},"
+            + "{\"index\":2,\"itemId\":10038,\"itemCount\":1,\"priceType\":102,\"priceCount\":500,\"subType\":1,\"remain\":1}]}]}"));
+        session.Run("wait 0.5");
+        session.Run("click MainView/bg/activity/btnShop");
+        var screen = session.WaitFor("FuncShopView");
+        const string list = "FuncShopView/bg/list/Viewport/Content/";
+        Assert.Contains(list + "1/name \"突破丹  x1\"", screen);
+        Assert.Contains(list + "1/remain \"剩余<b><color=#009600>5</color></b>个\"", screen);
+        Assert.Contains(list + "2/price \"元宝：500\"", screen);
+        Assert.Contains("FuncShopView/bg/btnFresh/cost \"元宝x20\"", screen);
+        Assert.Contains("FuncShopView/bg/btns/Viewport/Content/btn1", screen);
+        Assert.DoesNotContain("FuncShopView/bg/btns/Viewport/Content/btn2", screen);
+
+        screen = Click(session, list + "2");
+        Assert.Contains("message(Clone)/Text \"元宝不足!\"", screen);
+        Assert.DoesNotContain(screen, l => l.StartsWith("ItemNumSelectView"));
+
+        screen = Click(session, list + "1");
+        Assert.Contains("ItemNumSelectView/bg/num \"5\"", screen);
+        session.Run("click ItemNumSelectView/bg/btnReset");
+        session.Run("click ItemNumSelectView/bg/btnAdd");
+        screen = Click(session, "ItemNumSelectView/bg/btnSure");
+        var buy = (PBTriple)session.Server.WaitForRequest("ShopFuncBuy").Message;
+        Assert.Equal((1, 2, 1), (buy.A, buy.B, buy.C));
+        Assert.Contains(list + "1/remain \"剩余<b><color=#009600>3</color></b>个\"", screen);
+        Assert.Contains("message(Clone)/Text \"获得突破丹x2\"", screen);
+
+        screen = Click(session, "FuncShopView/bg/btnFresh");
+        Assert.Contains(screen, l => l.StartsWith("PromptView/content/info") && l.Contains("元宝x20"));
+        screen = Click(session, "PromptView/content/btnOK");
+        var fresh = (PBPair)session.Server.WaitForRequest("ShopFresh").Message;
+        Assert.Equal((1, 1), (fresh.Key, fresh.Value));
+        Assert.Contains(list + "1/name \"高级突破丹  x1\"", screen);
+        Assert.DoesNotContain(screen, l => l.StartsWith(list + "2/"));
+    }
 }

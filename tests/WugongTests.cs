@@ -9,9 +9,10 @@ public class WugongTests
 {
     /// <summary>
     /// Logs in past the new-player guide with the bag items and martial arts given (JSON arrays); the server sends
-    /// the martial arts after LoginSuccess in a WugongSync, which is what fills the player's list.
+    /// the martial arts after LoginSuccess in a WugongSync, which is what fills the player's list. <paramref name="edit"/>
+    /// changes the rest of the LoginSuccess fields.
     /// </summary>
-    internal static GameSession Start(string bagItems, string wugongs, string useWgs = "[1001]")
+    internal static GameSession Start(string bagItems, string wugongs, string useWgs = "[1001]", Action<JsonNode> edit = null)
     {
         var session = new GameSession(s =>
         {
@@ -21,6 +22,7 @@ public class WugongTests
             f["bagItems"] = JsonNode.Parse(bagItems);
             var use = JsonNode.Parse(useWgs).AsArray().Select(n => (long)n).ToList();
             f["useWgs"] = new JsonArray(Enumerable.Range(0, 54).Select(i => (JsonNode)(i < use.Count ? use[i] : 0L)).ToArray());
+            edit?.Invoke(f);
             s.Script["CreateChar"] = new JsonArray(login, Reply("WugongSync", "PBWugongList", "{\"list\":" + wugongs + "}")[0].DeepClone());
         });
         session.EnterGame();

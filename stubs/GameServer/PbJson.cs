@@ -26,11 +26,10 @@ public static class PbJson
         "PBGmInfo: GMInfo",
         "PBInt: AdGainProcess AdShopBuy BookWgStudy BossGainReward ChatHistory DailyBuy DailyDungeonBattle DianJiStopYandu DianJiYandu DianjiShoulu DungeonBattleJy EquipTitle GainDailyProcess GuildApplyList GuildInfo GuildMillContri GuildMillMissionBegin GuildMillOrderUp GuildMillOrderUpHigh GuildRecommend GuildSkillLevelUp HuodongAccChargeGain HuodongAccLoginGain HuodongChargeGift HuodongTurntablePlay KezhanGain MenpaiStudyWg MissionGain QizhenMaiOpen TokenCharge TowerAttack TowerPVPAttack TowerPVPOccupy WgDungeonBattle WgDungeonSweep WgIndexChange Zhushu",
         "PBIntList: QizhenRongzhu ResolveFrag",
-        "PBLong: ArenaBattle EquipRonglianRollback FriendApply FriendDelete FriendGainGift FriendSendGift GuildKickMember GuildRefuseJoin HusongRob MailDelete MailGain SellEquip UnWearEquip WearEquip WgZsActive WugongBreak WugongStarUp",
+        "PBLong: ArenaBattle EquipRonglianRollback FriendApply FriendDelete FriendGainGift FriendSendGift GuildAgreeJoin GuildKickMember GuildRefuseJoin HusongRob MailDelete MailGain SellEquip UnWearEquip WearEquip WgZsActive WugongBreak WugongStarUp",
         "PBLongLongList: StrengthenEquip",
         "PBPair: BookResolve BuyCurrenry DianJiCompleteYandu DianJiYanduSpeed FragCompose GuildContri HuodongExchange ItemSell MenpaiMasterXiulian QianjiCall QizhenEquip QizhenResolve QizhenZhuzao RankInfo SevenBuy SevenGainReward ShopFresh",
         "PBPairIntIntList: AutoSellEquip",
-        // GuildApplyJoin is also sent once as a PBLong (the guild's member list); its field 1 then reads as Key.
         "PBPairIntLong: FriendApplyRes GuildApplyJoin GuildModityJob MenpaiPvpBattle WgZsLvUp WugongInFormation WugongLvUp",
         "PBPairIntString: AuthLogin",
         "PBPairLong: EquipChuancheng",
