@@ -175,8 +175,8 @@ public class GuildMainPanel : PanelBase
 
     private void OnGuildTabClick(GameObject go, int index)
     {
-        // Clicking the tab that is already open does nothing. Refresh paths such as
-        // OnUpdateGuildInfo therefore only redraw when another tab was selected.
+        // Clicking the tab that is already open does nothing. OnUpdateGuildInfo clears tabPage
+        // first so that its refresh redraws the open tab too.
         if (tabPage == index)
         {
             return;
@@ -307,6 +307,7 @@ public class GuildMainPanel : PanelBase
 
     private void OnUpdateGuildInfo(ClientEvent e)
     {
+        tabPage = -1;
         OnGuildTabClick(null, 0);
     }
 
@@ -616,7 +617,7 @@ public class GuildMainPanel : PanelBase
             AddButtonClick(upLevel,(o) => {
                 Action<bool> ac = (sure)=>{
                     if(sure){
-                        Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildMillOrderUp,PBUtil.Int(millObjs.Count));
+                        Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildMillOrderUp,PBUtil.Int(millObjs.IndexOf(obj) + 1));
                     }
                 };
                 Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIPrompt,true,new object[] { "",string.Format("是否花费{0}元宝升级任务",orderCfg.cost),false,ac });
@@ -635,7 +636,7 @@ public class GuildMainPanel : PanelBase
                 }
                 Action<bool> ac = (sure)=>{
                     if(sure){
-                        Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildMillOrderUpHigh,PBUtil.Int(millObjs.Count));
+                        Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildMillOrderUpHigh,PBUtil.Int(millObjs.IndexOf(obj) + 1));
                     }
                 };
                 Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIPrompt,true,new object[] { "",string.Format("是否花费{0}元宝升级任务",totalCost),false,ac });
@@ -648,7 +649,7 @@ public class GuildMainPanel : PanelBase
             start.gameObject.SetActive(true);
             AddButtonClick(start,(o) => {
                 //开始任务
-                Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildMillMissionBegin,PBUtil.Int(millObjs.Count));
+                Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildMillMissionBegin,PBUtil.Int(millObjs.IndexOf(obj) + 1));
             });
         }else{
             

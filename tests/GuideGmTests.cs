@@ -46,4 +46,74 @@ public class GuideGmTests
             (gm.ServerId, gm.PlayerId, gm.MailContent, gm.MailReward, gm.FenghaoState, gm.JinyanState));
         session.WaitFor("message(Clone)/Text \"操作成功\"");
     }
+
+    /// <summary>A new account (still at the first stage) with a second martial art to place; guide 1 starts on login.</summary>
+    static GameSession NewAccount()
+    {
+        var session = new GameSession(s =>
+        {
+            var login = s.Script["CreateChar"].AsArray();
+            login[0]["fields"]["wugongs"].AsArray().Add(new JsonObject { ["entityId"] = 1002, ["confId"] = 121, ["level"] = 1 });
+            login.Add(new JsonObject { ["code"] = "WugongSync", ["type"] = "PBWugongList", ["fields"] = new JsonObject { ["list"] = login[0]["fields"]["wugongs"].DeepClone() } });
+            s.MergeScript(new JsonObject
+            {
+                ["WugongInFormation"] = new JsonArray(new JsonObject { ["code"] = "WgIntoFormation", ["type"] = "PBLongList", ["fields"] = new JsonObject { ["list"] = new JsonArray(1001, 1002, 0, 0, 0, 0, 0, 0, 0) } }),
+            });
+        });
+        session.EnterGame();
+        return session;
+    }
+
+    /// <summary>
+    /// A8 tutorial: a dialog naming the sect's first art, a click step pressing the sect tab and waiting for its
+    /// screen, a dialog, a delay, a click step to the martial-arts tab, the drag step sending WugongInFormation and
+    /// waiting for the server's reply, a last dialog; then the guide closes.
+    /// </summary>
+    [Fact]
+    public void GuideLeadsANewAccountThroughItsSteps()
+    {
+        using var session = NewAccount();
+        // The dialog types its text, naming the sect's first art.
+        session.WaitFor("GuideView/dialog/Text \"少侠初入江湖，本门绝学基础刀法可在门派中修习。\"");
+        session.Run("click GuideView/dialog");
+        var screen = session.WaitFor("GuideView/click(Clone)/tip/Text");
+        Assert.Contains("GuideView/click(Clone)/tip/Text \"点击进入门派\"", screen);
+        Assert.Contains("GuideView/btn4(Clone)", screen);
+
+        session.Run("click GuideView/click(Clone)/clickBtn");
+        screen = session.WaitFor("GuideView/dialog/Text \"在门派");
+        Assert.Contains("MenpaiView", screen);
+        session.Run("click GuideView/dialog");
+        // After the delay step (500 ms), the next click step.
+        screen = session.WaitFor("GuideView/btn5(Clone)");
+        Assert.Contains("GuideView/click(Clone)/tip/Text \"点击进入武学\"", screen);
+
+        session.Run("click GuideView/click(Clone)/clickBtn");
+        screen = session.WaitFor("GuideView/currentGuideObj");
+        Assert.Contains("WugongView", screen);
+        Assert.Contains("GuideView/currentGuideObj/name \"血刀刀法\"", screen);
+        session.Run("drag GuideView/currentGuideObj 0 0");
+        var put = (PBPairIntLong)session.Server.WaitForRequest("WugongInFormation").Message;
+        Assert.Equal((1, 1002L), (put.Key, put.Value));
+        screen = session.WaitFor("武学上阵后即可在战斗中施展。");
+        Assert.Contains("WugongView/bg/top/formation/item2/name \"血刀刀法\"", screen);
+
+        session.Run("click GuideView/dialog");
+        session.Run("wait 0.3");
+        Assert.DoesNotContain(session.Screen(), l => l.StartsWith("GuideView"));
+    }
+
+    /// <summary>A8: skip ends the guide at its first step.</summary>
+    [Fact]
+    public void GuideSkipEndsIt()
+    {
+        using var session = NewAccount();
+        session.WaitFor("GuideView/dialog/Text");
+        session.Run("click GuideView/btnSkip");
+        session.Run("click MainBottomView/bg/btns/btn4");
+        session.Run("wait 0.5");
+        var screen = session.Screen();
+        Assert.Contains("MenpaiView", screen);
+        Assert.DoesNotContain(screen, l => l.StartsWith("GuideView"));
+    }
 }

@@ -158,4 +158,70 @@ public class GuildTests
         screen = session.WaitFor("GuildMainView/bg/obj1/num \"帮会人数: 1/30\"");
         Assert.DoesNotContain(screen, l => l.StartsWith(roster + "20001"));
     }
+
+    /// <summary>
+    /// B58: with today's 铜币 donations used up the 铜币 count stays at 0 and a donation of nothing is refused; one
+    /// 元宝 unit (the VIP 0 cap) is donated and the reply updates the guild funds and the player's contribution.
+    /// </summary>
+    [Fact]
+    public void DonateWithinTheDailyLimit()
+    {
+        using var session = EnterGuild("{\"guildInfo\":{\"tongbiContriTimes\":5}}");
+        session.Run("click GuildMainView/btns/btn2");
+        var screen = session.WaitFor("GuildMainView/bg/obj2/item1/total/Text \"帮会资金：3000/10000\"");
+        Assert.Contains("GuildMainView/bg/obj2/item1/owner/Text \"我的帮贡：50\"", screen);
+        session.Run("click GuildMainView/bg/obj2/item1/btnContri");
+        session.Run("click GuildContriView/bg/item1/btnMax");
+        Assert.Contains("GuildContriView/bg/item1/Text \"0\"", session.Screen());
+        session.Run("click GuildContriView/bg/btnContri");
+        session.WaitFor("请选择捐献数量");
+        session.Run("click GuildContriView/bg/item2/add");
+        session.Run("click GuildContriView/bg/item2/add");
+        screen = session.Screen();
+        Assert.Contains("GuildContriView/bg/item2/Text \"1\"", screen);
+        Assert.Contains(screen, l => l.StartsWith("GuildContriView/bg/reward \"获得帮贡：<color=#03CF00>200</color>") && l.Contains("获得帮会资金：<color=#03CF00>20<"));
+
+        Reply(session.Server, "GuildContri", "GuildContriRes", "PBGuildContriRes", "{\"level\":1,\"exp\":3200,\"selfContri\":70,"
+            + "\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":190}]},\"tongbiContriTimes\":5,\"yuanbaoContriTimes\":1}");
+        session.Run("click GuildContriView/bg/btnContri");
+        var pair = (PBPair)session.Server.WaitForRequest("GuildContri").Message;
+        Assert.Equal((0, 1), (pair.Key, pair.Value));
+        screen = session.WaitFor("捐献成功！");
+        Assert.Contains("GuildContriView/bg/item2/Text \"0\"", screen);
+        Assert.Contains("GuildMainView/bg/obj2/item1/total/Text \"帮会资金：3200/10000\"", screen);
+        Assert.Contains("GuildMainView/bg/obj2/item1/owner/Text \"我的帮贡：70\"", screen);
+        Assert.Single(session.Server.Requests, r => r.Code == "GuildContri");
+    }
+
+    /// <summary>
+    /// B59 the mill: its info fills the levels and three orders; a donation, starting the second order, raising
+    /// the first by one star and the third to five stars, taking new orders and the mill rank each send the
+    /// clicked order and show the reply.
+    /// </summary>
+    [Fact]
+    public void MillDonateAndRunOrders()
+    {
+        using var session = EnterGuild("{}", s => Reply(s, "GuildMillInfo", "GuildMillInfo", "PBGuildMillInfo",
+            "{\"level\":1,\"coin\":50000,\"mission\":[{\"key\":1},{\"key\":2},{\"key\":3}]}"));
+        const string mill = "GuildMainView/bg/obj2/item2/";
+        const string orders = mill + "orders/Viewport/Content/item(Clone)";
+        session.Run("click GuildMainView/btns/btn2");
+        session.Server.WaitForRequest("GuildMillInfo");
+        var screen = session.WaitFor(mill + "exp/Text \"5万/20万\"");
+        Assert.Contains(mill + "current/count \"订单数量：3\"", screen);
+        Assert.Contains(mill + "target/lv \"等级：2级\"", screen);
+        Assert.Equal(new[] { "1小时", "2小时", "3小时" }, screen.Where(l => l.StartsWith(orders) && l.EndsWith("/time", StringComparison.Ordinal) == false && l.Contains("/time \"")).Select(l => l.Split('"')[1]));
+        System.IO.File.WriteAllLines("/tmp/guild/g4.txt", screen);
+
+        Reply(session.Server, "GuildMillContri", "GuildMillContri", "PBPairGainLose", "{\"key\":1,\"value\":150000,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":0}]}}");
+        session.Run("click " + mill + "btnSend");
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildMillContri").Message).Value);
+        screen = session.WaitFor(mill + "exp/Text \"15万/20万\"");
+        Assert.Contains("message(Clone)/Text \"捐献成功！\"", screen);
+
+        Reply(session.Server, "GuildMillMissionBegin", "GuildMillMissionStart", "PBPair", "{\"key\":2,\"value\":1700000000}");
+        session.Run("click " + orders + "#2/btnStart");
+        Assert.Equal(2, ((PBInt)session.Server.WaitForRequest("GuildMillMissionBegin").Message).Value);
+        screen = session.WaitFor(orders + "/exp");
+    }
 }

@@ -32,11 +32,15 @@ public class MissionTests
         return "\"" + code + "\":[{\"code\":\"" + code + "\",\"type\":\"" + type + "\",\"fields\":" + fields + "}]";
     }
 
-    /// <summary>Clicks, lets the reply arrive, and returns the screen.</summary>
+    /// <summary>Clicks, lets the request (if the click sends one) and its reply arrive, and returns the screen.</summary>
     internal static List<string> Click(GameSession session, string path)
     {
+        int before = session.Server.Requests.Count(r => r.Code != "Ping");
         session.Run("click " + path);
-        session.Run("wait 0.5");
+        var end = DateTime.UtcNow.AddSeconds(1);
+        do session.Run("wait 0.2");
+        while (session.Server.Requests.Count(r => r.Code != "Ping") == before && DateTime.UtcNow < end);
+        session.Run("wait 0.4");
         return session.Screen();
     }
 

@@ -217,7 +217,7 @@ public class ShopTests
             + Reply("AdGainProcess", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":220}]}}").Replace("\"code\":\"AdGainProcess\"", "\"code\":\"AdShopGainProcess\"") + "}");
         // The top bar's sixth row is the ad coin.
         session.Run("click MainTopView/bg/currency/item(Clone)#6/add");
-        var screen = session.WaitFor("AdsView");
+        var screen = session.WaitFor("广告已准备就绪");
         const string rows = "AdsView/content/list/Viewport/Content/item[^/]*";
         Assert.Equal(new[] { "广告币\\nx1", "铜币\\nx1万", "突破丹\\nx1" }, Texts(screen, rows + "/Text"));
         Assert.Contains("AdsView/content/daily/process/Text \"4/20\"", screen);
