@@ -615,9 +615,12 @@ public class GuildMainPanel : PanelBase
             upHigehLevel.gameObject.SetActive(false);
         }else{
             AddButtonClick(upLevel,(o) => {
+                // The clicked row's 1-based index, taken now: the rows are rebuilt every tick
+                // while the prompt is open.
+                int index = millObjs.IndexOf(obj) + 1;
                 Action<bool> ac = (sure)=>{
                     if(sure){
-                        Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildMillOrderUp,PBUtil.Int(millObjs.IndexOf(obj) + 1));
+                        Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildMillOrderUp,PBUtil.Int(index));
                     }
                 };
                 Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIPrompt,true,new object[] { "",string.Format("是否花费{0}元宝升级任务",orderCfg.cost),false,ac });
@@ -627,6 +630,7 @@ public class GuildMainPanel : PanelBase
             AddButtonClick(upHigehLevel,(o) => {
                 // Adds up the costs from the current star up to star 5. For example, star 3 sums
                 // configs 3, 4 and 5. Missing configs are skipped and add nothing.
+                int index = millObjs.IndexOf(obj) + 1;
                 int totalCost =0;
                 for(int i=pair.Key;i<6;i++){
                       GuildMillOrderCfg tcfg = Singleton<GuildMillOrderProvider>.Instance.GetConfById(i);
@@ -636,7 +640,7 @@ public class GuildMainPanel : PanelBase
                 }
                 Action<bool> ac = (sure)=>{
                     if(sure){
-                        Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildMillOrderUpHigh,PBUtil.Int(millObjs.IndexOf(obj) + 1));
+                        Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildMillOrderUpHigh,PBUtil.Int(index));
                     }
                 };
                 Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIPrompt,true,new object[] { "",string.Format("是否花费{0}元宝升级任务",totalCost),false,ac });

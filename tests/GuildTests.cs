@@ -210,8 +210,7 @@ public class GuildTests
         var screen = session.WaitFor(mill + "exp/Text \"5万/20万\"");
         Assert.Contains(mill + "current/count \"订单数量：3\"", screen);
         Assert.Contains(mill + "target/lv \"等级：2级\"", screen);
-        Assert.Equal(new[] { "1小时", "2小时", "3小时" }, screen.Where(l => l.StartsWith(orders) && l.EndsWith("/time", StringComparison.Ordinal) == false && l.Contains("/time \"")).Select(l => l.Split('"')[1]));
-        System.IO.File.WriteAllLines("/tmp/guild/g4.txt", screen);
+        Assert.Equal(new[] { "1小时", "2小时", "3小时" }, Times(screen, orders));
 
         Reply(session.Server, "GuildMillContri", "GuildMillContri", "PBPairGainLose", "{\"key\":1,\"value\":150000,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":0}]}}");
         session.Run("click " + mill + "btnSend");
@@ -223,5 +222,84 @@ public class GuildTests
         session.Run("click " + orders + "#2/btnStart");
         Assert.Equal(2, ((PBInt)session.Server.WaitForRequest("GuildMillMissionBegin").Message).Value);
         screen = session.WaitFor(orders + "/exp");
+        Assert.Equal(2, screen.Count(l => l == orders + "/btnStart"));
+        Assert.Equal(2, screen.Count(l => l == orders + "/btnUp"));
+
+        Reply(session.Server, "GuildMillOrderUp", "GuildMillMissionUp", "PBInt", "{\"value\":1}");
+        session.Run("click " + orders + "#1/btnUp");
+        session.WaitFor("PromptView/content/info \"是否花费10元宝升级任务\"");
+        session.Run("click PromptView/content/btnOK");
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildMillOrderUp").Message).Value);
+        Reply(session.Server, "GuildMillOrderUpHigh", "GuildMillionMissionUpHigh", "PBInt", "{\"value\":3}");
+        session.Run("click " + orders + "#3/btnUpHigh");
+        session.WaitFor("PromptView/content/info \"是否花费120元宝升级任务\"");
+        session.Run("wait 1.5"); // the rows are rebuilt while the prompt is open
+        session.Run("click PromptView/content/btnOK");
+        Assert.Equal(3, ((PBInt)session.Server.WaitForRequest("GuildMillOrderUpHigh").Message).Value);
+        Assert.Equal(new[] { "2小时", "2小时", "5小时" }, Times(session.WaitFor("\"5小时\""), orders));
+
+        Reply(session.Server, "GuildMillMissionGain", "GuildMillMissionGain", "PBPairList", "{\"list\":[{\"key\":4}]}");
+        session.Run("click " + mill + "btnGain");
+        session.Server.WaitForRequest("GuildMillMissionGain");
+        Assert.Equal(new[] { "2小时", "2小时", "5小时", "4小时" }, Times(session.WaitFor("\"4小时\""), orders));
+
+        Reply(session.Server, "RankInfo", "RankInfo", "PBRankInfo", "{\"rank\":[{\"playerId\":20001,\"name\":\"张三\",\"level\":1,\"value\":150000}]}");
+        session.Run("click " + mill + "btnRak");
+        var rank = (PBPair)session.Server.WaitForRequest("RankInfo").Message;
+        Assert.Equal((4, 0), (rank.Key, rank.Value));
+        screen = session.WaitFor("GuildRankView/bg/list/Viewport/Content/item(Clone)/name \"张三\"");
+        Assert.Contains("GuildRankView/bg/list/Viewport/Content/item(Clone)/score \"15万\"", screen);
+    }
+
+    /// <summary>The hours each mill order row shows, top to bottom.</summary>
+    static string[] Times(System.Collections.Generic.List<string> screen, string orders)
+    {
+        return screen.Where(l => l.StartsWith(orders + "/time \"")).Select(l => l.Split('"')[1]).ToArray();
+    }
+
+    /// <summary>B60: a guild skill's next level costs base + step; levelling it sends the skill and shows its new level.</summary>
+    [Fact]
+    public void SkillLevelUp()
+    {
+        using var session = EnterGuild("{\"guildInfo\":{\"skill\":[{\"key\":1,\"value\":2}]},"
+            + "\"currency\":[{\"key\":101,\"value\":10000},{\"key\":107,\"value\":100}]}");
+        const string skill = "GuildMainView/bg/obj7/list/Viewport/Content/item(Clone)";
+        session.Run("click GuildMainView/btns/btn7");
+        var screen = session.WaitFor(skill + "/name \"强身(Lv. 2 / 10)\"");
+        Assert.Contains("GuildMainView/bg/obj7/count \"帮贡:100\"", screen);
+        Assert.Contains(screen, l => l.StartsWith(skill + "/cost \"铜币：<color=#00CB00>2000</color>") && l.Contains("帮贡：<color=#00CB00>20<"));
+
+        Reply(session.Server, "GuildSkillLevelUp", "GuildSkillLevelUp", "PBPairGainLose",
+            "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":8000},{\"key\":107,\"value\":80}]}}");
+        session.Run("click " + skill + "#1/btnLvUp");
+        Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildSkillLevelUp").Message).Value);
+        screen = session.WaitFor(skill + "/name \"强身(Lv. 3 / 10)\"");
+        Assert.Contains("message(Clone)/Text \"升级成功！\"", screen);
+        Assert.Contains("GuildMainView/bg/obj7/count \"帮贡:80\"", screen);
+        Assert.Contains(screen, l => l.StartsWith(skill + "/cost \"铜币：<color=#00CB00>2500</color>"));
+    }
+
+    /// <summary>B61: the guild boss fight plays to its end and closes; with no attempts left no request is sent.</summary>
+    [Fact]
+    public void BossAttackUsesTheLastAttempt()
+    {
+        using var session = EnterGuild("{\"guildInfo\":{\"bossTimes\":1},\"dungeonInfo\":{\"mainId\":2}}", s => s.MergeScript(new JsonObject
+        {
+            ["GuildBossAttack"] = BattleTests.Reply("GuildBossAttack", "PBCombatData", BattleTests.Combat(0, 1, "{\"resChange\":[{\"key\":107,\"value\":30}]}")),
+        }));
+        session.Run("click GuildMainView/btns/btn8");
+        session.WaitFor("GuildMainView/bg/obj8/remainTimes \"剩余挑战次数：1\"");
+        session.Run("click GuildMainView/bg/obj8/btnBattle");
+        session.Server.WaitForRequest("GuildBossAttack");
+        var screen = session.WaitFor("BattleResultView", 20);
+        Assert.Contains("BattleResultView/bg/result \"战斗胜利\"", screen);
+        Assert.Contains("GuildMainView/bg/obj8/remainTimes \"剩余挑战次数：0\"", screen);
+        session.Run("click BattleResultView/btnBack");
+        screen = session.Screen();
+        Assert.DoesNotContain(screen, l => l.StartsWith("BattleView") || l.StartsWith("BattleResultView"));
+
+        session.Run("click GuildMainView/bg/obj8/btnBattle");
+        session.WaitFor("挑战次数不足！");
+        Assert.Single(session.Server.Requests, r => r.Code == "GuildBossAttack");
     }
 }

@@ -32,15 +32,18 @@ public class MissionTests
         return "\"" + code + "\":[{\"code\":\"" + code + "\",\"type\":\"" + type + "\",\"fields\":" + fields + "}]";
     }
 
-    /// <summary>Clicks, lets the request (if the click sends one) and its reply arrive, and returns the screen.</summary>
-    internal static List<string> Click(GameSession session, string path)
+    /// <summary>
+    /// Clicks and returns the screen: after the request the click sends and its reply have arrived, or, for a
+    /// click that only acts on the client (<paramref name="sends"/> false), a moment later.
+    /// </summary>
+    internal static List<string> Click(GameSession session, string path, bool sends = true)
     {
         int before = session.Server.Requests.Count(r => r.Code != "Ping");
         session.Run("click " + path);
-        var end = DateTime.UtcNow.AddSeconds(1);
-        do session.Run("wait 0.2");
-        while (session.Server.Requests.Count(r => r.Code != "Ping") == before && DateTime.UtcNow < end);
-        session.Run("wait 0.4");
+        var end = DateTime.UtcNow.AddSeconds(10);
+        while (sends && session.Server.Requests.Count(r => r.Code != "Ping") == before && DateTime.UtcNow < end)
+            session.Run("wait 0.1");
+        session.Run(sends ? "wait 0.4" : "wait 0.3");
         return session.Screen();
     }
 
@@ -104,7 +107,7 @@ public class MissionTests
         Assert.Equal(new[] { "前往", "未达成", "已完成", "已完成" }, Texts(screen, rows + "/btnFunc/Text"));
         Assert.Contains("MissionView/content/daily/process/reward2/open", screen);
 
-        screen = Click(session, "MissionView/content/daily/process/reward2");
+        screen = Click(session, "MissionView/content/daily/process/reward2", false);
         Assert.Contains("DungeonBoxView/bg/info \"可领取\"", screen);
         screen = Click(session, "DungeonBoxView/bg/btnSure");
         Assert.Equal(2, ((PBInt)session.Server.WaitForRequest("GainDailyProcess").Message).Value);
@@ -186,7 +189,7 @@ public class MissionTests
         Assert.Equal(new[] { "已领", "已领" }, Texts(screen, rows + "/btnFunc/Text").TakeLast(2));
         Assert.Contains("message(Clone)/Text \"获得元宝x100\"", screen);
 
-        screen = Click(session, "SevenDayView/bg/subBtns/btn4");
+        screen = Click(session, "SevenDayView/bg/subBtns/btn4", false);
         Assert.Equal(new[] { "突破丹x5" }, Texts(screen, rows + "/dsec"));
         Assert.Equal(new[] { "元宝x70" }, Texts(screen, rows + "/process"));
         screen = Click(session, "SevenDayView/bg/list/Viewport/Content/item#2/btnFunc");
@@ -197,7 +200,7 @@ public class MissionTests
 
         session.Server.Push("SevenChange", "PBPairList", JsonNode.Parse("{\"list\":[{\"key\":2,\"value\":2}]}"));
         session.Run("wait 0.5");
-        screen = Click(session, "SevenDayView/bg/subBtns/btn2");
+        screen = Click(session, "SevenDayView/bg/subBtns/btn2", false);
         Assert.Equal(new[] { "领取", "未完成" }, Texts(screen, rows + "/btnFunc/Text"));
     }
 

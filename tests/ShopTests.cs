@@ -36,12 +36,12 @@ public class ShopTests
         session.Server.Push("HuodongAccChargeChange", "PBInt", JsonNode.Parse("{\"value\":30}"));
         session.Server.Push("HuodongCallProcessChange", "PBInt", JsonNode.Parse("{\"value\":12}"));
         session.Run("wait 0.5");
-        screen = Click(session, "HuodongView/content/btns/btn1");
+        screen = Click(session, "HuodongView/content/btns/btn1", false);
         Assert.Equal(new[] { "30/30", "30/6" }, Texts(screen, charge + "/process"));
-        screen = Click(session, "HuodongView/content/btns/btn5");
+        screen = Click(session, "HuodongView/content/btns/btn5", false);
         Assert.Equal(new[] { "12/10", "12/50" }, Texts(screen, "HuodongView/content/obj5/list/Viewport/Content/item[^/]*/process/Text"));
 
-        screen = Click(session, "HuodongView/content/btns/btn6");
+        screen = Click(session, "HuodongView/content/btns/btn6", false);
         const string login = "HuodongView/content/obj6/lsit/Viewport/Content/item[^/]*";
         Assert.Equal(new[] { "累计登录2天", "累计登录3天", "累计登录1天" }, Texts(screen, login + "/title"));
         screen = Click(session, "HuodongView/content/obj6/lsit/Viewport/Content/item#2/btnGain");
@@ -51,7 +51,7 @@ public class ShopTests
         session.Server.Push("HuodongEnd", "PBInt", JsonNode.Parse("{\"value\":6}"));
         session.Run("wait 0.5");
         session.Run("click HuodongView/btnBack");
-        screen = Click(session, "MainView/bg/activity/btnHuodong");
+        screen = Click(session, "MainView/bg/activity/btnHuodong", false);
         Assert.Equal(new[] { "累计充值", "千机召唤" }, Texts(screen, "HuodongView/content/btns/btn./Text"));
         Assert.DoesNotContain("HuodongView/content/btns/btn6", screen);
     }
@@ -95,7 +95,7 @@ public class ShopTests
         Assert.Equal(new[] { "剩余<b>10</b>个" }, Texts(screen, rows + "/remain"));
         Assert.Equal(new[] { "经书：10", "经书：50" }, Texts(screen, rows + "/price"));
 
-        screen = Click(session, "HuodongView/content/obj3/bg/list/Viewport/Content/item(Clone)");
+        screen = Click(session, "HuodongView/content/obj3/bg/list/Viewport/Content/item(Clone)", false);
         Assert.Contains("ItemNumSelectView/bg/num \"10\"", screen);
         session.Run("click ItemNumSelectView/bg/btnReset");
         session.Run("click ItemNumSelectView/bg/btnAdd");
@@ -123,7 +123,7 @@ public class ShopTests
         Assert.Equal(new[] { "突破礼包", "千机礼包" }, Texts(screen, rows + "/title"));
         Assert.Equal(new[] { "6广告币", "30广告币" }, Texts(screen, rows + "/btnGain/Text"));
 
-        screen = Click(session, "HuodongView/content/obj4/list/Viewport/Content/item(Clone)#2/btnGain");
+        screen = Click(session, "HuodongView/content/obj4/list/Viewport/Content/item(Clone)#2/btnGain", false);
         Assert.DoesNotContain(session.Server.Requests, r => r.Code == "HuodongChargeGift");
         Assert.Contains(screen, l => l.StartsWith("message(Clone)/Text") && l.Contains("广告币"));
 
@@ -152,7 +152,7 @@ public class ShopTests
         Assert.Equal("首次额外赠送<size=22><b>60</b></size>元宝", Texts(screen, rows + "/dis")[0]);
         Assert.Contains("ChargeView/bg/vip/Text \"60/100\"", screen);
 
-        screen = Click(session, "ChargeView/bg/list1/Viewport/Content/item(Clone)#2/btnBuy");
+        screen = Click(session, "ChargeView/bg/list1/Viewport/Content/item(Clone)#2/btnBuy", false);
         Assert.DoesNotContain(session.Server.Requests, r => r.Code == "TokenCharge");
         Assert.Contains(screen, l => l.StartsWith("message(Clone)/Text") && l.Contains("广告币"));
 
@@ -162,7 +162,7 @@ public class ShopTests
         Assert.Equal("额外赠送<size=22><b>6</b></size>元宝", Texts(screen, rows + "/dis")[0]);
         Assert.Contains("ChargeView/bg/vip/Text \"70/100\"", screen);
 
-        screen = Click(session, "ChargeView/bg/vip/btnTq");
+        screen = Click(session, "ChargeView/bg/vip/btnTq", false);
         Assert.Contains("VipView/bg/vip/level \"Vip.0\"", screen);
         Assert.Contains("VipView/bg/vip/Text \"70/100\"", screen);
         Assert.Contains(screen, l => l.StartsWith("VipView/bg/list1/Viewport/Content/") && l.Contains("可购买铜币<color=#009600>5</color>次"));
@@ -229,12 +229,12 @@ public class ShopTests
         Assert.Contains("AdsView/content/daily/process/Text \"5/20\"", screen);
         Assert.Equal("剩余<b><color=#009600>9</color></b>次", Texts(screen, rows + "/remain")[0]);
         Assert.Contains(screen, l => l.StartsWith("AdsView/content/tickText \"广告冷却倒计时还剩："));
-        screen = Click(session, "AdsView/content/list/Viewport/Content/item(Clone)#2");
+        screen = Click(session, "AdsView/content/list/Viewport/Content/item(Clone)#2", false);
         Assert.Contains("message(Clone)/Text \"广告冷却中！请稍后\"", screen);
         Assert.Single(session.Server.Requests, r => r.Code == "AdShopBuy");
 
         Assert.Contains("AdsView/content/daily/process/reward1/open", screen);
-        screen = Click(session, "AdsView/content/daily/process/reward1");
+        screen = Click(session, "AdsView/content/daily/process/reward1", false);
         Assert.Contains("DungeonBoxView/bg/info \"可领取\"", screen);
         screen = Click(session, "DungeonBoxView/bg/btnSure");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("AdGainProcess").Message).Value);
@@ -286,11 +286,11 @@ public class ShopTests
         Assert.Contains("FuncShopView/bg/btns/Viewport/Content/btn1", screen);
         Assert.DoesNotContain("FuncShopView/bg/btns/Viewport/Content/btn2", screen);
 
-        screen = Click(session, list + "2");
+        screen = Click(session, list + "2", false);
         Assert.Contains("message(Clone)/Text \"元宝不足!\"", screen);
         Assert.DoesNotContain(screen, l => l.StartsWith("ItemNumSelectView"));
 
-        screen = Click(session, list + "1");
+        screen = Click(session, list + "1", false);
         Assert.Contains("ItemNumSelectView/bg/num \"5\"", screen);
         session.Run("click ItemNumSelectView/bg/btnReset");
         session.Run("click ItemNumSelectView/bg/btnAdd");
@@ -300,7 +300,7 @@ public class ShopTests
         Assert.Contains(list + "1/remain \"剩余<b><color=#009600>3</color></b>个\"", screen);
         Assert.Contains("message(Clone)/Text \"获得突破丹x2\"", screen);
 
-        screen = Click(session, "FuncShopView/bg/btnFresh");
+        screen = Click(session, "FuncShopView/bg/btnFresh", false);
         Assert.Contains(screen, l => l.StartsWith("PromptView/content/info") && l.Contains("元宝x20"));
         screen = Click(session, "PromptView/content/btnOK");
         var fresh = (PBPair)session.Server.WaitForRequest("ShopFresh").Message;
