@@ -1,6 +1,8 @@
 using System.Linq;
+using System.Text.Json.Nodes;
 using Protobuf;
 using Xunit;
+using static GameSession;
 
 public class BagTests
 {
@@ -14,9 +16,9 @@ public class BagTests
     const string List = "BagView/bg/list/Viewport/Content/";
     const string Detail = "ItemDetailView/content/btns/";
 
-    static GameSession Bag(string replies, params string[] login)
+    static GameSession Bag(object replies, string fields = "{}")
     {
-        var session = EquipBag.Enter(replies, login.Prepend(Items).ToArray());
+        var session = Enter(EquipTests.FirstStage + "," + Items + "," + fields, replies);
         session.Run("click MainBottomView/bg/btns/btn3");
         session.WaitFor(List + "10039/count \"x 2\"");
         return session;
@@ -26,7 +28,7 @@ public class BagTests
     [Fact]
     public void BrowseByTypeAndBuySlots()
     {
-        using var session = Bag(EquipBag.Reply("BuyBagCount", "BuyBagCount", "PBPairIntLong", "{\"key\":110,\"value\":180}"), EquipTests.Equips);
+        using var session = Bag(new JsonObject { ["BuyBagCount"] = Reply("BuyBagCount", "PBPairIntLong", "{\"key\":110,\"value\":180}") }, EquipTests.Equips);
         var screen = session.Screen();
         Assert.Contains(List + "10060/name \"江湖宝箱\"", screen);
         Assert.DoesNotContain(screen, l => l.StartsWith(List + "20111") || l.StartsWith(List + "30111"));
@@ -66,8 +68,8 @@ public class BagTests
     [Fact]
     public void UseBoxes()
     {
-        using var session = Bag(EquipBag.Reply("ItemUse", "ItemUse", "PBGainLose",
-            "{\"itemChange\":[{\"key\":10060,\"value\":-3},{\"key\":10039,\"value\":1}]}"));
+        using var session = Bag(new JsonObject { ["ItemUse"] = Reply("ItemUse", "PBGainLose",
+            "{\"itemChange\":[{\"key\":10060,\"value\":-3},{\"key\":10039,\"value\":1}]}") });
         session.Run("click " + List + "10060");
         session.Run("click " + Detail + "useBtn");
         Assert.Contains("ItemNumSelectView/bg/num \"3\"", session.Screen());
@@ -78,8 +80,8 @@ public class BagTests
         Assert.DoesNotContain(screen, l => l.StartsWith(List + "10060") || l.StartsWith("ItemDetailView"));
         Assert.Contains("message(Clone)/Text \"获得突破丹x1\"", screen);
 
-        session.Server.MergeScript(EquipBag.Reply("ItemUse", "ItemUse", "PBGainLose",
-            "{\"itemChange\":[{\"key\":10061,\"value\":-1},{\"key\":10038,\"value\":1}]}"));
+        session.Server.MergeScript(new JsonObject { ["ItemUse"] = Reply("ItemUse", "PBGainLose",
+            "{\"itemChange\":[{\"key\":10061,\"value\":-1},{\"key\":10038,\"value\":1}]}") });
         session.Run("click " + List + "10061");
         session.Run("click " + Detail + "useBtn");
         session.Run("click ItemNumSelectView/bg/btnSure");
@@ -98,8 +100,8 @@ public class BagTests
     [Fact]
     public void SellItems()
     {
-        using var session = Bag(EquipBag.Reply("ItemSell", "ItemSell", "PBPairGainLose",
-            "{\"key\":10039,\"value\":1,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":10100}],\"itemChange\":[{\"key\":10039,\"value\":-1}]}}"));
+        using var session = Bag(new JsonObject { ["ItemSell"] = Reply("ItemSell", "PBPairGainLose",
+            "{\"key\":10039,\"value\":1,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":10100}],\"itemChange\":[{\"key\":10039,\"value\":-1}]}}") });
         session.Run("click " + List + "10039");
         session.Run("click " + Detail + "sellBtn");
         Assert.Contains("ItemNumSelectView/bg/price \"可获得：铜币x200\"", session.Screen());
@@ -118,8 +120,8 @@ public class BagTests
     [Fact]
     public void ComposeFragments()
     {
-        using var session = Bag(EquipBag.Reply("FragCompose", "FragCompose", "PBPairGainLose",
-            "{\"key\":30111,\"value\":2,\"gainLose\":{\"itemChange\":[{\"key\":30111,\"value\":-20},{\"key\":20111,\"value\":2}]}}"));
+        using var session = Bag(new JsonObject { ["FragCompose"] = Reply("FragCompose", "PBPairGainLose",
+            "{\"key\":30111,\"value\":2,\"gainLose\":{\"itemChange\":[{\"key\":30111,\"value\":-20},{\"key\":20111,\"value\":2}]}}") });
         session.Run("click BagView/bg/btns1/btn3");
         session.Run("click " + List + "30211");
         session.Run("click " + Detail + "composeBtn");
@@ -143,8 +145,8 @@ public class BagTests
     [Fact]
     public void BreakDownFragmentsAndBooks()
     {
-        using var session = Bag(EquipBag.Reply("BookResolve", "BookResolve", "PBGainLose",
-            "{\"resChange\":[{\"key\":109,\"value\":25}],\"itemChange\":[{\"key\":30211,\"value\":-5}]}"));
+        using var session = Bag(new JsonObject { ["BookResolve"] = Reply("BookResolve", "PBGainLose",
+            "{\"resChange\":[{\"key\":109,\"value\":25}],\"itemChange\":[{\"key\":30211,\"value\":-5}]}") });
         session.Run("click BagView/bg/btns1/btn3");
         session.Run("click " + List + "30211");
         session.Run("click " + Detail + "resolveBtn");
@@ -155,8 +157,8 @@ public class BagTests
         var screen = session.WaitFor("message(Clone)/Text \"获得武学点x25\"");
         Assert.DoesNotContain(screen, l => l.StartsWith(List + "30211") || l.StartsWith("ItemDetailView"));
 
-        session.Server.MergeScript(EquipBag.Reply("BookResolve", "BookResolve", "PBGainLose",
-            "{\"resChange\":[{\"key\":109,\"value\":75}],\"itemChange\":[{\"key\":20151,\"value\":-1}]}"));
+        session.Server.MergeScript(new JsonObject { ["BookResolve"] = Reply("BookResolve", "PBGainLose",
+            "{\"resChange\":[{\"key\":109,\"value\":75}],\"itemChange\":[{\"key\":20151,\"value\":-1}]}") });
         session.Run("click BagView/bg/btns1/btn2");
         session.Run("click " + List + "20151");
         session.Run("click ItemBookDetailView/content/bottom/btns/btnResolve");
@@ -172,8 +174,8 @@ public class BagTests
     [Fact]
     public void ResolveTickedFragments()
     {
-        using var session = Bag(EquipBag.Reply("ResolveFrag", "ResolveFlag", "PBGainLose",
-            "{\"resChange\":[{\"key\":109,\"value\":125}],\"itemChange\":[{\"key\":30111,\"value\":-25}]}"));
+        using var session = Bag(new JsonObject { ["ResolveFrag"] = Reply("ResolveFlag", "PBGainLose",
+            "{\"resChange\":[{\"key\":109,\"value\":125}],\"itemChange\":[{\"key\":30111,\"value\":-25}]}") });
         session.Run("click MainBottomView/bg/btns/btn4");
         session.Run("click MainTopView/bg/currency/item(Clone)#4/add");
         const string View = "BuyWuxueView/content/";

@@ -1,32 +1,12 @@
-using System.Linq;
 using System.Text.Json.Nodes;
 using Xunit;
+using static GameSession;
 
 /// <summary>Battle playback (A10): a combat reply played on the frame clock, its result window, and skipping it.</summary>
 public class BattleTests
 {
-    /// <summary>
-    /// Starts a session whose login hero carries the given LoginSuccess fields (past the first stage unless they say
-    /// otherwise, so no guide starts) and whose server has the given reply entries, and enters the main screen.
-    /// </summary>
-    internal static GameSession Enter(string fields, JsonObject replies)
-    {
-        var session = new GameSession(s =>
-        {
-            var login = s.Script["CreateChar"][0]["fields"].AsObject();
-            login["dungeonInfo"] = new JsonObject { ["mainId"] = 2 };
-            foreach (var kv in JsonNode.Parse(fields).AsObject().ToList()) login[kv.Key] = kv.Value?.DeepClone();
-            s.MergeScript(replies);
-        });
-        session.EnterGame();
-        return session;
-    }
-
-    /// <summary>A reply script entry: one frame of the given response code and message.</summary>
-    internal static JsonArray Reply(string code, string type, JsonNode fields)
-    {
-        return new JsonArray(new JsonObject { ["code"] = code, ["type"] = type, ["fields"] = fields });
-    }
+    /// <summary>GameSession.Reply, kept under this name for GuildTests.</summary>
+    internal static JsonArray Reply(string code, string type, JsonNode fields) => GameSession.Reply(code, type, fields);
 
     /// <summary>
     /// A PBCombatData: the player (1000 HP) against an enemy with 300 HP. Without rounds, one round: the player

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Text.Json.Nodes;
 using Protobuf;
 using Xunit;
-using static BattleTests;
+using static GameSession;
 
 /// <summary>The campaign, daily and martial-arts dungeons, the tower and its floors (B30–B34).</summary>
 public class DungeonTests
@@ -32,9 +32,9 @@ public class DungeonTests
     {
         using var session = Enter("{\"level\":2,\"dungeonInfo\":{\"mainId\":3,\"rewardId\":1}}", new JsonObject
         {
-            ["FastBattle"] = Reply("FastBattle", "PBGainLose", JsonNode.Parse("{\"resChange\":[{\"key\":101,\"value\":10300}]}")),
-            ["GainHookReward"] = Reply("GainHookReward", "PBGainLose", JsonNode.Parse("{\"resChange\":[{\"key\":101,\"value\":10500}]}")),
-            ["DungeonGainReward"] = Reply("DungeonGainMainReward", "PBPairGainLose", JsonNode.Parse("{\"key\":2,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":250}]}}")),
+            ["FastBattle"] = Reply("FastBattle", "PBGainLose", "{\"resChange\":[{\"key\":101,\"value\":10300}]}"),
+            ["GainHookReward"] = Reply("GainHookReward", "PBGainLose", "{\"resChange\":[{\"key\":101,\"value\":10500}]}"),
+            ["DungeonGainReward"] = Reply("DungeonGainMainReward", "PBPairGainLose", "{\"key\":2,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":250}]}}"),
         });
         session.Run("click MainBottomView/bg/btns/btn6");
         var screen = session.WaitFor("DungeonView");
@@ -72,8 +72,8 @@ public class DungeonTests
     {
         using var session = Enter("{\"dungeonInfo\":{\"mainId\":2,\"dailyTimes\":[2,2,2,2],\"dailyBuyTimes\":[0,0,0,0]}}", new JsonObject
         {
-            ["DailyDungeonBattle"] = Reply("DailyBattle", "PBCombatData", Combat(101, 1, "{\"resChange\":[{\"key\":101,\"value\":11000}]}")),
-            ["DailyBuy"] = Reply("DailyBuy", "PBPairGainLose", JsonNode.Parse("{\"key\":0,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":180}]}}")),
+            ["DailyDungeonBattle"] = Reply("DailyBattle", "PBCombatData", BattleTests.Combat(101, 1, "{\"resChange\":[{\"key\":101,\"value\":11000}]}")),
+            ["DailyBuy"] = Reply("DailyBuy", "PBPairGainLose", "{\"key\":0,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":180}]}}"),
         });
         session.Run("click MainView/bg/fun/btnDailyDungeon");
         var screen = session.WaitFor("DailyDungeonView");
@@ -104,9 +104,9 @@ public class DungeonTests
     {
         using var session = Enter("{\"dungeonInfo\":{\"mainId\":2,\"wgDungeonTimes\":5,\"wgDungeons\":[101]}}", new JsonObject
         {
-            ["WgDungeonSweep"] = Reply("WgDungeonSweep", "PBGainLose", JsonNode.Parse("{\"resChange\":[{\"key\":101,\"value\":10100}]}")),
-            ["WgDungeonBattle"] = Reply("WgDungeonBattle", "PBCombatData", Combat(102, 1, "{\"resChange\":[{\"key\":101,\"value\":10300}]}")),
-            ["WgDungeonBuy"] = Reply("WgDungeonBuy", "PBGainLose", JsonNode.Parse("{\"resChange\":[{\"key\":102,\"value\":180}]}")),
+            ["WgDungeonSweep"] = Reply("WgDungeonSweep", "PBGainLose", "{\"resChange\":[{\"key\":101,\"value\":10100}]}"),
+            ["WgDungeonBattle"] = Reply("WgDungeonBattle", "PBCombatData", BattleTests.Combat(102, 1, "{\"resChange\":[{\"key\":101,\"value\":10300}]}")),
+            ["WgDungeonBuy"] = Reply("WgDungeonBuy", "PBGainLose", "{\"resChange\":[{\"key\":102,\"value\":180}]}"),
         });
         session.Run("click MainView/bg/fun/btnWgDungeon");
         var screen = session.WaitFor("WgDungeonView");
@@ -143,12 +143,12 @@ public class DungeonTests
     {
         using var session = Enter("{\"towerInfo\":{\"current\":2,\"max\":6}}", new JsonObject
         {
-            ["TowerRush"] = Reply("TowerRush", "PBTowerRushResult", JsonNode.Parse("{\"towerInfo\":{\"current\":5,\"max\":6},\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":10200}]}}")),
-            ["TowerReset"] = Reply("TowerReset", "PBTowerRushResult", JsonNode.Parse("{\"towerInfo\":{\"current\":1,\"max\":6,\"resetTimes\":1},\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":200}]}}")),
+            ["TowerRush"] = Reply("TowerRush", "PBTowerRushResult", "{\"towerInfo\":{\"current\":5,\"max\":6},\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":10200}]}}"),
+            ["TowerReset"] = Reply("TowerReset", "PBTowerRushResult", "{\"towerInfo\":{\"current\":1,\"max\":6,\"resetTimes\":1},\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":200}]}}"),
             ["TowerAttack"] = Reply("TowerBattle", "PBTowerBattleResult", new JsonObject
             {
                 ["towerInfo"] = JsonNode.Parse("{\"current\":2,\"max\":6,\"resetTimes\":1}"),
-                ["combat"] = Combat(1, 1, "{\"resChange\":[{\"key\":101,\"value\":10400}]}"),
+                ["combat"] = BattleTests.Combat(1, 1, "{\"resChange\":[{\"key\":101,\"value\":10400}]}"),
             }),
         });
         session.Run("click MainView/bg/fun/btnTower");
@@ -188,12 +188,12 @@ public class DungeonTests
         const string floors = "[{\"layer\":1,\"isMonster\":true},{\"layer\":2,\"name\":\"张三\",\"entityId\":5,\"level\":3}]";
         using var session = Enter("{\"towerInfo\":{\"current\":3,\"max\":3}}", new JsonObject
         {
-            ["TowerPvpInfo"] = Reply("TowerPvpInfo", "PBTowerPvpInfo", JsonNode.Parse("{\"items\":" + floors + "}")),
+            ["TowerPvpInfo"] = Reply("TowerPvpInfo", "PBTowerPvpInfo", "{\"items\":" + floors + "}"),
             ["TowerPVPAttack"] = Reply("TowerPVPBattle", "PBTowerBattleResult", new JsonObject
             {
-                ["combat"] = Combat(2, 1, "{\"resChange\":[{\"key\":104,\"value\":150}]}"),
+                ["combat"] = BattleTests.Combat(2, 1, "{\"resChange\":[{\"key\":104,\"value\":150}]}"),
             }),
-            ["TowerPVPOccupy"] = Reply("TowerPVPOccupy", "PBTowerPvpInfo", JsonNode.Parse("{\"items\":" + floors + ",\"mylayer\":1}")),
+            ["TowerPVPOccupy"] = Reply("TowerPVPOccupy", "PBTowerPvpInfo", "{\"items\":" + floors + ",\"mylayer\":1}"),
         });
         session.Run("click MainView/bg/fun/btnTower");
         session.WaitFor("TowerView");

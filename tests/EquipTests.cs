@@ -2,34 +2,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Protobuf;
 using Xunit;
-
-/// <summary>Starts a session whose hero logs in with the given state and whose server answers as given.</summary>
-static class EquipBag
-{
-    /// <summary>
-    /// <paramref name="replies"/>: reply script entries; <paramref name="login"/>: LoginSuccess fields put over the
-    /// default hero's. Returns in the main screen, past the guide.
-    /// </summary>
-    public static GameSession Enter(string replies, params string[] login)
-    {
-        var session = new GameSession(s =>
-        {
-            var fields = s.Script["CreateChar"][0]["fields"].AsObject();
-            foreach (var kv in login.SelectMany(l => JsonNode.Parse(l).AsObject().ToList())) fields[kv.Key] = kv.Value.DeepClone();
-            s.MergeScript(replies);
-        });
-        session.EnterGame();
-        session.WaitFor("GuideView/btnSkip");
-        session.Run("click GuideView/btnSkip");
-        return session;
-    }
-
-    /// <summary>A reply script entry: the request answered with one message.</summary>
-    public static string Reply(string request, string code, string type, string fields)
-    {
-        return "{\"" + request + "\":[{\"code\":\"" + code + "\",\"type\":\"" + type + "\",\"fields\":" + fields + "}]}";
-    }
-}
+using static GameSession;
 
 public class EquipTests
 {
@@ -45,9 +18,12 @@ public class EquipTests
     const string Slot = "FormationView/obj1/equipInfo/equip";
     const string DetailBtn = "click EquipDetailView/bg/btns/btn(Clone)#";
 
-    static GameSession Formation(string replies)
+    /// <summary>LoginSuccess fields that leave the hero at the first stage, so the guide opens and is skipped.</summary>
+    internal const string FirstStage = "{\"dungeonInfo\":{\"mainId\":1}}";
+
+    static GameSession Formation(object replies)
     {
-        var session = EquipBag.Enter(replies, Equips);
+        var session = Enter(FirstStage + "," + Equips, replies);
         session.Run("click MainBottomView/bg/btns/btn2");
         session.WaitFor(Slot + "1/name \"铁剑\"");
         return session;
@@ -72,7 +48,7 @@ public class EquipTests
         Assert.DoesNotContain(screen, l => l.StartsWith("EquipSelectView"));
 
         // The sword's "更换" lists the other swords, weakest first.
-        session.Server.MergeScript(EquipBag.Reply("WearEquip", "WearEquip", "PBLong", "{\"value\":2002}"));
+        session.Server.MergeScript(new JsonObject { ["WearEquip"] = Reply("WearEquip", "PBLong", "{\"value\":2002}") });
         session.Run("click " + Slot + "1");
         session.Run(DetailBtn + "1");
         screen = session.Screen();
@@ -94,10 +70,10 @@ public class EquipTests
     [Fact]
     public void Strengthen()
     {
-        using var session = Formation(EquipBag.Reply("StrengthenEquip", "StrenEquip", "PBGainLose", """
+        using var session = Formation(new JsonObject { ["StrengthenEquip"] = Reply("StrenEquip", "PBGainLose", """
             { "resChange": [ { "key": 101, "value": 9900 } ],
               "equipChange": [ { "entityId": 2001, "equipId": 40101, "level": 4 } ], "equipLose": [ 2003 ] }
-            """));
+            """) });
         session.Run("click " + Slot + "1");
         session.Run(DetailBtn + "2");
         const string Tab = "EquipOperationView/bg/obj1/";
@@ -121,11 +97,11 @@ public class EquipTests
     [Fact]
     public void PassOn()
     {
-        using var session = Formation(EquipBag.Reply("EquipChuancheng", "ChuanchenEquip", "PBGainLose", """
+        using var session = Formation(new JsonObject { ["EquipChuancheng"] = Reply("ChuanchenEquip", "PBGainLose", """
             { "resChange": [ { "key": 101, "value": 6500 } ],
               "equipChange": [ { "entityId": 2001, "equipId": 40101, "level": 0, "extAttr": [ { "key": 3, "value": 15 } ] },
                                { "entityId": 2003, "equipId": 40101, "level": 3, "extAttr": [ { "key": 4, "value": 8 } ] } ] }
-            """));
+            """) });
         session.Run("click " + Slot + "1");
         session.Run(DetailBtn + "3");
         const string Tab = "EquipOperationView/bg/obj2/";
@@ -192,12 +168,12 @@ public class EquipTests
     [Fact]
     public void SellOneAndInBulk()
     {
-        using var session = EquipBag.Enter("""
+        using var session = Enter(FirstStage + "," + Equips, """
             { "SellEquip": [ { "code": "EquipSell", "type": "PBGainLose", "fields": {
                   "resChange": [ { "key": 101, "value": 10300 } ], "equipLose": [ 2002 ] } } ],
               "AutoSellEquip": [ { "code": "EquipSell", "type": "PBGainLose", "fields": {
                   "resChange": [ { "key": 101, "value": 10500 } ], "equipLose": [ 2003, 2004 ] } } ] }
-            """, Equips);
+            """);
         session.Run("click MainBottomView/bg/btns/btn3");
         session.Run("click BagView/bg/btns1/btn4");
         Assert.Contains("BagView/bg/count/Text \"3/100\"", session.Screen());

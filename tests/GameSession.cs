@@ -126,6 +126,48 @@ public sealed class GameSession : IDisposable
         return WaitFor("MainView");
     }
 
+    /// <summary>
+    /// Starts a session whose server answers AuthLogin with the script's hero (its CreateChar reply), past the first
+    /// stage so no guide starts, with <paramref name="fields"/> (LoginSuccess fields: JSON objects, comma-separated,
+    /// each put over the hero's in turn) and its WugongSync carrying the hero's martial arts; merges
+    /// <paramref name="replies"/> (JSON text or node) into the script, logs in and returns in the main screen. A hero
+    /// the fields leave at the first stage (dungeonInfo mainId 1) meets the new-player guide, which is skipped.
+    /// </summary>
+    public static GameSession Enter(string fields = "{}", object replies = null, string platform = null)
+    {
+        bool guide = false;
+        var session = new GameSession(s =>
+        {
+            var login = s.Script["CreateChar"][0]["fields"].AsObject();
+            login["dungeonInfo"] = new JsonObject { ["mainId"] = 2 };
+            foreach (var o in JsonNode.Parse("[" + fields + "]").AsArray())
+                foreach (var kv in o.AsObject().ToList()) login[kv.Key] = kv.Value?.DeepClone();
+            guide = (int?)login["dungeonInfo"]["mainId"] == 1;
+            s.Script["CreateChar"][1]["fields"]["list"] = login["wugongs"].DeepClone();
+            if (replies != null) s.MergeScript(replies);
+        }, platform);
+        session.EnterGame();
+        if (guide)
+        {
+            session.WaitFor("GuideView/btnSkip");
+            session.Run("click GuideView/btnSkip");
+        }
+        return session;
+    }
+
+    /// <summary>A reply script entry: one frame of the given response code and message (fields: JSON text or node).</summary>
+    public static JsonArray Reply(string code, string type = null, object fields = null)
+    {
+        return new JsonArray(new JsonObject { ["code"] = code, ["type"] = type, ["fields"] = fields is string s ? JsonNode.Parse(s) : (JsonNode)fields });
+    }
+
+    /// <summary>Lets the fight play to its result and closes it.</summary>
+    public void CloseBattle(string result = "战斗胜利")
+    {
+        WaitFor("BattleResultView/bg/result \"" + result + "\"");
+        Run("click BattleResultView/btnBack");
+    }
+
     public void Dispose()
     {
         try

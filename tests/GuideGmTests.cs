@@ -53,8 +53,9 @@ public class GuideGmTests
         var session = new GameSession(s =>
         {
             var login = s.Script["CreateChar"].AsArray();
-            login[0]["fields"]["wugongs"].AsArray().Add(new JsonObject { ["entityId"] = 1002, ["confId"] = 121, ["level"] = 1 });
-            login.Add(new JsonObject { ["code"] = "WugongSync", ["type"] = "PBWugongList", ["fields"] = new JsonObject { ["list"] = login[0]["fields"]["wugongs"].DeepClone() } });
+            var art = new JsonObject { ["entityId"] = 1002, ["confId"] = 121, ["level"] = 1 };
+            login[0]["fields"]["wugongs"].AsArray().Add(art.DeepClone());
+            login.First(r => (string)r["code"] == "WugongSync")["fields"]["list"].AsArray().Add(art);
             s.MergeScript(new JsonObject
             {
                 ["WugongInFormation"] = new JsonArray(new JsonObject { ["code"] = "WgIntoFormation", ["type"] = "PBLongList", ["fields"] = new JsonObject { ["list"] = new JsonArray(1001, 1002, 0, 0, 0, 0, 0, 0, 0) } }),

@@ -241,7 +241,9 @@ public class GuildTests
         Reply(session.Server, "GuildMillMissionGain", "GuildMillMissionGain", "PBPairList", "{\"list\":[{\"key\":4}]}");
         session.Run("click " + mill + "btnGain");
         session.Server.WaitForRequest("GuildMillMissionGain");
-        Assert.Equal(new[] { "2小时", "2小时", "5小时", "4小时" }, Times(session.WaitFor("\"4小时\""), orders));
+        session.WaitFor("\"4小时\"");
+        session.Run("wait 1.5"); // the reply appends rows; the next tick redraws the list once
+        Assert.Equal(new[] { "2小时", "2小时", "5小时", "4小时" }, Times(session.Screen(), orders));
 
         Reply(session.Server, "RankInfo", "RankInfo", "PBRankInfo", "{\"rank\":[{\"playerId\":20001,\"name\":\"张三\",\"level\":1,\"value\":150000}]}");
         session.Run("click " + mill + "btnRak");

@@ -100,11 +100,6 @@ public class HubTests
     {
         // Study points (103) enough for ten levels of the quality-1 art.
         using var session = Start(h => h["currency"][2]["value"] = 5000);
-        session.Server.Script["CreateChar"].AsArray().Add(new JsonObject
-        {
-            ["code"] = "WugongSync", ["type"] = "PBWugongList",
-            ["fields"] = new JsonObject { ["list"] = new JsonArray(new JsonObject { ["entityId"] = 1001, ["confId"] = 111, ["level"] = 1 }) },
-        });
         session.EnterGame();
         session.Run("wait 0.5");
         Assert.DoesNotContain("MainView/bg/normal/btnMail/hotTips", session.Screen());

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Protobuf;
 using Xunit;
+using static GameSession;
 
 /// <summary>The sect screen (MenpaiView, bottom tab 4): rank and sect skills, duels, master cultivation.</summary>
 public class MenpaiTests
@@ -12,33 +13,6 @@ public class MenpaiTests
         + "\"targetGroup\": { \"level\": 3, \"name\": \"对手\", \"confId\": 1, \"attrs\": [ { \"key\": 1, \"value\": 500 } ] }";
 
     /// <summary>
-    /// Logs in with the hero of the server's script, past the first stage (no new-account guide), with
-    /// <paramref name="login"/> applied to its LoginSuccess, its martial arts pushed by WugongSync as the server does
-    /// after login, and <paramref name="script"/> merged into the replies.
-    /// </summary>
-    public static GameSession Start(Action<JsonObject> login, string script)
-    {
-        var session = new GameSession(server =>
-        {
-            var reply = server.Script["CreateChar"].AsArray();
-            var fields = reply[0]["fields"].AsObject();
-            fields["dungeonInfo"] = new JsonObject { ["mainId"] = 2 };
-            login?.Invoke(fields);
-            reply.Add(new JsonObject { ["code"] = "WugongSync", ["type"] = "PBWugongList", ["fields"] = new JsonObject { ["list"] = fields["wugongs"].DeepClone() } });
-            server.MergeScript(script);
-        });
-        session.EnterGame();
-        return session;
-    }
-
-    /// <summary>Lets the fight play to its result and closes it.</summary>
-    public static void CloseBattle(GameSession session, string result = "战斗胜利")
-    {
-        session.WaitFor("BattleResultView/bg/result \"" + result + "\"");
-        session.Run("click BattleResultView/btnBack");
-    }
-
-    /// <summary>
     /// B27: the rank tab shows rank 1; browsing to rank 2 and challenging sends MenpaiNextLevel, the won fight
     /// raises the rank, and the rank-2 skill (its prerequisite 基础刀法 at level 40) can now be learned with
     /// MenpaiStudyWg, after which it reads as learned.
@@ -46,11 +20,7 @@ public class MenpaiTests
     [Fact]
     public void WinRankChallengeThenLearnSectSkill()
     {
-        using var session = Start(f =>
-        {
-            f["level"] = 3;
-            f["wugongs"] = JsonNode.Parse("[ { \"entityId\": 1001, \"confId\": 111, \"level\": 40 } ]");
-        }, "{ \"MenpaiNextLevel\": [ { \"code\": \"MenpaiNextLevel\", \"type\": \"PBCombatData\", \"fields\": { \"result\": 1, " + Combat + " } } ],"
+        using var session = Enter("{ \"level\": 3, \"wugongs\": [ { \"entityId\": 1001, \"confId\": 111, \"level\": 40 } ] }", "{ \"MenpaiNextLevel\": [ { \"code\": \"MenpaiNextLevel\", \"type\": \"PBCombatData\", \"fields\": { \"result\": 1, " + Combat + " } } ],"
             + " \"MenpaiStudyWg\": [ { \"code\": \"MenpaiStudyWg\", \"type\": \"PBGainLose\", \"fields\": { \"wugognChange\": [ { \"entityId\": 1002, \"confId\": 121, \"level\": 1 } ] } } ] }");
 
         session.Run("click MainBottomView/bg/btns/btn4");
@@ -64,7 +34,7 @@ public class MenpaiTests
         Assert.Contains("MenpaiView/bg/obj1/wugongs/item1/condition \"解锁条件\\n门派等级2阶\"", screen);
         session.Run("click MenpaiView/bg/obj1/btnBattle");
         session.Server.WaitForRequest("MenpaiNextLevel");
-        CloseBattle(session);
+        session.CloseBattle();
 
         screen = session.WaitFor("MenpaiView/bg/obj1/level/Text \"二阶弟子\"");
         Assert.DoesNotContain(screen, l => l.StartsWith("BattleView"));
@@ -98,7 +68,7 @@ public class MenpaiTests
     [Fact]
     public void DuelBuyResetAndRankList()
     {
-        using var session = Start(f => f["offlinePvpTimes"] = 1,
+        using var session = Enter("{ \"offlinePvpTimes\": 1 }",
             "{ \"MenpaiPvpInfo\": " + PvpList(12) + ","
             + " \"MenpaiPvpBattle\": [ { \"code\": \"MenpaiPvpBattle\", \"type\": \"PBCombatData\", \"fields\": { \"result\": 1, " + Combat
             + ", \"gainLose\": { \"resChange\": [ { \"key\": 102, \"value\": 250 } ] } } } ],"
@@ -119,7 +89,7 @@ public class MenpaiTests
         var duel = (PBPairIntLong)session.Server.WaitForRequest("MenpaiPvpBattle").Message;
         Assert.Equal(11, duel.Key);
         Assert.Equal(90011, duel.Value);
-        CloseBattle(session);
+        session.CloseBattle();
         screen = session.WaitFor("我的排名：11");
         Assert.Equal(2, session.Server.Requests.Count(r => r.Code == "MenpaiPvpInfo"));
         Assert.Contains("MenpaiView/bg/obj2/count/Text \"剩余挑战次数0/3\"", screen);
@@ -149,13 +119,8 @@ public class MenpaiTests
     [Fact]
     public void MasterCultivationAndDiscountRecovery()
     {
-        using var session = Start(f =>
-        {
-            f["menpaiMaster"] = JsonNode.Parse("[ { \"key\": 1, \"value\": 30 }, { \"key\": 2 }, { \"key\": 3 }, { \"key\": 4 } ]");
-            f["mpMasterDiscountTimes"] = 1;
-            f["mpMasterRecoveryTime"] = 100;
-            f["mpMasterFreeTimes"] = 1;
-        }, "{ \"MenpaiMasterXiulian\": [ { \"code\": \"MenpaiXiulianRes\", \"type\": \"PBMenpaiMasterXlRes\", \"fields\": { \"type\": 1, \"level\": 2,"
+        using var session = Enter("{ \"menpaiMaster\": [ { \"key\": 1, \"value\": 30 }, { \"key\": 2 }, { \"key\": 3 }, { \"key\": 4 } ],"
+            + " \"mpMasterDiscountTimes\": 1, \"mpMasterRecoveryTime\": 100, \"mpMasterFreeTimes\": 1 }", "{ \"MenpaiMasterXiulian\": [ { \"code\": \"MenpaiXiulianRes\", \"type\": \"PBMenpaiMasterXlRes\", \"fields\": { \"type\": 1, \"level\": 2,"
             + " \"exp\": 50, \"bonus\": 2, \"discountTimes\": 0, \"discountTime\": 90, \"freeTimes\": 1, \"gainLose\": { \"resChange\": [ { \"key\": 102, \"value\": 190 } ] } } } ] }");
 
         session.Run("click MainBottomView/bg/btns/btn4");

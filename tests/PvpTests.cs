@@ -2,6 +2,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Protobuf;
 using Xunit;
+using static GameSession;
 
 /// <summary>Escort (HusongView), world boss (BossView and its popups), arena (ArenaView), opened from the main screen.</summary>
 public class PvpTests
@@ -25,7 +26,7 @@ public class PvpTests
     [Fact]
     public void ArenaChallengeThenNoAttemptsThenBuy()
     {
-        using var session = MenpaiTests.Start(f => f["arenaChallgeTimes"] = 1,
+        using var session = Enter("{ \"arenaChallgeTimes\": 1 }",
             "{ \"ArenaInfo\": " + ArenaInfo(5) + ","
             + " \"ArenaGetPlayer\": [ { \"code\": \"ArenaGetPlayer\", \"type\": \"PBArenaList\", \"fields\": { \"list\": [ " + ArenaItem(7, "丙", 1000) + ", " + ArenaItem(8, "丁", 1100) + " ] } } ],"
             + " \"ArenaBattle\": [ { \"code\": \"ArenaBattle\", \"type\": \"PBCombatData\", \"fields\": { \"result\": 1, " + MenpaiTests.Combat
@@ -43,7 +44,7 @@ public class PvpTests
         session.Server.MergeScript("{ \"ArenaInfo\": " + ArenaInfo(4) + " }");
         session.Run("click ArenaChooseView/content/items/item(Clone)#2/btnBattle");
         Assert.Equal(8, ((PBLong)session.Server.WaitForRequest("ArenaBattle").Message).Value);
-        MenpaiTests.CloseBattle(session);
+        session.CloseBattle();
         screen = session.WaitFor("ArenaView/content/myRank \"我的排名:4\"");
         Assert.DoesNotContain(screen, l => l.StartsWith("ArenaChooseView") || l.StartsWith("BattleView"));
         Assert.Contains("ArenaView/content/challgeTimes \"剩余挑战次数：0\"", screen);
@@ -78,12 +79,7 @@ public class PvpTests
     {
         const int now = 1700000000;
         const string list = "HusongView/content/list/Viewport/Content/";
-        using var session = MenpaiTests.Start(f =>
-        {
-            f["bkInfo"] = JsonNode.Parse("{ \"currentIndex\": 2, \"robTimes\": 1, \"husongTimes\": 1 }");
-            f["husongLevel"] = 1;
-            f["husongExp"] = 30;
-        }, "{ \"HusongInfo\": [ { \"code\": \"HusongInfo\", \"type\": \"PBBaokuInfo\", \"fields\": { \"item\": [ { \"playerId\": 20001, \"remainTime\": " + (now + 600)
+        using var session = Enter("{ \"bkInfo\": { \"currentIndex\": 2, \"robTimes\": 1, \"husongTimes\": 1 }, \"husongLevel\": 1, \"husongExp\": 30 }", "{ \"HusongInfo\": [ { \"code\": \"HusongInfo\", \"type\": \"PBBaokuInfo\", \"fields\": { \"item\": [ { \"playerId\": 20001, \"remainTime\": " + (now + 600)
             + ", \"name\": \"张三\", \"index\": 3, \"robTime\": 1 }, { \"playerId\": 20002, \"remainTime\": " + (now - 5) + ", \"name\": \"李四\", \"index\": 1 } ] } } ],"
             + " \"HusongFresh\": [ { \"code\": \"HusongFresh\", \"type\": \"PBPairGainLose\", \"fields\": { \"key\": 4, \"gainLose\": { \"resChange\": [ { \"key\": 102, \"value\": 190 } ] } } } ],"
             + " \"HusongBegin\": [ { \"code\": \"HusongBegin\", \"type\": \"PBBaokuBegin\", \"fields\": { \"item\": { \"playerId\": 10001, \"remainTime\": " + (now + 900)
@@ -125,7 +121,7 @@ public class PvpTests
         session.WaitFor("PromptView/content/info \"确定要抢劫<size=25><b><color=green>张三</color></b></size>吗？\"");
         session.Run("click PromptView/content/btnOK");
         Assert.Equal(20001, ((PBLong)session.Server.WaitForRequest("HusongRob").Message).Value);
-        MenpaiTests.CloseBattle(session);
+        session.CloseBattle();
         screen = session.WaitFor("铜币:<color=#00CB00>15000</color>");
         Assert.DoesNotContain(screen, l => l.StartsWith("HusongView") || l.StartsWith("BattleView"));
     }
@@ -139,11 +135,7 @@ public class PvpTests
     /// <summary>Logs in (level 3: the world boss opens at 2) and opens BossView, which asks BOSS_INFO.</summary>
     static GameSession OpenBoss(string script)
     {
-        var session = MenpaiTests.Start(f =>
-        {
-            f["level"] = 3;
-            f["bossBattleTimes"] = 1;
-        }, "{ \"BOSS_INFO\": [ { \"code\": \"BOSS_INFO\", \"type\": \"PBBossInfo\", \"fields\": " + BossInfo() + " } ], " + script + " }");
+        var session = Enter("{ \"level\": 3, \"bossBattleTimes\": 1 }", "{ \"BOSS_INFO\": [ { \"code\": \"BOSS_INFO\", \"type\": \"PBBossInfo\", \"fields\": " + BossInfo() + " } ], " + script + " }");
         session.Run("click MainView/bg/fun/btnBoss");
         return session;
     }
@@ -168,7 +160,7 @@ public class PvpTests
 
         session.Run("click BossView/content/btnBattle");
         session.Server.WaitForRequest("BOSS_BATTLE");
-        MenpaiTests.CloseBattle(session);
+        session.CloseBattle();
         screen = session.WaitFor("BossView/content/totalHurt \"总计伤害:3万(第2名)\"");
         Assert.Contains("BossView/content/remainTimes \"剩余挑战次数：0\"", screen);
         session.Run("click BossView/content/btnBattle");
