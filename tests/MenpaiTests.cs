@@ -1,6 +1,4 @@
-using System;
 using System.Linq;
-using System.Text.Json.Nodes;
 using Protobuf;
 using Xunit;
 using static GameSession;

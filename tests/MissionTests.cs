@@ -5,33 +5,11 @@ using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Protobuf;
 using Xunit;
+using static GameSession;
 
 /// <summary>Summon, missions, sign-in, new-player rewards, the seven-day event and the inn (B38–B43).</summary>
 public class MissionTests
 {
-    /// <summary>
-    /// Starts a session whose login hero carries the given LoginSuccess fields (past the first stage, so no guide
-    /// starts), with the given reply entries, and enters the main screen.
-    /// </summary>
-    internal static GameSession Enter(string fields, string replies = "{}", string platform = null)
-    {
-        var session = new GameSession(s =>
-        {
-            var login = s.Script["CreateChar"][0]["fields"].AsObject();
-            login["dungeonInfo"] = new JsonObject { ["mainId"] = 2 };
-            foreach (var kv in JsonNode.Parse(fields).AsObject().ToList()) login[kv.Key] = kv.Value?.DeepClone();
-            s.MergeScript(replies);
-        }, platform);
-        session.EnterGame();
-        return session;
-    }
-
-    /// <summary>A reply entry: the response code and a message of the given type and fields.</summary>
-    internal static string Reply(string code, string type, string fields)
-    {
-        return "\"" + code + "\":[{\"code\":\"" + code + "\",\"type\":\"" + type + "\",\"fields\":" + fields + "}]";
-    }
-
     /// <summary>
     /// Clicks and returns the screen: after the request the click sends and its reply have arrived, or, for a
     /// click that only acts on the client (<paramref name="sends"/> false), a moment later.
@@ -54,8 +32,8 @@ public class MissionTests
     [Fact]
     public void SummonNormalAndHigh()
     {
-        using var session = Enter("{\"normalFree\":true,\"bagItems\":[{\"key\":10038,\"value\":10}]}", "{"
-            + Reply("QianjiCall", "PBPairGainLose", "{\"key\":1,\"value\":1,\"gainLose\":{\"itemChange\":[{\"key\":10039,\"value\":1}]}}") + "}");
+        using var session = Enter("{\"normalFree\":true,\"bagItems\":[{\"key\":10038,\"value\":10}]}",
+            new JsonObject { ["QianjiCall"] = Reply("QianjiCall", "PBPairGainLose", "{\"key\":1,\"value\":1,\"gainLose\":{\"itemChange\":[{\"key\":10039,\"value\":1}]}}") });
         session.Run("click MainView/bg/fun/btnCall");
         var screen = session.WaitFor("HeroCallView");
         Assert.Contains("HeroCallView/item1/cost1 \"免费\"", screen);
@@ -67,7 +45,7 @@ public class MissionTests
         Assert.Contains("HeroCallView/item1/cost1 \"铜币:10000\"", screen);
         Assert.Contains("message(Clone)/Text \"获得突破丹x1\"", screen);
 
-        session.Server.MergeScript("{" + Reply("QianjiCall", "PBPairGainLose", "{\"key\":2,\"value\":2,\"gainLose\":{\"itemChange\":[{\"key\":10038,\"value\":-10}]}}") + "}");
+        session.Server.MergeScript(new JsonObject { ["QianjiCall"] = Reply("QianjiCall", "PBPairGainLose", "{\"key\":2,\"value\":2,\"gainLose\":{\"itemChange\":[{\"key\":10038,\"value\":-10}]}}") });
         screen = Click(session, "HeroCallView/item2/btn10");
         call = (PBPair)session.Server.WaitForRequest("QianjiCall", 2).Message;
         Assert.Equal((2, 2), (call.Key, call.Value));
@@ -90,9 +68,11 @@ public class MissionTests
     [Fact]
     public void MissionsChestsPushAndGo()
     {
-        using var session = Enter("{\"mission\":{\"list\":[{\"id\":201,\"process\":1},{\"id\":202,\"process\":1,\"status\":2},{\"id\":203},{\"id\":204}]}}", "{"
-            + Reply("MissionGain", "PBPairGainLose", "{\"key\":201,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":12000}]}}") + ","
-            + Reply("GainDailyProcess", "PBPairGainLose", "{\"key\":2,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":220}]}}") + "}");
+        using var session = Enter("{\"mission\":{\"list\":[{\"id\":201,\"process\":1},{\"id\":202,\"process\":1,\"status\":2},{\"id\":203},{\"id\":204}]}}", new JsonObject
+        {
+            ["MissionGain"] = Reply("MissionGain", "PBPairGainLose", "{\"key\":201,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":12000}]}}"),
+            ["GainDailyProcess"] = Reply("GainDailyProcess", "PBPairGainLose", "{\"key\":2,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":220}]}}"),
+        });
         session.Run("click MainView/bg/normal/btnTask");
         var screen = session.WaitFor("MissionView");
         // Rows are clones of the list's "item" (the first child); rebuilt lists reuse them under the name "item".
@@ -128,8 +108,8 @@ public class MissionTests
     [Fact]
     public void DailySignIn()
     {
-        using var session = Enter("{\"mission\":{\"list\":[{\"id\":503,\"process\":1}]}}", "{"
-            + Reply("MissionGain", "PBPairGainLose", "{\"key\":503,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":260}]}}") + "}");
+        using var session = Enter("{\"mission\":{\"list\":[{\"id\":503,\"process\":1}]}}",
+            new JsonObject { ["MissionGain"] = Reply("MissionGain", "PBPairGainLose", "{\"key\":503,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":260}]}}") });
         session.Run("click MainView/bg/activity/btnSign");
         var screen = session.WaitFor("SignView");
         Assert.Equal(new[] { "元宝", "铜币", "元宝", "铜币", "元宝", "铜币", "元宝" }, Texts(screen, "SignView/content/list/Viewport/Content/50[1-7]/name"));
@@ -149,8 +129,8 @@ public class MissionTests
     [Fact]
     public void NewPlayerLoginReward()
     {
-        using var session = Enter("{\"mission\":{\"list\":[{\"id\":302,\"process\":2}]}}", "{"
-            + Reply("MissionGain", "PBPairGainLose", "{\"key\":302,\"gainLose\":{\"itemChange\":[{\"key\":10039,\"value\":2}]}}") + "}");
+        using var session = Enter("{\"mission\":{\"list\":[{\"id\":302,\"process\":2}]}}",
+            new JsonObject { ["MissionGain"] = Reply("MissionGain", "PBPairGainLose", "{\"key\":302,\"gainLose\":{\"itemChange\":[{\"key\":10039,\"value\":2}]}}") });
         session.Run("click MainView/bg/activity/btnNewPlayer");
         var screen = session.WaitFor("NewLoginView");
         Assert.Equal(new[] { "第一天", "第二天", "第三天", "第四天", "第五天", "第六天", "第七天" }, Texts(screen, "NewLoginView/bg/item./name"));
@@ -172,9 +152,11 @@ public class MissionTests
     [Fact]
     public void SevenDayClaimBuyAndPush()
     {
-        using var session = Enter("{\"sevenDays\":[{\"id\":1,\"process\":2,\"gainList\":[0]},{\"id\":2,\"process\":1},{\"id\":3}]}", "{"
-            + Reply("SevenGainReward", "PBPairGainLose", "{\"key\":1,\"value\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":300}]}}") + ","
-            + Reply("SevenBuy", "PBPairGainLose", "{\"key\":1,\"value\":0,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":230}],\"itemChange\":[{\"key\":10039,\"value\":5}]}}").Replace("\"code\":\"SevenBuy\"", "\"code\":\"SevenDayBuy\"") + "}");
+        using var session = Enter("{\"sevenDays\":[{\"id\":1,\"process\":2,\"gainList\":[0]},{\"id\":2,\"process\":1},{\"id\":3}]}", new JsonObject
+        {
+            ["SevenGainReward"] = Reply("SevenGainReward", "PBPairGainLose", "{\"key\":1,\"value\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":300}]}}"),
+            ["SevenBuy"] = Reply("SevenDayBuy", "PBPairGainLose", "{\"key\":1,\"value\":0,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":230}],\"itemChange\":[{\"key\":10039,\"value\":5}]}}"),
+        });
         session.Run("click MainView/bg/activity/btnSevenDay");
         var screen = session.WaitFor("SevenDayView");
         const string rows = "SevenDayView/bg/list/Viewport/Content/item[^/]*";
@@ -212,8 +194,8 @@ public class MissionTests
     public void InnNoonSupply()
     {
         long noon = new DateTimeOffset(new DateTime(2024, 3, 1, 13, 0, 0, DateTimeKind.Local)).ToUnixTimeSeconds();
-        using var session = Enter("{\"serverTime\":" + noon + "}", "{"
-            + Reply("KezhanGain", "PBPairGainLose", "{\"key\":0,\"value\":" + noon + ",\"gainLose\":{\"itemChange\":[{\"key\":10053,\"value\":1}]}}") + "}");
+        using var session = Enter("{\"serverTime\":" + noon + "}",
+            new JsonObject { ["KezhanGain"] = Reply("KezhanGain", "PBPairGainLose", "{\"key\":0,\"value\":" + noon + ",\"gainLose\":{\"itemChange\":[{\"key\":10053,\"value\":1}]}}") });
         session.Run("click MainView/bg/activity/btnkezhan");
         var screen = session.WaitFor("KezhanView");
         Assert.Contains("KezhanView/bg/item1/desc \"补给已经准备好\\n请大侠笑纳\"", screen);

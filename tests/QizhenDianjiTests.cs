@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Protobuf;
 using Xunit;
-using static WugongTests;
+using static GameSession;
 
 /// <summary>Meridians and needles (B23, B24), classics and annotations (B25, B26).</summary>
 public class QizhenDianjiTests
@@ -14,7 +14,7 @@ public class QizhenDianjiTests
     [Fact]
     public void OpenMeridianSlotAndSetNeedle()
     {
-        using var session = Start("[{\"key\":60101,\"value\":3},{\"key\":60102,\"value\":1}]", "[]");
+        using var session = Enter("{\"bagItems\":[{\"key\":60101,\"value\":3},{\"key\":60102,\"value\":1}],\"wugongs\":[]}");
         session.Server.MergeScript(new JsonObject
         {
             ["QizhenMaiOpen"] = Reply("QizhenOpen", "PBPairIntLong", "{\"key\":101,\"value\":400}"),
@@ -78,7 +78,7 @@ public class QizhenDianjiTests
     [Fact]
     public void ResolveFuseAndForgeNeedles()
     {
-        using var session = Start("[{\"key\":60101,\"value\":5},{\"key\":60201,\"value\":1},{\"key\":10052,\"value\":20}]", "[]");
+        using var session = Enter("{\"bagItems\":[{\"key\":60101,\"value\":5},{\"key\":60201,\"value\":1},{\"key\":10052,\"value\":20}],\"wugongs\":[]}");
         session.Server.MergeScript(new JsonObject
         {
             ["QizhenResolve"] = Reply("QizhenResolveSuccess", "PBPairGainLose", "{\"key\":60201,\"value\":1,\"gainLose\":{\"itemChange\":[{\"key\":60201,\"value\":-1},{\"key\":10052,\"value\":1}]}}"),
@@ -131,8 +131,7 @@ public class QizhenDianjiTests
     [Fact]
     public void CollectAndStudyClassic()
     {
-        using var session = Start("[{\"key\":10101,\"value\":1}]", "[]", edit: f =>
-            f["dianjiInfo"] = JsonNode.Parse("{\"shouluIds\":[1002],\"studyedIds\":[],\"studyingIds\":[]}"));
+        using var session = Enter("{\"bagItems\":[{\"key\":10101,\"value\":1}],\"wugongs\":[],\"dianjiInfo\":{\"shouluIds\":[1002],\"studyedIds\":[],\"studyingIds\":[]}}");
         session.Server.MergeScript(new JsonObject
         {
             ["DianjiShoulu"] = Reply("DianjiShoulu", "PBPairGainLose", "{\"key\":1001,\"gainLose\":{\"itemChange\":[{\"key\":10101,\"value\":-1}]}}"),
@@ -213,11 +212,8 @@ public class QizhenDianjiTests
     [Fact]
     public void AnnotateClassic()
     {
-        using var session = Start("[]", "[]", edit: f =>
-        {
-            f["currency"].AsArray().Add(JsonNode.Parse("{\"key\":110,\"value\":200}"));
-            f["dianjiInfo"] = JsonNode.Parse("{\"shouluIds\":[1001,1002],\"studyedIds\":[1001,1002],\"studyingIds\":[]}");
-        });
+        using var session = Enter("{\"bagItems\":[],\"wugongs\":[],\"dianjiInfo\":{\"shouluIds\":[1001,1002],\"studyedIds\":[1001,1002],\"studyingIds\":[]},"
+            + "\"currency\":[{\"key\":101,\"value\":10000},{\"key\":102,\"value\":200},{\"key\":103,\"value\":500},{\"key\":104,\"value\":0},{\"key\":110,\"value\":200}]}");
         session.Server.MergeScript(new JsonObject { ["Zhushu"] = Reply("Zhushu", "PBPairLongTriple", "{\"key\":150,\"value\":{\"a\":110,\"b\":1,\"c\":3}}") });
         session.Run("click MainBottomView/bg/btns/btn2");
         session.Run("click FormationView/btns/btn3");

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Protobuf;
 using Xunit;
+using static GameSession;
 using static MissionTests;
 
 /// <summary>Events, top-up and VIP, buying currency, ads and the function shops (B44–B51).</summary>
@@ -17,9 +18,11 @@ public class ShopTests
     public void EventMilestonesAndPushes()
     {
         using var session = Enter("{\"activeIds\":[1,5,6],\"huodongInfo\":{\"accCharge\":{\"process\":10},\"callInfo\":{\"process\":3},"
-            + "\"accLogin\":{\"process\":2,\"gains\":[1]},\"turntable\":{},\"exchange\":{},\"chargeGift\":{}}}", "{"
-            + Reply("HuodongAccChargeGain", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":260}]}}") + ","
-            + Reply("HuodongAccLoginGain", "PBPairGainLose", "{\"key\":2,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":320}]}}") + "}");
+            + "\"accLogin\":{\"process\":2,\"gains\":[1]},\"turntable\":{},\"exchange\":{},\"chargeGift\":{}}}", new JsonObject
+            {
+                ["HuodongAccChargeGain"] = Reply("HuodongAccChargeGain", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":260}]}}"),
+                ["HuodongAccLoginGain"] = Reply("HuodongAccLoginGain", "PBPairGainLose", "{\"key\":2,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":320}]}}"),
+            });
         session.Run("click MainView/bg/activity/btnHuodong");
         var screen = session.WaitFor("HuodongView");
         Assert.Equal(new[] { "累计充值", "千机召唤", "累计登录" }, Texts(screen, "HuodongView/content/btns/btn./Text"));
@@ -63,8 +66,8 @@ public class ShopTests
     [Fact]
     public void LuckyWheelSpin()
     {
-        using var session = Enter("{\"activeIds\":[2],\"huodongInfo\":{\"turntable\":{\"score\":30000},\"accCharge\":{},\"exchange\":{},\"chargeGift\":{},\"callInfo\":{},\"accLogin\":{}}}", "{"
-            + Reply("HuodongTurntablePlay", "PBIntTripleList", "{\"key\":1,\"list\":[{\"a\":3,\"b\":10039,\"c\":1}]}").Replace("\"code\":\"HuodongTurntablePlay\"", "\"code\":\"HuodongTurnPlay\"") + "}");
+        using var session = Enter("{\"activeIds\":[2],\"huodongInfo\":{\"turntable\":{\"score\":30000},\"accCharge\":{},\"exchange\":{},\"chargeGift\":{},\"callInfo\":{},\"accLogin\":{}}}",
+            new JsonObject { ["HuodongTurntablePlay"] = Reply("HuodongTurnPlay", "PBIntTripleList", "{\"key\":1,\"list\":[{\"a\":3,\"b\":10039,\"c\":1}]}") });
         session.Run("click MainView/bg/activity/btnHuodong");
         var screen = session.WaitFor("HuodongView");
         Assert.Equal(new[] { "铜币", "元宝", "突破丹", "千机券" }, Texts(screen, "HuodongView/content/obj2/circle/item./item/name").Take(4));
@@ -86,8 +89,8 @@ public class ShopTests
     [Fact]
     public void EventExchange()
     {
-        using var session = Enter("{\"activeIds\":[3],\"bagItems\":[{\"key\":10051,\"value\":100}],\"huodongInfo\":{\"exchange\":{},\"turntable\":{},\"accCharge\":{},\"chargeGift\":{},\"callInfo\":{},\"accLogin\":{}}}", "{"
-            + Reply("HuodongExchange", "PBPairGainLose", "{\"key\":1,\"value\":3,\"gainLose\":{\"itemChange\":[{\"key\":10051,\"value\":-30},{\"key\":10039,\"value\":3}]}}") + "}");
+        using var session = Enter("{\"activeIds\":[3],\"bagItems\":[{\"key\":10051,\"value\":100}],\"huodongInfo\":{\"exchange\":{},\"turntable\":{},\"accCharge\":{},\"chargeGift\":{},\"callInfo\":{},\"accLogin\":{}}}",
+            new JsonObject { ["HuodongExchange"] = Reply("HuodongExchange", "PBPairGainLose", "{\"key\":1,\"value\":3,\"gainLose\":{\"itemChange\":[{\"key\":10051,\"value\":-30},{\"key\":10039,\"value\":3}]}}") });
         session.Run("click MainView/bg/activity/btnHuodong");
         var screen = session.WaitFor("HuodongView");
         const string rows = "HuodongView/content/obj3/bg/list/Viewport/Content/item[^/]*";
@@ -115,8 +118,8 @@ public class ShopTests
     [Fact]
     public void EventGiftPacks()
     {
-        using var session = Enter("{\"activeIds\":[4],\"currency\":[{\"key\":115,\"value\":10}],\"huodongInfo\":{\"chargeGift\":{},\"exchange\":{},\"turntable\":{},\"accCharge\":{},\"callInfo\":{},\"accLogin\":{}}}", "{"
-            + Reply("HuodongChargeGift", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":115,\"value\":4}],\"itemChange\":[{\"key\":10039,\"value\":5}]}}") + "}");
+        using var session = Enter("{\"activeIds\":[4],\"currency\":[{\"key\":115,\"value\":10}],\"huodongInfo\":{\"chargeGift\":{},\"exchange\":{},\"turntable\":{},\"accCharge\":{},\"callInfo\":{},\"accLogin\":{}}}",
+            new JsonObject { ["HuodongChargeGift"] = Reply("HuodongChargeGift", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":115,\"value\":4}],\"itemChange\":[{\"key\":10039,\"value\":5}]}}") });
         session.Run("click MainView/bg/activity/btnHuodong");
         var screen = session.WaitFor("HuodongView");
         const string rows = "HuodongView/content/obj4/list/Viewport/Content/item[^/]*";
@@ -175,8 +178,8 @@ public class ShopTests
     [Fact]
     public void BuyCopperAndStudyPoints()
     {
-        using var session = Enter("{}", "{" + Reply("BuyCurrenry", "PBTripleGainLose", "{\"a\":1,\"c\":2,"
-            + "\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":30000},{\"key\":102,\"value\":190}]}}") + "}");
+        using var session = Enter("{}", new JsonObject { ["BuyCurrenry"] = Reply("BuyCurrenry", "PBTripleGainLose", "{\"a\":1,\"c\":2,"
+            + "\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":30000},{\"key\":102,\"value\":190}]}}") });
         // The top bar's rows follow its currency list: copper second, study points fifth.
         session.Run("click MainTopView/bg/currency/item(Clone)#2/add");
         var screen = session.WaitFor("BuyTongbiView");
@@ -195,8 +198,8 @@ public class ShopTests
         session.Run("click MainTopView/bg/currency/item(Clone)#5/add");
         screen = session.WaitFor("BuyXuexiView");
         Assert.Contains("BuyXuexiView/content/Text \"已购买次数：0/5\"", screen);
-        session.Server.MergeScript("{" + Reply("BuyCurrenry", "PBTripleGainLose", "{\"a\":1,\"b\":1,\"c\":1,"
-            + "\"gainLose\":{\"resChange\":[{\"key\":103,\"value\":1500},{\"key\":102,\"value\":180}]}}") + "}");
+        session.Server.MergeScript(new JsonObject { ["BuyCurrenry"] = Reply("BuyCurrenry", "PBTripleGainLose", "{\"a\":1,\"b\":1,\"c\":1,"
+            + "\"gainLose\":{\"resChange\":[{\"key\":103,\"value\":1500},{\"key\":102,\"value\":180}]}}") });
         screen = Click(session, "BuyXuexiView/content/item1/btnSure");
         buy = (PBPair)session.Server.WaitForRequest("BuyCurrenry", 2).Message;
         Assert.Equal((2, 1), (buy.Key, buy.Value));
@@ -212,9 +215,11 @@ public class ShopTests
     [Fact]
     public void AdRewardsAndMilestoneBox()
     {
-        using var session = Enter("{\"adTimes\":4}", "{"
-            + Reply("AdShopBuy", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":115,\"value\":1}]}}") + ","
-            + Reply("AdGainProcess", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":220}]}}").Replace("\"code\":\"AdGainProcess\"", "\"code\":\"AdShopGainProcess\"") + "}");
+        using var session = Enter("{\"adTimes\":4}", new JsonObject
+        {
+            ["AdShopBuy"] = Reply("AdShopBuy", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":115,\"value\":1}]}}"),
+            ["AdGainProcess"] = Reply("AdShopGainProcess", "PBPairGainLose", "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":220}]}}"),
+        });
         // The top bar's sixth row is the ad coin.
         session.Run("click MainTopView/bg/currency/item(Clone)#6/add");
         var screen = session.WaitFor("广告已准备就绪");
@@ -249,7 +254,7 @@ public class ShopTests
     [Fact]
     public void AdOnMobileGoesThroughTheAdSdk()
     {
-        using var session = Enter("{}", "{" + Reply("AdShopBuy", "PBPairGainLose", "{\"key\":3,\"gainLose\":{\"itemChange\":[{\"key\":10039,\"value\":1}]}}") + "}", "Android");
+        using var session = Enter("{}", new JsonObject { ["AdShopBuy"] = Reply("AdShopBuy", "PBPairGainLose", "{\"key\":3,\"gainLose\":{\"itemChange\":[{\"key\":10039,\"value\":1}]}}") }, "Android");
         session.Run("click MainTopView/bg/currency/item(Clone)#6/add");
         session.WaitFor("AdsView");
         session.Run("click AdsView/content/list/Viewport/Content/item(Clone)#3");
@@ -268,10 +273,12 @@ public class ShopTests
     [Fact]
     public void FunctionShopBuyAndRefresh()
     {
-        using var session = Enter("{}", "{"
-            + Reply("ShopFuncBuy", "PBTripleGainLose", "{\"a\":1,\"b\":2,\"c\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":180}],\"itemChange\":[{\"key\":10039,\"value\":2}]}}") + ","
-            + "\"ShopFresh\":[{\"code\":\"ShopFresh\",\"type\":\"PBPairGainLose\",\"fields\":{\"key\":1,\"value\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":160}]}}},"
-            + "{\"code\":\"ShopChange\",\"type\":\"PBShop\",\"fields\":{\"type\":1,\"goods\":[{\"index\":1,\"itemId\":10058,\"itemCount\":1,\"priceType\":101,\"priceCount\":5000,\"subType\":1,\"remain\":1}]}}]}");
+        using var session = Enter("{}", new JsonObject
+        {
+            ["ShopFuncBuy"] = Reply("ShopFuncBuy", "PBTripleGainLose", "{\"a\":1,\"b\":2,\"c\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":180}],\"itemChange\":[{\"key\":10039,\"value\":2}]}}"),
+            ["ShopFresh"] = JsonNode.Parse("[{\"code\":\"ShopFresh\",\"type\":\"PBPairGainLose\",\"fields\":{\"key\":1,\"value\":1,\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":160}]}}},"
+            + "{\"code\":\"ShopChange\",\"type\":\"PBShop\",\"fields\":{\"type\":1,\"goods\":[{\"index\":1,\"itemId\":10058,\"itemCount\":1,\"priceType\":101,\"priceCount\":5000,\"subType\":1,\"remain\":1}]}}]"),
+        });
         session.Server.Push("ShopInfo", "PBShopList", JsonNode.Parse("{\"list\":[{\"type\":1,\"goods\":["
             + "{\"index\":1,\"itemId\":10039,\"itemCount\":1,\"priceType\":102,\"priceCount\":10,\"subType\":1,\"remain\":5},"
             + "{\"index\":2,\"itemId\":10038,\"itemCount\":1,\"priceType\":102,\"priceCount\":500,\"subType\":1,\"remain\":1}]}]}"));

@@ -1,44 +1,17 @@
-using System;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Protobuf;
 using Xunit;
+using static GameSession;
 
 /// <summary>Martial arts (B17–B22): learn from a book, compendium, level up, moves, realm, lineup pages.</summary>
 public class WugongTests
 {
-    /// <summary>
-    /// Logs in past the new-player guide with the bag items and martial arts given (JSON arrays); the server sends
-    /// the martial arts after LoginSuccess in a WugongSync, which is what fills the player's list. <paramref name="edit"/>
-    /// changes the rest of the LoginSuccess fields.
-    /// </summary>
-    internal static GameSession Start(string bagItems, string wugongs, string useWgs = "[1001]", Action<JsonNode> edit = null)
-    {
-        var session = new GameSession(s =>
-        {
-            var login = s.Script["CreateChar"][0].DeepClone();
-            var f = login["fields"];
-            f["dungeonInfo"] = new JsonObject { ["mainId"] = 2 };
-            f["bagItems"] = JsonNode.Parse(bagItems);
-            var use = JsonNode.Parse(useWgs).AsArray().Select(n => (long)n).ToList();
-            f["useWgs"] = new JsonArray(Enumerable.Range(0, 54).Select(i => (JsonNode)(i < use.Count ? use[i] : 0L)).ToArray());
-            edit?.Invoke(f);
-            s.Script["CreateChar"] = new JsonArray(login, Reply("WugongSync", "PBWugongList", "{\"list\":" + wugongs + "}")[0].DeepClone());
-        });
-        session.EnterGame();
-        return session;
-    }
-
-    internal static JsonArray Reply(string code, string type, string fields)
-    {
-        return new JsonArray(new JsonObject { ["code"] = code, ["type"] = type, ["fields"] = JsonNode.Parse(fields) });
-    }
-
     /// <summary>B17: an unlearned book in the bag offers 学习; BookWgStudy goes out, the book leaves the bag.</summary>
     [Fact]
     public void StudyBookFromBag()
     {
-        using var session = Start("[{\"key\":20121,\"value\":1}]", "[{\"entityId\":1001,\"confId\":111,\"level\":1}]");
+        using var session = Enter("{\"bagItems\":[{\"key\":20121,\"value\":1}],\"wugongs\":[{\"entityId\":1001,\"confId\":111,\"level\":1}]}");
         session.Server.MergeScript(new JsonObject
         {
             ["BookWgStudy"] = Reply("BookWgStudy", "PBPairGainLose", "{\"key\":20121,\"gainLose\":{\"itemChange\":[{\"key\":20121,\"value\":-1}],\"wugognChange\":[{\"entityId\":1003,\"confId\":121,\"level\":1}]}}"),
@@ -65,7 +38,7 @@ public class WugongTests
     [Fact]
     public void CompendiumOpensBookReadOnly()
     {
-        using var session = Start("[]", "[]");
+        using var session = Enter("{\"bagItems\":[],\"wugongs\":[]}");
         session.Run("click MainView/bg/normal/btnTujian");
         session.Run("click WugongTujianView/btns/btn2");
         var names = session.Screen().Where(l => l.StartsWith("WugongTujianView/list/Viewport/Content/item/name")).ToList();
@@ -88,7 +61,7 @@ public class WugongTests
     [Fact]
     public void LevelUpAndBreakThrough()
     {
-        using var session = Start("[{\"key\":10039,\"value\":5}]", "[{\"entityId\":1001,\"confId\":111,\"level\":1},{\"entityId\":1002,\"confId\":131,\"level\":9}]");
+        using var session = Enter("{\"bagItems\":[{\"key\":10039,\"value\":5}],\"wugongs\":[{\"entityId\":1001,\"confId\":111,\"level\":1},{\"entityId\":1002,\"confId\":131,\"level\":9}]}");
         session.Run("click MainBottomView/bg/btns/btn5");
         session.Run("click WugongView/bg/obj1/list/item2");
         var screen = session.Screen();
@@ -124,7 +97,7 @@ public class WugongTests
     [Fact]
     public void ActivateAndRefineMoves()
     {
-        using var session = Start("[{\"key\":10039,\"value\":5}]", "[{\"entityId\":1001,\"confId\":111,\"level\":1},{\"entityId\":1002,\"confId\":131,\"level\":12,\"zsLevel\":[0,-1]}]");
+        using var session = Enter("{\"bagItems\":[{\"key\":10039,\"value\":5}],\"wugongs\":[{\"entityId\":1001,\"confId\":111,\"level\":1},{\"entityId\":1002,\"confId\":131,\"level\":12,\"zsLevel\":[0,-1]}]}");
         session.Server.MergeScript(new JsonObject
         {
             ["WgZsActive"] = Reply("WugongZsActive", "PBGainLose", "{\"resChange\":[{\"key\":101,\"value\":4000}],\"itemChange\":[{\"key\":10039,\"value\":-2}],\"wugognChange\":[{\"entityId\":1002,\"confId\":131,\"level\":12,\"zsLevel\":[0,0]}]}"),
@@ -158,7 +131,7 @@ public class WugongTests
     [Fact]
     public void RaiseRealmFromBook()
     {
-        using var session = Start("[{\"key\":20131,\"value\":2}]", "[{\"entityId\":1001,\"confId\":111,\"level\":1},{\"entityId\":1002,\"confId\":131,\"level\":9}]");
+        using var session = Enter("{\"bagItems\":[{\"key\":20131,\"value\":2}],\"wugongs\":[{\"entityId\":1001,\"confId\":111,\"level\":1},{\"entityId\":1002,\"confId\":131,\"level\":9}]}");
         session.Server.MergeScript(new JsonObject
         {
             ["WugongStarUp"] = Reply("WugongStarUp", "PBGainLose", "{\"resChange\":[{\"key\":101,\"value\":9000}],\"itemChange\":[{\"key\":20131,\"value\":-1}],\"wugognChange\":[{\"entityId\":1002,\"confId\":131,\"level\":9,\"jingjie\":1}]}"),
@@ -187,7 +160,7 @@ public class WugongTests
     [Fact]
     public void ArrangeLineupPages()
     {
-        using var session = Start("[]", "[{\"entityId\":1001,\"confId\":111,\"level\":30},{\"entityId\":1002,\"confId\":131,\"level\":9},{\"entityId\":1003,\"confId\":121,\"level\":3},{\"entityId\":1004,\"confId\":221,\"level\":5}]");
+        using var session = Enter("{\"bagItems\":[],\"wugongs\":[{\"entityId\":1001,\"confId\":111,\"level\":30},{\"entityId\":1002,\"confId\":131,\"level\":9},{\"entityId\":1003,\"confId\":121,\"level\":3},{\"entityId\":1004,\"confId\":221,\"level\":5}]}");
         session.Server.MergeScript(new JsonObject { ["WugongInFormation"] = Reply("WgIntoFormation", "PBLongList", "{\"list\":[1001,1003,0,0,0,0,0,0,0]}") });
         session.Run("click MainBottomView/bg/btns/btn5");
         session.Run("click WugongView/bg/btns/btn2");
