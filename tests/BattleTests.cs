@@ -5,9 +5,6 @@ using static GameSession;
 /// <summary>Battle playback (A10): a combat reply played on the frame clock, its result window, and skipping it.</summary>
 public class BattleTests
 {
-    /// <summary>GameSession.Reply, kept under this name for GuildTests.</summary>
-    internal static JsonArray Reply(string code, string type, JsonNode fields) => GameSession.Reply(code, type, fields);
-
     /// <summary>
     /// A PBCombatData: the player (1000 HP) against an enemy with 300 HP. Without rounds, one round: the player
     /// strikes with 基础刀法 for 300 and the enemy dies.

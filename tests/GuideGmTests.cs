@@ -2,6 +2,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Protobuf;
 using Xunit;
+using static GameSession;
 
 public class GuideGmTests
 {
@@ -12,12 +13,10 @@ public class GuideGmTests
     [Fact]
     public void GmToolSendsMailBanAndMute()
     {
-        using var session = HubTests.Start();
-        session.Server.MergeScript(new JsonObject
+        using var session = Enter(replies: new JsonObject
         {
-            ["GMInfo"] = new JsonArray(new JsonObject { ["code"] = "ServerMessageBox", ["type"] = "PBString", ["fields"] = new JsonObject { ["value"] = "操作成功" } }),
+            ["GMInfo"] = Reply("ServerMessageBox", "PBString", new JsonObject { ["value"] = "操作成功" }),
         });
-        session.EnterGame();
         session.Run("click MainView/bg/normal/btnSetting");
         session.Run("click SettingView/content/list/Viewport/Content/btnGm");
         session.WaitFor("GmView");
@@ -58,7 +57,7 @@ public class GuideGmTests
             login.First(r => (string)r["code"] == "WugongSync")["fields"]["list"].AsArray().Add(art);
             s.MergeScript(new JsonObject
             {
-                ["WugongInFormation"] = new JsonArray(new JsonObject { ["code"] = "WgIntoFormation", ["type"] = "PBLongList", ["fields"] = new JsonObject { ["list"] = new JsonArray(1001, 1002, 0, 0, 0, 0, 0, 0, 0) } }),
+                ["WugongInFormation"] = Reply("WgIntoFormation", "PBLongList", new JsonObject { ["list"] = new JsonArray(1001, 1002, 0, 0, 0, 0, 0, 0, 0) }),
             });
         });
         session.EnterGame();

@@ -3,29 +3,11 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Protobuf;
 using Xunit;
+using static GameSession;
 
 public class GuildTests
 {
     const string Me = "{\"playerId\":10001,\"name\":\"无名\",\"level\":2,\"job\":3,\"contri\":50,\"online\":true}";
-
-    /// <summary>Starts a session whose login hero carries the given LoginSuccess fields (JSON), and enters the main screen.</summary>
-    static GameSession Enter(string fields, Action<GameServer> setup = null)
-    {
-        var session = new GameSession(s =>
-        {
-            var login = s.Script["CreateChar"][0]["fields"].AsObject();
-            foreach (var kv in JsonNode.Parse(fields).AsObject().ToList()) login[kv.Key] = kv.Value?.DeepClone();
-            setup?.Invoke(s);
-        });
-        session.EnterGame();
-        return session;
-    }
-
-    static void Reply(GameServer server, string request, string code, string type = null, string fields = null)
-    {
-        server.MergeScript(new JsonObject { [request] = new JsonArray(new JsonObject
-            { ["code"] = code, ["type"] = type, ["fields"] = fields == null ? null : JsonNode.Parse(fields) }) });
-    }
 
     /// <summary>
     /// B56: without a guild the list and create tabs show; applying to a listed guild flips its button, creating
@@ -35,9 +17,9 @@ public class GuildTests
     [Fact]
     public void FindApplyCreateLeaveJoinAndKick()
     {
-        using var session = Enter("{\"level\":2}", s => Reply(s, "GuildRecommend", "GuildRecommend", "PBGuildList",
+        using var session = Enter("{\"level\":2}", new JsonObject { ["GuildRecommend"] = Reply("GuildRecommend", "PBGuildList",
             "{\"guilds\":[{\"guildId\":501,\"name\":\"青龙帮\",\"level\":2,\"currNum\":8,\"totalNum\":40,\"createName\":\"龙头\",\"announce\":\"欢迎\"},"
-            + "{\"guildId\":502,\"name\":\"白虎堂\",\"level\":1,\"currNum\":3,\"totalNum\":30,\"createName\":\"虎头\"}]}"));
+            + "{\"guildId\":502,\"name\":\"白虎堂\",\"level\":1,\"currNum\":3,\"totalNum\":30,\"createName\":\"虎头\"}]}") });
         session.Run("click MainView/bg/fun/btnGuild");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildRecommend").Message).Value);
         var screen = session.WaitFor("GuildMainView/bg/obj4/info/name \"青龙帮\"");
@@ -45,7 +27,7 @@ public class GuildTests
         Assert.Equal(new[] { "btn4", "btn6" }, screen.Where(l => l.StartsWith("GuildMainView/btns/btn") && l.Count(c => c == '/') == 2).Select(l => l.Split('/')[2]));
 
         session.Run("click GuildMainView/bg/obj4/list/Viewport/Content/502");
-        Reply(session.Server, "GuildApplyJoin", "GuildApplySuccess", "PBPairIntLong", "{\"key\":1,\"value\":502}");
+        session.Server.MergeScript(new JsonObject { ["GuildApplyJoin"] = Reply("GuildApplySuccess", "PBPairIntLong", "{\"key\":1,\"value\":502}") });
         session.Run("click GuildMainView/bg/obj4/info/btnJoin");
         var apply = (PBPairIntLong)session.Server.WaitForRequest("GuildApplyJoin").Message;
         Assert.Equal((1, 502L), (apply.Key, apply.Value));
@@ -57,8 +39,8 @@ public class GuildTests
         session.Run("input GuildMainView/bg/obj6/InputField 天下第一大帮会");
         session.Run("click GuildMainView/bg/obj6/btnCreate");
         session.WaitFor("请输入6位以下的字符");
-        Reply(session.Server, "GuildCreate", "GuildCreate", "PBGuildCreateInfo", "{\"guild\":{\"guildId\":77,\"name\":\"新帮\",\"level\":1,"
-            + "\"contri\":0,\"currNum\":1,\"totalNum\":30,\"announce\":\"初立\",\"members\":[" + Me + "]},\"guildInfo\":{\"bossTimes\":2}}");
+        session.Server.MergeScript(new JsonObject { ["GuildCreate"] = Reply("GuildCreate", "PBGuildCreateInfo", "{\"guild\":{\"guildId\":77,\"name\":\"新帮\",\"level\":1,"
+            + "\"contri\":0,\"currNum\":1,\"totalNum\":30,\"announce\":\"初立\",\"members\":[" + Me + "]},\"guildInfo\":{\"bossTimes\":2}}") });
         session.Run("input GuildMainView/bg/obj6/InputField 新帮");
         session.Run("click GuildMainView/bg/obj6/btnCreate");
         Assert.Equal("新帮", ((PBString)session.Server.WaitForRequest("GuildCreate").Message).Value);
@@ -70,7 +52,7 @@ public class GuildTests
         session.Run("click GuildMainView/btns/btn2");
         session.Run("click GuildMainView/bg/obj2/btnExit");
         session.WaitFor("PromptView/content/info \"确定退出帮会?\"");
-        Reply(session.Server, "GuildExit", "GuildExit");
+        session.Server.MergeScript(new JsonObject { ["GuildExit"] = Reply("GuildExit") });
         session.Run("click PromptView/content/btnOK");
         session.Server.WaitForRequest("GuildExit");
         screen = session.WaitFor("您已成功退出帮会！");
@@ -92,15 +74,11 @@ public class GuildTests
         + "{\"playerId\":20001,\"name\":\"张三\",\"level\":1,\"job\":1,\"contri\":5,\"logoutTime\":1699999000}]}";
 
     /// <summary>Logs in as the leader of guild 77 (GuildInfo answered after login) and opens the guild screen.</summary>
-    static GameSession EnterGuild(string fields = "{}", Action<GameServer> setup = null)
+    static GameSession EnterGuild(string fields = "{}", JsonObject replies = null)
     {
-        var login = JsonNode.Parse(fields).AsObject();
-        login["guildId"] = 77;
-        var session = Enter(login.ToJsonString(), s =>
-        {
-            Reply(s, "GuildInfo", "GuildInfo", "PBGuild", Guild);
-            setup?.Invoke(s);
-        });
+        replies ??= new JsonObject();
+        replies["GuildInfo"] = Reply("GuildInfo", "PBGuild", Guild);
+        var session = Enter(fields + ",{\"guildId\":77}", replies);
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildInfo").Message).Value);
         session.Run("click MainView/bg/fun/btnGuild");
         session.WaitFor("GuildMainView/bg/title/name \"新帮\"");
@@ -114,12 +92,12 @@ public class GuildTests
     [Fact]
     public void LeaderRunsTheGuild()
     {
-        using var session = EnterGuild("{}", s => Reply(s, "GuildApplyList", "GuildApplyList", "PBApplyList",
-            "{\"members\":[{\"playerId\":30001,\"name\":\"李四\",\"level\":1,\"battleScore\":900},{\"playerId\":30002,\"name\":\"王五\",\"level\":2}]}"));
+        using var session = EnterGuild("{}", new JsonObject { ["GuildApplyList"] = Reply("GuildApplyList", "PBApplyList",
+            "{\"members\":[{\"playerId\":30001,\"name\":\"李四\",\"level\":1,\"battleScore\":900},{\"playerId\":30002,\"name\":\"王五\",\"level\":2}]}") });
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildApplyList").Message).Value);
         const string roster = "GuildMainView/bg/obj1/list/Viewport/Content/";
 
-        Reply(session.Server, "GuildSaveAnnounce", "GuildSaveAnnounce", "PBString", "{\"value\":\"招贤纳士\"}");
+        session.Server.MergeScript(new JsonObject { ["GuildSaveAnnounce"] = Reply("GuildSaveAnnounce", "PBString", "{\"value\":\"招贤纳士\"}") });
         session.Run("input GuildMainView/bg/obj1/notice 招贤纳士");
         session.Run("click GuildMainView/bg/obj1/btnSave");
         Assert.Equal("招贤纳士", ((PBString)session.Server.WaitForRequest("GuildSaveAnnounce").Message).Value);
@@ -128,11 +106,11 @@ public class GuildTests
         session.Run("click GuildMainView/btns/btn5");
         var screen = session.WaitFor(applys + "30002/name \"王五\"");
         Assert.Contains(applys + "30001/score \"战力：900\"", screen);
-        Reply(session.Server, "GuildAgreeJoin", "GuildAgreeJoin", "PBLong", "{\"value\":30001}");
+        session.Server.MergeScript(new JsonObject { ["GuildAgreeJoin"] = Reply("GuildAgreeJoin", "PBLong", "{\"value\":30001}") });
         session.Run("click " + applys + "30001/btnAgree");
         Assert.Equal(30001, ((PBLong)session.Server.WaitForRequest("GuildAgreeJoin").Message).Value);
         session.Server.Push("GuildMemberJoin", "PBGuildMember", JsonNode.Parse("{\"playerId\":30001,\"name\":\"李四\",\"level\":1,\"job\":1,\"online\":true}"));
-        Reply(session.Server, "GuildRefuseJoin", "GuildRefuseJoin", "PBLong", "{\"value\":30002}");
+        session.Server.MergeScript(new JsonObject { ["GuildRefuseJoin"] = Reply("GuildRefuseJoin", "PBLong", "{\"value\":30002}") });
         session.Run("click " + applys + "30002/btnRefuse");
         Assert.Equal(30002, ((PBLong)session.Server.WaitForRequest("GuildRefuseJoin").Message).Value);
         session.Run("wait 0.2");
@@ -143,7 +121,7 @@ public class GuildTests
         screen = session.WaitFor(roster + "30001/name \"昵称：李四\"");
         Assert.Contains("GuildMainView/bg/obj1/notice \"招贤纳士\"", screen);
 
-        Reply(session.Server, "GuildModityJob", "GuildModityJob", "PBPairIntLong", "{\"key\":2,\"value\":20001}");
+        session.Server.MergeScript(new JsonObject { ["GuildModityJob"] = Reply("GuildModityJob", "PBPairIntLong", "{\"key\":2,\"value\":20001}") });
         session.Run("click " + roster + "20001");
         session.Run("click GuildMemberSettingView/bg/btn2");
         var job = (PBPairIntLong)session.Server.WaitForRequest("GuildModityJob").Message;
@@ -151,7 +129,7 @@ public class GuildTests
         screen = session.WaitFor(roster + "20001/job/Text \"堂主\"");
         Assert.DoesNotContain("GuildMemberSettingView", screen);
 
-        Reply(session.Server, "GuildKickMember", "GuildKick", "PBLong", "{\"value\":20001}");
+        session.Server.MergeScript(new JsonObject { ["GuildKickMember"] = Reply("GuildKick", "PBLong", "{\"value\":20001}") });
         session.Run("click " + roster + "20001");
         session.Run("click GuildMemberSettingView/bg/btn4");
         Assert.Equal(20001, ((PBLong)session.Server.WaitForRequest("GuildKickMember").Message).Value);
@@ -181,8 +159,8 @@ public class GuildTests
         Assert.Contains("GuildContriView/bg/item2/Text \"1\"", screen);
         Assert.Contains(screen, l => l.StartsWith("GuildContriView/bg/reward \"获得帮贡：<color=#03CF00>200</color>") && l.Contains("获得帮会资金：<color=#03CF00>20<"));
 
-        Reply(session.Server, "GuildContri", "GuildContriRes", "PBGuildContriRes", "{\"level\":1,\"exp\":3200,\"selfContri\":70,"
-            + "\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":190}]},\"tongbiContriTimes\":5,\"yuanbaoContriTimes\":1}");
+        session.Server.MergeScript(new JsonObject { ["GuildContri"] = Reply("GuildContriRes", "PBGuildContriRes", "{\"level\":1,\"exp\":3200,\"selfContri\":70,"
+            + "\"gainLose\":{\"resChange\":[{\"key\":102,\"value\":190}]},\"tongbiContriTimes\":5,\"yuanbaoContriTimes\":1}") });
         session.Run("click GuildContriView/bg/btnContri");
         var pair = (PBPair)session.Server.WaitForRequest("GuildContri").Message;
         Assert.Equal((0, 1), (pair.Key, pair.Value));
@@ -201,8 +179,8 @@ public class GuildTests
     [Fact]
     public void MillDonateAndRunOrders()
     {
-        using var session = EnterGuild("{}", s => Reply(s, "GuildMillInfo", "GuildMillInfo", "PBGuildMillInfo",
-            "{\"level\":1,\"coin\":50000,\"mission\":[{\"key\":1},{\"key\":2},{\"key\":3}]}"));
+        using var session = EnterGuild("{}", new JsonObject { ["GuildMillInfo"] = Reply("GuildMillInfo", "PBGuildMillInfo",
+            "{\"level\":1,\"coin\":50000,\"mission\":[{\"key\":1},{\"key\":2},{\"key\":3}]}") });
         const string mill = "GuildMainView/bg/obj2/item2/";
         const string orders = mill + "orders/Viewport/Content/item(Clone)";
         session.Run("click GuildMainView/btns/btn2");
@@ -212,25 +190,25 @@ public class GuildTests
         Assert.Contains(mill + "target/lv \"等级：2级\"", screen);
         Assert.Equal(new[] { "1小时", "2小时", "3小时" }, Times(screen, orders));
 
-        Reply(session.Server, "GuildMillContri", "GuildMillContri", "PBPairGainLose", "{\"key\":1,\"value\":150000,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":0}]}}");
+        session.Server.MergeScript(new JsonObject { ["GuildMillContri"] = Reply("GuildMillContri", "PBPairGainLose", "{\"key\":1,\"value\":150000,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":0}]}}") });
         session.Run("click " + mill + "btnSend");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildMillContri").Message).Value);
         screen = session.WaitFor(mill + "exp/Text \"15万/20万\"");
         Assert.Contains("message(Clone)/Text \"捐献成功！\"", screen);
 
-        Reply(session.Server, "GuildMillMissionBegin", "GuildMillMissionStart", "PBPair", "{\"key\":2,\"value\":1700000000}");
+        session.Server.MergeScript(new JsonObject { ["GuildMillMissionBegin"] = Reply("GuildMillMissionStart", "PBPair", "{\"key\":2,\"value\":1700000000}") });
         session.Run("click " + orders + "#2/btnStart");
         Assert.Equal(2, ((PBInt)session.Server.WaitForRequest("GuildMillMissionBegin").Message).Value);
         screen = session.WaitFor(orders + "/exp");
         Assert.Equal(2, screen.Count(l => l == orders + "/btnStart"));
         Assert.Equal(2, screen.Count(l => l == orders + "/btnUp"));
 
-        Reply(session.Server, "GuildMillOrderUp", "GuildMillMissionUp", "PBInt", "{\"value\":1}");
+        session.Server.MergeScript(new JsonObject { ["GuildMillOrderUp"] = Reply("GuildMillMissionUp", "PBInt", "{\"value\":1}") });
         session.Run("click " + orders + "#1/btnUp");
         session.WaitFor("PromptView/content/info \"是否花费10元宝升级任务\"");
         session.Run("click PromptView/content/btnOK");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildMillOrderUp").Message).Value);
-        Reply(session.Server, "GuildMillOrderUpHigh", "GuildMillionMissionUpHigh", "PBInt", "{\"value\":3}");
+        session.Server.MergeScript(new JsonObject { ["GuildMillOrderUpHigh"] = Reply("GuildMillionMissionUpHigh", "PBInt", "{\"value\":3}") });
         session.Run("click " + orders + "#3/btnUpHigh");
         session.WaitFor("PromptView/content/info \"是否花费120元宝升级任务\"");
         session.Run("wait 1.5"); // the rows are rebuilt while the prompt is open
@@ -238,14 +216,14 @@ public class GuildTests
         Assert.Equal(3, ((PBInt)session.Server.WaitForRequest("GuildMillOrderUpHigh").Message).Value);
         Assert.Equal(new[] { "2小时", "2小时", "5小时" }, Times(session.WaitFor("\"5小时\""), orders));
 
-        Reply(session.Server, "GuildMillMissionGain", "GuildMillMissionGain", "PBPairList", "{\"list\":[{\"key\":4}]}");
+        session.Server.MergeScript(new JsonObject { ["GuildMillMissionGain"] = Reply("GuildMillMissionGain", "PBPairList", "{\"list\":[{\"key\":4}]}") });
         session.Run("click " + mill + "btnGain");
         session.Server.WaitForRequest("GuildMillMissionGain");
         session.WaitFor("\"4小时\"");
         session.Run("wait 1.5"); // the reply appends rows; the next tick redraws the list once
         Assert.Equal(new[] { "2小时", "2小时", "5小时", "4小时" }, Times(session.Screen(), orders));
 
-        Reply(session.Server, "RankInfo", "RankInfo", "PBRankInfo", "{\"rank\":[{\"playerId\":20001,\"name\":\"张三\",\"level\":1,\"value\":150000}]}");
+        session.Server.MergeScript(new JsonObject { ["RankInfo"] = Reply("RankInfo", "PBRankInfo", "{\"rank\":[{\"playerId\":20001,\"name\":\"张三\",\"level\":1,\"value\":150000}]}") });
         session.Run("click " + mill + "btnRak");
         var rank = (PBPair)session.Server.WaitForRequest("RankInfo").Message;
         Assert.Equal((4, 0), (rank.Key, rank.Value));
@@ -271,8 +249,8 @@ public class GuildTests
         Assert.Contains("GuildMainView/bg/obj7/count \"帮贡:100\"", screen);
         Assert.Contains(screen, l => l.StartsWith(skill + "/cost \"铜币：<color=#00CB00>2000</color>") && l.Contains("帮贡：<color=#00CB00>20<"));
 
-        Reply(session.Server, "GuildSkillLevelUp", "GuildSkillLevelUp", "PBPairGainLose",
-            "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":8000},{\"key\":107,\"value\":80}]}}");
+        session.Server.MergeScript(new JsonObject { ["GuildSkillLevelUp"] = Reply("GuildSkillLevelUp", "PBPairGainLose",
+            "{\"key\":1,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":8000},{\"key\":107,\"value\":80}]}}") });
         session.Run("click " + skill + "#1/btnLvUp");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildSkillLevelUp").Message).Value);
         screen = session.WaitFor(skill + "/name \"强身(Lv. 3 / 10)\"");
@@ -285,10 +263,10 @@ public class GuildTests
     [Fact]
     public void BossAttackUsesTheLastAttempt()
     {
-        using var session = EnterGuild("{\"guildInfo\":{\"bossTimes\":1},\"dungeonInfo\":{\"mainId\":2}}", s => s.MergeScript(new JsonObject
+        using var session = EnterGuild("{\"guildInfo\":{\"bossTimes\":1},\"dungeonInfo\":{\"mainId\":2}}", new JsonObject
         {
-            ["GuildBossAttack"] = BattleTests.Reply("GuildBossAttack", "PBCombatData", BattleTests.Combat(0, 1, "{\"resChange\":[{\"key\":107,\"value\":30}]}")),
-        }));
+            ["GuildBossAttack"] = Reply("GuildBossAttack", "PBCombatData", BattleTests.Combat(0, 1, "{\"resChange\":[{\"key\":107,\"value\":30}]}")),
+        });
         session.Run("click GuildMainView/btns/btn8");
         session.WaitFor("GuildMainView/bg/obj8/remainTimes \"剩余挑战次数：1\"");
         session.Run("click GuildMainView/bg/obj8/btnBattle");

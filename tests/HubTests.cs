@@ -2,20 +2,10 @@ using System;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Xunit;
+using static GameSession;
 
 public class HubTests
 {
-    /// <summary>A session whose hero is the server's ready hero, changed by <paramref name="hero"/>; past the first stage, so no guide.</summary>
-    internal static GameSession Start(Action<JsonObject> hero = null)
-    {
-        return new GameSession(s =>
-        {
-            var fields = s.Script["CreateChar"][0]["fields"].AsObject();
-            fields["dungeonInfo"] = new JsonObject { ["mainId"] = 2 };
-            hero?.Invoke(fields);
-        });
-    }
-
     /// <summary>
     /// B5 main hub with A9 locks and toasts: the info block, the lock overlay on a feature the hero's level has not
     /// opened, its tip as a toast, a level-up from an experience push refreshing the block, the bottom tabs hiding and
@@ -24,8 +14,8 @@ public class HubTests
     [Fact]
     public void MainHubNavigatesLocksAndBuys()
     {
-        using var session = Start();
-        var screen = session.EnterGame();
+        using var session = Enter();
+        var screen = session.Screen();
         Assert.Contains("MainView/bg/info/items/level/desc \"等级：<color=#009600>1</color>\"", screen);
         Assert.Contains("MainView/bg/info/items/battle/desc \"战力：<color=#009600>1200</color>\"", screen);
         Assert.Contains("MainTopView/bg/currency/item(Clone)/Text \"铜币:<color=#00CB00>10000</color>\"", screen);
@@ -66,8 +56,7 @@ public class HubTests
     [Fact]
     public void HeroScreensShowProfileAttributesAndYueli()
     {
-        using var session = Start();
-        session.EnterGame();
+        using var session = Enter();
         session.Run("click MainBottomView/bg/btns/btn2");
         var screen = session.Screen();
         Assert.Contains("FormationView/obj1/levelInfo/exper/Text \"初出茅庐一重\"", screen);
@@ -99,8 +88,7 @@ public class HubTests
     public void HotTipsFollowTheirState()
     {
         // Study points (103) enough for ten levels of the quality-1 art.
-        using var session = Start(h => h["currency"][2]["value"] = 5000);
-        session.EnterGame();
+        using var session = Enter("{\"currency\":[{\"key\":101,\"value\":10000},{\"key\":102,\"value\":200},{\"key\":103,\"value\":5000},{\"key\":104,\"value\":0}]}");
         session.Run("wait 0.5");
         Assert.DoesNotContain("MainView/bg/normal/btnMail/hotTips", session.Screen());
         session.Server.Push("NewMail", "PBMailEntity", new { entityId = 5001, content = "补偿" });

@@ -3,27 +3,10 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Protobuf;
 using Xunit;
+using static GameSession;
 
 public class SocialTests
 {
-    /// <summary>Starts a session whose login hero carries the given LoginSuccess fields, and enters the main screen.</summary>
-    static GameSession Enter(JsonObject fields)
-    {
-        var session = new GameSession(s =>
-        {
-            var login = s.Script["CreateChar"][0]["fields"].AsObject();
-            foreach (var kv in fields.ToList()) login[kv.Key] = kv.Value?.DeepClone();
-        });
-        session.EnterGame();
-        return session;
-    }
-
-    static void Reply(GameSession session, string request, string code, string type, string fields)
-    {
-        session.Server.MergeScript(new JsonObject { [request] = new JsonArray(new JsonObject
-            { ["code"] = code, ["type"] = type, ["fields"] = fields == null ? null : JsonNode.Parse(fields) }) });
-    }
-
     /// <summary>
     /// B52 mail: the newest mail shows first; deleting a read mail, claiming one, the NewMail push, claim-all and
     /// delete-all each change the list the panel shows.
@@ -31,16 +14,13 @@ public class SocialTests
     [Fact]
     public void MailClaimDeleteAndPush()
     {
-        using var session = Enter(new JsonObject
-        {
-            ["mails"] = JsonNode.Parse("[{\"entityId\":1,\"rewardType\":0,\"time\":100,\"reward\":[{\"key\":101,\"value\":50}]},"
-                + "{\"entityId\":2,\"rewardType\":1,\"time\":200,\"read\":true}]"),
-        });
+        using var session = Enter("{\"mails\":[{\"entityId\":1,\"rewardType\":0,\"time\":100,\"reward\":[{\"key\":101,\"value\":50}]},"
+            + "{\"entityId\":2,\"rewardType\":1,\"time\":200,\"read\":true}]}");
         session.Run("click MainView/bg/normal/btnMail");
         var screen = session.WaitFor("MailView/bg/top/title \"系统补偿\"");
         Assert.Contains("MailView/bg/obj/btnDelete", screen);
 
-        Reply(session, "MailDelete", "MailDelete", "PBLong", "{\"value\":2}");
+        session.Server.MergeScript(new JsonObject { ["MailDelete"] = Reply("MailDelete", "PBLong", "{\"value\":2}") });
         session.Run("click MailView/bg/obj/btnDelete");
         Assert.Equal(2, ((PBLong)session.Server.WaitForRequest("MailDelete").Message).Value);
         screen = session.WaitFor("MailView/bg/top/title \"系统邮件\"");
@@ -48,7 +28,7 @@ public class SocialTests
         Assert.Contains("MailView/bg/obj/btnReward", screen);
         Assert.Contains(screen, l => l.StartsWith("MailView/bg/obj/list/Viewport/Content/item(Clone)/name") && l.Contains("x50"));
 
-        Reply(session, "MailGain", "MailGain", "PBLongGainLose", "{\"id\":1,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":10050}]}}");
+        session.Server.MergeScript(new JsonObject { ["MailGain"] = Reply("MailGain", "PBLongGainLose", "{\"id\":1,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":10050}]}}") });
         session.Run("click MailView/bg/obj/btnReward");
         Assert.Equal(1, ((PBLong)session.Server.WaitForRequest("MailGain").Message).Value);
         screen = session.WaitFor("获得铜币x50");
@@ -57,7 +37,7 @@ public class SocialTests
 
         // The pushed mail joins the list; claiming all marks it read and redraws both rows.
         session.Server.Push("NewMail", "PBMailEntity", JsonNode.Parse("{\"entityId\":3,\"rewardType\":7,\"time\":300,\"params\":[\"帮会发放\"]}"));
-        Reply(session, "MailGainAll", "MailGainAll", "PBGainLose", "{\"resChange\":[{\"key\":102,\"value\":210}]}");
+        session.Server.MergeScript(new JsonObject { ["MailGainAll"] = Reply("MailGainAll", "PBGainLose", "{\"resChange\":[{\"key\":102,\"value\":210}]}") });
         session.Run("wait 0.2");
         session.Run("click MailView/btnAllReward");
         session.Server.WaitForRequest("MailGainAll");
@@ -66,7 +46,7 @@ public class SocialTests
         Assert.Contains(screen, l => l.StartsWith("MailView/bg/top/dis \"帮会发放"));
         Assert.Contains("MailView/bg/list/Viewport/Content/3/read", screen);
 
-        Reply(session, "MailDeleteAll", "MailDeleteAll", null, null);
+        session.Server.MergeScript(new JsonObject { ["MailDeleteAll"] = Reply("MailDeleteAll", null, null) });
         session.Run("click MailView/btnAllDelete");
         session.Server.WaitForRequest("MailDeleteAll");
         screen = session.WaitFor("MailView/empty");
@@ -80,9 +60,9 @@ public class SocialTests
     [Fact]
     public void ChatHistorySendAndReceive()
     {
-        using var session = Enter(new JsonObject { ["guildId"] = 50 });
-        Reply(session, "ChatHistory", "ChatHistory", "PBChatHistory",
-            "{\"channel\":1,\"list\":[{\"channel\":1,\"content\":\"大家好\",\"playerId\":20002,\"name\":\"路人\",\"selfWorld\":2}]}");
+        using var session = Enter("{\"guildId\":50}");
+        session.Server.MergeScript(new JsonObject { ["ChatHistory"] = Reply("ChatHistory", "PBChatHistory",
+            "{\"channel\":1,\"list\":[{\"channel\":1,\"content\":\"大家好\",\"playerId\":20002,\"name\":\"路人\",\"selfWorld\":2}]}") });
         session.Run("click MainView/bg/normal/btnChat");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("ChatHistory").Message).Value);
         var screen = session.WaitFor("\"大家好\"");
@@ -90,7 +70,7 @@ public class SocialTests
 
         session.Run("click ChatView/content/btnSend");
         session.WaitFor("请输入聊天内容");
-        Reply(session, "ChatWithChannel", "ChatRs", "PBChatRs", "{\"channel\":1,\"content\":\"在下无名\",\"playerId\":10001,\"name\":\"无名\",\"selfWorld\":1}");
+        session.Server.MergeScript(new JsonObject { ["ChatWithChannel"] = Reply("ChatRs", "PBChatRs", "{\"channel\":1,\"content\":\"在下无名\",\"playerId\":10001,\"name\":\"无名\",\"selfWorld\":1}") });
         session.Run("input ChatView/content/InputField 在下无名");
         session.Run("click ChatView/content/btnSend");
         var rq = (PBChatRq)session.Server.WaitForRequest("ChatWithChannel").Message;
@@ -101,8 +81,8 @@ public class SocialTests
         screen = session.WaitFor("ChatView/content/list/Viewport/Content/item1(Clone)/Image/Text \"幸会\"");
         Assert.Equal(2, screen.Count(l => l.StartsWith("ChatView/content/list/Viewport/Content/item1(Clone)/name")));
 
-        Reply(session, "ChatHistory", "ChatHistory", "PBChatHistory",
-            "{\"channel\":2,\"list\":[{\"channel\":2,\"content\":\"帮主威武\",\"playerId\":20004,\"name\":\"帮众\",\"selfWorld\":1}]}");
+        session.Server.MergeScript(new JsonObject { ["ChatHistory"] = Reply("ChatHistory", "PBChatHistory",
+            "{\"channel\":2,\"list\":[{\"channel\":2,\"content\":\"帮主威武\",\"playerId\":20004,\"name\":\"帮众\",\"selfWorld\":1}]}") });
         session.Run("click ChatView/content/btns/btn2");
         Assert.Equal(2, ((PBInt)session.Server.WaitForRequest("ChatHistory", 2).Message).Value);
         screen = session.WaitFor("\"帮主威武\"");
@@ -117,25 +97,25 @@ public class SocialTests
     [Fact]
     public void FriendsGiftsRequestsAndDelete()
     {
-        using var session = Enter(new JsonObject { ["friendInfo"] = JsonNode.Parse(
-            "{\"friend\":[{\"id\":20001,\"name\":\"张三\",\"level\":5,\"online\":true,\"sendGift\":true}],"
-            + "\"applyFriend\":[{\"id\":20002,\"name\":\"李四\",\"level\":3}]}") });
+        using var session = Enter(
+            "{\"friendInfo\":{\"friend\":[{\"id\":20001,\"name\":\"张三\",\"level\":5,\"online\":true,\"sendGift\":true}],"
+            + "\"applyFriend\":[{\"id\":20002,\"name\":\"李四\",\"level\":3}]}}");
         const string friends = "FriendView/content/obj1/friends/Viewport/Content/";
         const string applys = "FriendView/content/obj3/list/Viewport/Content/";
         session.Run("click MainView/bg/normal/btnFriend");
         var screen = session.WaitFor(friends + "20001/name \"张三\"");
         Assert.Contains("FriendView/content/obj1/count \"好友数量：<color=#00FF00>1/30</color>\"", screen);
 
-        Reply(session, "FriendSendGift", "FriendSendGift", "PBLong", "{\"value\":20001}");
+        session.Server.MergeScript(new JsonObject { ["FriendSendGift"] = Reply("FriendSendGift", "PBLong", "{\"value\":20001}") });
         session.Run("click " + friends + "20001/btnSend");
         Assert.Equal(20001, ((PBLong)session.Server.WaitForRequest("FriendSendGift").Message).Value);
         session.WaitFor(friends + "20001/btnSend/Text \"已送爱心\"");
-        Reply(session, "FriendGainGift", "FriendGainGift", "PBLong", "{\"value\":20001}");
+        session.Server.MergeScript(new JsonObject { ["FriendGainGift"] = Reply("FriendGainGift", "PBLong", "{\"value\":20001}") });
         session.Run("click " + friends + "20001/btnGain");
         Assert.Equal(20001, ((PBLong)session.Server.WaitForRequest("FriendGainGift").Message).Value);
         session.WaitFor(friends + "20001/btnGain/Text \"已领爱心\"");
 
-        Reply(session, "FriendRecommend", "FriendRecommend", "PBRecommendFriendList", "{\"list\":[{\"playerId\":20005,\"name\":\"王五\",\"level\":9}]}");
+        session.Server.MergeScript(new JsonObject { ["FriendRecommend"] = Reply("FriendRecommend", "PBRecommendFriendList", "{\"list\":[{\"playerId\":20005,\"name\":\"王五\",\"level\":9}]}") });
         session.Run("click FriendView/content/btns/btn2");
         session.Server.WaitForRequest("FriendRecommend");
         session.WaitFor("FriendView/content/obj2/list/Viewport/Content/item(Clone)/lv \"Lv.9\"");
@@ -144,7 +124,7 @@ public class SocialTests
         session.WaitFor("\"已申请\"");
 
         session.Run("click FriendView/content/btns/btn3");
-        Reply(session, "FriendApplyRes", "FriendAdd", "PBFriendItem", "{\"id\":20002,\"name\":\"李四\",\"level\":3}");
+        session.Server.MergeScript(new JsonObject { ["FriendApplyRes"] = Reply("FriendAdd", "PBFriendItem", "{\"id\":20002,\"name\":\"李四\",\"level\":3}") });
         session.Run("click " + applys + "item(Clone)/btnAgree");
         var res = (PBPairIntLong)session.Server.WaitForRequest("FriendApplyRes").Message;
         Assert.Equal((2, 20002L), (res.Key, res.Value));
@@ -153,7 +133,7 @@ public class SocialTests
         // The row recycled from 李四's is named "item" again, after the template of that name.
         screen = session.WaitFor(applys + "item/name \"赵六\"");
         Assert.Contains("FriendView/content/obj3/Text \"收到请求：<color=#00FF00>1</color>\"", screen);
-        Reply(session, "FriendApplyRes", "FriendDelete", "PBLong", "{\"value\":20006}");
+        session.Server.MergeScript(new JsonObject { ["FriendApplyRes"] = Reply("FriendDelete", "PBLong", "{\"value\":20006}") });
         session.Run("click " + applys + "item#2/btnRefuse");
         res = (PBPairIntLong)session.Server.WaitForRequest("FriendApplyRes", 2).Message;
         Assert.Equal((1, 20006L), (res.Key, res.Value));
@@ -164,7 +144,7 @@ public class SocialTests
         Assert.Contains(friends + "20002/name \"李四\"", session.WaitFor("好友数量：<color=#00FF00>2/30</color>"));
         session.Server.Push("FriendInfoChange", "PBFriendItem", JsonNode.Parse("{\"id\":20002,\"name\":\"李四\",\"level\":4,\"online\":true}"));
         session.WaitFor(friends + "20002/lv \"4\"");
-        Reply(session, "FriendDelete", "FriendDelete", "PBLong", "{\"value\":20001}");
+        session.Server.MergeScript(new JsonObject { ["FriendDelete"] = Reply("FriendDelete", "PBLong", "{\"value\":20001}") });
         session.Run("click " + friends + "20001/btnDelete");
         session.WaitFor("PromptView/content/info");
         session.Run("click PromptView/content/btnOK");
@@ -180,8 +160,8 @@ public class SocialTests
     [Fact]
     public void TitleEarnEquipAndRemove()
     {
-        using var session = Enter(new JsonObject { ["titles"] = JsonNode.Parse(
-            "[{\"id\":1,\"level\":0,\"process\":0},{\"id\":2,\"level\":1,\"process\":2}]") });
+        using var session = Enter(
+            "{\"titles\":[{\"id\":1,\"level\":0,\"process\":0},{\"id\":2,\"level\":1,\"process\":2}]}");
         session.Run("click MainBottomView/bg/btns/btn2");
         session.Run("click FormationView/obj1/levelInfo/btnTitle");
         var screen = session.WaitFor("TitleView/bg/info/name \"初学乍练\"");
@@ -194,7 +174,7 @@ public class SocialTests
         session.Run("click FormationView/obj1/levelInfo/btnTitle");
         screen = session.WaitFor("当前称号等级：<color=#00CB00>Lv.1</color>");
         Assert.Contains("TitleView/bg/info/progressText \"收集进度：<color=#00CB00>1/3</color>\"", screen);
-        Reply(session, "EquipTitle", "TitleEquip", "PBInt", "{\"value\":1}");
+        session.Server.MergeScript(new JsonObject { ["EquipTitle"] = Reply("TitleEquip", "PBInt", "{\"value\":1}") });
         session.Run("click TitleView/bg/info/sureBtn");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("EquipTitle").Message).Value);
         screen = session.WaitFor("TitleView/bg/info/sureBtn/Text \"卸下\"");
@@ -207,7 +187,7 @@ public class SocialTests
             .Where(l => l.StartsWith("TitleAttrDetailView/list/Viewport/Content/") && l.Contains('"')).Select(l => l.Split('"')[1]));
         session.Run("click TitleAttrDetailView/btnBack");
 
-        Reply(session, "EquipTitle", "TitleEquip", "PBInt", "{\"value\":0}");
+        session.Server.MergeScript(new JsonObject { ["EquipTitle"] = Reply("TitleEquip", "PBInt", "{\"value\":0}") });
         session.Run("click TitleView/bg/info/sureBtn");
         Assert.Equal(0, ((PBInt)session.Server.WaitForRequest("EquipTitle", 2).Message).Value);
         screen = session.WaitFor("TitleView/bg/activeNameText \"暂无称号\"");
