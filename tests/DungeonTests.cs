@@ -7,19 +7,11 @@ using static GameSession;
 /// <summary>The campaign, daily and martial-arts dungeons, the tower and its floors (B30–B34).</summary>
 public class DungeonTests
 {
-    /// <summary>Clicks, lets the reply arrive, and returns the screen.</summary>
-    static List<string> Click(GameSession session, string path, double wait = 0.5)
-    {
-        session.Run("click " + path);
-        session.Run("wait " + wait.ToString(System.Globalization.CultureInfo.InvariantCulture));
-        return session.Screen();
-    }
-
     /// <summary>Waits for the result window of a combat reply and closes it; returns the screen after.</summary>
     static List<string> CloseResult(GameSession session)
     {
         Assert.Contains("BattleResultView/bg/result \"战斗胜利\"", session.WaitFor("BattleResultView", 20));
-        return Click(session, "BattleResultView/btnBack");
+        return session.Click("BattleResultView/btnBack", false);
     }
 
     /// <summary>
@@ -40,23 +32,23 @@ public class DungeonTests
         var screen = session.WaitFor("DungeonView");
         Assert.Contains("DungeonView/bg/obj1/process/desc \"关卡进度奖励：<color=#009600>（可领取）</color>\"", screen);
 
-        screen = Click(session, "DungeonView/bg/obj1/btnFast");
+        screen = session.Click("DungeonView/bg/obj1/btnFast");
         session.Server.WaitForRequest("FastBattle");
         Assert.Contains("message(Clone)/Text \"获得铜币x300\"", screen);
-        screen = Click(session, "DungeonView/bg/obj1/btnFast");
+        screen = session.Click("DungeonView/bg/obj1/btnFast", false);
         Assert.Contains("PromptView/content/info \"是否确定花费<size=25><b><color=green>20</color></b></size>元宝进行一次快速战斗？\"", screen);
         session.Run("click PromptView/content/btnOK");
         session.Server.WaitForRequest("FastBattle", 2);
 
-        screen = Click(session, "DungeonView/bg/obj1/btnReward");
+        screen = session.Click("DungeonView/bg/obj1/btnReward");
         Assert.Equal("{}", session.Server.WaitForRequest("GainHookReward").Json);
         Assert.Contains("message(Clone)/Text \"获得铜币x200\"", screen);
         Assert.Contains("MainTopView/bg/currency/item(Clone)/Text \"铜币:<color=#00CB00>10500</color>\"", screen);
 
-        screen = Click(session, "DungeonView/bg/obj1/process/btnGain");
+        screen = session.Click("DungeonView/bg/obj1/process/btnGain", false);
         Assert.Contains("DungeonBoxView/bg/info \"可领取\"", screen);
         Assert.Contains("DungeonBoxView/bg/reward/Viewport/Content/item(Clone)/count \"x5000\"", screen);
-        screen = Click(session, "DungeonBoxView/bg/btnSure");
+        screen = session.Click("DungeonBoxView/bg/btnSure");
         session.Server.WaitForRequest("DungeonGainReward");
         Assert.DoesNotContain("DungeonBoxView", screen);
         Assert.Contains("message(Clone)/Text \"获得元宝x50\"", screen);
@@ -86,9 +78,9 @@ public class DungeonTests
         Assert.Contains("DailyDungeonView/content/remainTimes \"剩余挑战次数：1\"", screen);
         Assert.Contains("MainTopView/bg/currency/item(Clone)/Text \"铜币:<color=#00CB00>11000</color>\"", screen);
 
-        screen = Click(session, "DailyDungeonView/content/btnAdd");
+        screen = session.Click("DailyDungeonView/content/btnAdd", false);
         Assert.Contains("PromptView/content/info \"是够花费<size=25><b><color=green>20</color></b></size>元宝购买挑战次数?\"", screen);
-        screen = Click(session, "PromptView/content/btnOK");
+        screen = session.Click("PromptView/content/btnOK");
         Assert.Equal(0, ((PBInt)session.Server.WaitForRequest("DailyBuy").Message).Value);
         Assert.Contains("message(Clone)/Text \"购买次数成功\"", screen);
         Assert.Contains("DailyDungeonView/content/remainTimes \"剩余挑战次数：2\"", screen);
@@ -114,7 +106,7 @@ public class DungeonTests
         Assert.Contains("WgDungeonView/content/list/Viewport/Content/102/btnBattle/Text \"挑战\"", screen);
         Assert.Contains("WgDungeonView/content/challgeTimes \"剩余挑战次数：5\"", screen);
 
-        screen = Click(session, "WgDungeonView/content/list/Viewport/Content/101/btnBattle");
+        screen = session.Click("WgDungeonView/content/list/Viewport/Content/101/btnBattle");
         Assert.Equal(101, ((PBInt)session.Server.WaitForRequest("WgDungeonSweep").Message).Value);
         Assert.Contains("WgDungeonView/content/challgeTimes \"剩余挑战次数：4\"", screen);
         Assert.Contains("MainTopView/bg/currency/item(Clone)/Text \"铜币:<color=#00CB00>10100</color>\"", screen);
@@ -126,8 +118,8 @@ public class DungeonTests
         Assert.Contains("WgDungeonView/content/list/Viewport/Content/102/btnBattle/Text \"扫荡\"", screen);
         Assert.Contains("MainTopView/bg/currency/item(Clone)/Text \"铜币:<color=#00CB00>10300</color>\"", screen);
 
-        Click(session, "WgDungeonView/content/btnAdd");
-        screen = Click(session, "PromptView/content/btnOK");
+        session.Click("WgDungeonView/content/btnAdd", false);
+        screen = session.Click("PromptView/content/btnOK");
         session.Server.WaitForRequest("WgDungeonBuy");
         Assert.Contains("WgDungeonView/content/challgeTimes \"剩余挑战次数：4\"", screen);
         Assert.Contains("MainTopView/bg/currency/item(Clone)/Text \"元宝:<color=#00CB00>180</color>\"", screen);
@@ -156,14 +148,14 @@ public class DungeonTests
         Assert.Contains("TowerView/tower/list/item2/btnGo", screen);
         Assert.Contains("TowerView/tower/history \"历史最高:6\"", screen);
 
-        screen = Click(session, "TowerView/tower/btnRush");
+        screen = session.Click("TowerView/tower/btnRush");
         session.Server.WaitForRequest("TowerRush");
         Assert.Contains("message(Clone)/Text \"获得铜币x200\"", screen);
         Assert.Contains("TowerView/tower/list/item4/name \"第5层\"", screen);
         Assert.Contains("TowerView/tower/list/item4/btnGo", screen);
 
-        Click(session, "TowerView/tower/btnReset");
-        screen = Click(session, "PromptView/content/btnOK");
+        session.Click("TowerView/tower/btnReset", false);
+        screen = session.Click("PromptView/content/btnOK");
         session.Server.WaitForRequest("TowerReset");
         Assert.Contains("message(Clone)/Text \"重置成功\"", screen);
         Assert.Contains("TowerView/tower/list/item1/btnGo", screen);
@@ -211,7 +203,7 @@ public class DungeonTests
         Assert.Contains("MainView/bg/info/items/level/desc \"等级：<color=#009600>2</color>\"", screen);
         Assert.DoesNotContain(session.Server.Requests, r => r.Code == "TowerAttack");
 
-        screen = Click(session, "TowerLeaderView/content/list/Viewport/Content/1/btnBattle");
+        screen = session.Click("TowerLeaderView/content/list/Viewport/Content/1/btnBattle");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("TowerPVPOccupy").Message).Value);
         Assert.Contains("message(Clone)/Text \"恭喜您成为1层塔主！\"", screen);
         Assert.Contains("TowerLeaderView/content/owner \"我的占领：第1层\"", screen);

@@ -99,6 +99,21 @@ public sealed class GameSession : IDisposable
         return Run("screen");
     }
 
+    /// <summary>
+    /// Clicks and returns the screen: after the request the click sends and its reply have arrived, or, for a
+    /// click that only acts on the client (<paramref name="sends"/> false), a moment later.
+    /// </summary>
+    public List<string> Click(string path, bool sends = true)
+    {
+        int before = Server.Requests.Count(r => r.Code != "Ping");
+        Run("click " + path);
+        var end = DateTime.UtcNow.AddSeconds(10);
+        while (sends && Server.Requests.Count(r => r.Code != "Ping") == before && DateTime.UtcNow < end)
+            Run("wait 0.1");
+        Run(sends ? "wait 0.4" : "wait 0.3");
+        return Screen();
+    }
+
     /// <summary>Lets the game run until a screen line contains <paramref name="text"/>; returns that screen.</summary>
     public List<string> WaitFor(string text, double seconds = 10)
     {

@@ -11,21 +11,6 @@ using static GameSession;
 public class MissionTests
 {
     /// <summary>
-    /// Clicks and returns the screen: after the request the click sends and its reply have arrived, or, for a
-    /// click that only acts on the client (<paramref name="sends"/> false), a moment later.
-    /// </summary>
-    internal static List<string> Click(GameSession session, string path, bool sends = true)
-    {
-        int before = session.Server.Requests.Count(r => r.Code != "Ping");
-        session.Run("click " + path);
-        var end = DateTime.UtcNow.AddSeconds(10);
-        while (sends && session.Server.Requests.Count(r => r.Code != "Ping") == before && DateTime.UtcNow < end)
-            session.Run("wait 0.1");
-        session.Run(sends ? "wait 0.4" : "wait 0.3");
-        return session.Screen();
-    }
-
-    /// <summary>
     /// B38 summon: a free normal single call sends QianjiCall(1, 1); the reply clears the free flag, so the
     /// label turns to the cost, and the gain shows. Ten high calls with ten vouchers held cost the vouchers.
     /// </summary>
@@ -39,14 +24,14 @@ public class MissionTests
         Assert.Contains("HeroCallView/item1/cost1 \"免费\"", screen);
         Assert.Contains("HeroCallView/item2/cost10 \"千机券:10\"", screen);
 
-        screen = Click(session, "HeroCallView/item1/btn1");
+        screen = session.Click("HeroCallView/item1/btn1");
         var call = (PBPair)session.Server.WaitForRequest("QianjiCall").Message;
         Assert.Equal((1, 1), (call.Key, call.Value));
         Assert.Contains("HeroCallView/item1/cost1 \"铜币:10000\"", screen);
         Assert.Contains("message(Clone)/Text \"获得突破丹x1\"", screen);
 
         session.Server.MergeScript(new JsonObject { ["QianjiCall"] = Reply("QianjiCall", "PBPairGainLose", "{\"key\":2,\"value\":2,\"gainLose\":{\"itemChange\":[{\"key\":10038,\"value\":-10}]}}") });
-        screen = Click(session, "HeroCallView/item2/btn10");
+        screen = session.Click("HeroCallView/item2/btn10");
         call = (PBPair)session.Server.WaitForRequest("QianjiCall", 2).Message;
         Assert.Equal((2, 2), (call.Key, call.Value));
         Assert.Contains("HeroCallView/item2/cost10 \"元宝:1800\"", screen);
@@ -81,15 +66,15 @@ public class MissionTests
         Assert.Equal(new[] { "领取", "前往", "未达成", "已完成" }, Texts(screen, rows + "/btnFunc/Text"));
         Assert.Contains("MissionView/content/daily/process/reward2/lock", screen);
 
-        screen = Click(session, "MissionView/content/missions/Viewport/Content/item(Clone)/btnFunc");
+        screen = session.Click("MissionView/content/missions/Viewport/Content/item(Clone)/btnFunc");
         Assert.Equal(201, ((PBInt)session.Server.WaitForRequest("MissionGain").Message).Value);
         Assert.Contains("message(Clone)/Text \"获得铜币x2000\"", screen);
         Assert.Equal(new[] { "前往", "未达成", "已完成", "已完成" }, Texts(screen, rows + "/btnFunc/Text"));
         Assert.Contains("MissionView/content/daily/process/reward2/open", screen);
 
-        screen = Click(session, "MissionView/content/daily/process/reward2", false);
+        screen = session.Click("MissionView/content/daily/process/reward2", false);
         Assert.Contains("DungeonBoxView/bg/info \"可领取\"", screen);
-        screen = Click(session, "DungeonBoxView/bg/btnSure");
+        screen = session.Click("DungeonBoxView/bg/btnSure");
         Assert.Equal(2, ((PBInt)session.Server.WaitForRequest("GainDailyProcess").Message).Value);
         Assert.DoesNotContain(screen, l => l.StartsWith("DungeonBoxView"));
         Assert.Contains("MissionView/content/daily/process/reward2/empty", screen);
@@ -115,7 +100,7 @@ public class MissionTests
         Assert.Equal(new[] { "元宝", "铜币", "元宝", "铜币", "元宝", "铜币", "元宝" }, Texts(screen, "SignView/content/list/Viewport/Content/50[1-7]/name"));
         Assert.Contains("SignView/content/list/Viewport/Content/506/count \"x1.2万\"", screen);
 
-        screen = Click(session, "SignView/content/btnSign");
+        screen = session.Click("SignView/content/btnSign");
         Assert.Equal(503, ((PBInt)session.Server.WaitForRequest("MissionGain").Message).Value);
         Assert.Contains("SignView/content/btnSign/Text \"已签到\"", screen);
         Assert.Contains("message(Clone)/Text \"获得元宝x60\"", screen);
@@ -138,7 +123,7 @@ public class MissionTests
         Assert.Contains("NewLoginView/bg/item1/gain", screen);
         Assert.DoesNotContain("NewLoginView/bg/item2/gain", screen);
 
-        screen = Click(session, "NewLoginView/bg/btnGain");
+        screen = session.Click("NewLoginView/bg/btnGain");
         Assert.Equal(302, ((PBInt)session.Server.WaitForRequest("MissionGain").Message).Value);
         Assert.Contains("NewLoginView/bg/btnGain/Text \"已领取\"", screen);
         Assert.Contains("NewLoginView/bg/item2/gain", screen);
@@ -164,17 +149,17 @@ public class MissionTests
         Assert.Equal(new[] { "领取", "未完成", "未完成", "未完成", "未完成", "未完成", "已领" }, Texts(screen, rows + "/btnFunc/Text"));
         Assert.Contains("SevenDayView/bg/subBtns/btn2/Text \"阅历成长\"", screen);
 
-        screen = Click(session, "SevenDayView/bg/list/Viewport/Content/item(Clone)/btnFunc");
+        screen = session.Click("SevenDayView/bg/list/Viewport/Content/item(Clone)/btnFunc");
         var gain = (PBPair)session.Server.WaitForRequest("SevenGainReward").Message;
         Assert.Equal((1, 1), (gain.Key, gain.Value));
         Assert.Equal(new[] { "第 1 日登录好礼", "第 2 日登录好礼" }, Texts(screen, rows + "/dsec").TakeLast(2));
         Assert.Equal(new[] { "已领", "已领" }, Texts(screen, rows + "/btnFunc/Text").TakeLast(2));
         Assert.Contains("message(Clone)/Text \"获得元宝x100\"", screen);
 
-        screen = Click(session, "SevenDayView/bg/subBtns/btn4", false);
+        screen = session.Click("SevenDayView/bg/subBtns/btn4", false);
         Assert.Equal(new[] { "突破丹x5" }, Texts(screen, rows + "/dsec"));
         Assert.Equal(new[] { "元宝x70" }, Texts(screen, rows + "/process"));
-        screen = Click(session, "SevenDayView/bg/list/Viewport/Content/item#2/btnFunc");
+        screen = session.Click("SevenDayView/bg/list/Viewport/Content/item#2/btnFunc");
         var buy = (PBPair)session.Server.WaitForRequest("SevenBuy").Message;
         Assert.Equal((1, 0), (buy.Key, buy.Value));
         Assert.Equal(new[] { "已购买" }, Texts(screen, rows + "/btnFunc/Text"));
@@ -182,7 +167,7 @@ public class MissionTests
 
         session.Server.Push("SevenChange", "PBPairList", JsonNode.Parse("{\"list\":[{\"key\":2,\"value\":2}]}"));
         session.Run("wait 0.5");
-        screen = Click(session, "SevenDayView/bg/subBtns/btn2", false);
+        screen = session.Click("SevenDayView/bg/subBtns/btn2", false);
         Assert.Equal(new[] { "领取", "未完成" }, Texts(screen, rows + "/btnFunc/Text"));
     }
 
@@ -203,7 +188,7 @@ public class MissionTests
         Assert.Contains("KezhanView/bg/item2/desc \"补给正在准备中\\n请大侠稍后再来\"", screen);
         Assert.Contains("! KezhanView/bg/item2/btnGain is not interactable", session.Run("click KezhanView/bg/item2/btnGain"));
 
-        screen = Click(session, "KezhanView/bg/item1/btnGain");
+        screen = session.Click("KezhanView/bg/item1/btnGain");
         Assert.Equal(0, ((PBInt)session.Server.WaitForRequest("KezhanGain").Message).Value);
         Assert.Contains("KezhanView/bg/item1/btnGain/Text \"已领取\"", screen);
         Assert.Contains("KezhanView/bg/item1/desc \"领取完毕\\n请大侠明天再来\"", screen);

@@ -30,7 +30,7 @@ public class ShopTests
         Assert.Equal(new[] { "10/6", "10/30" }, Texts(screen, charge + "/process"));
         Assert.Contains("HuodongView/content/endTime \"活动结束时间：<color=#009600>2099-12-31 23:59</color>\"", screen);
 
-        screen = Click(session, "HuodongView/content/obj1/lsit/Viewport/Content/item(Clone)/btnGain");
+        screen = session.Click("HuodongView/content/obj1/lsit/Viewport/Content/item(Clone)/btnGain");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("HuodongAccChargeGain").Message).Value);
         Assert.Equal(new[] { "累计使用<b>30</b>广告币", "累计使用<b>6</b>广告币" }, Texts(screen, charge + "/title"));
         Assert.Equal(new[] { "领取", "已领" }, Texts(screen, charge + "/btnGain/Text"));
@@ -39,22 +39,22 @@ public class ShopTests
         session.Server.Push("HuodongAccChargeChange", "PBInt", JsonNode.Parse("{\"value\":30}"));
         session.Server.Push("HuodongCallProcessChange", "PBInt", JsonNode.Parse("{\"value\":12}"));
         session.Run("wait 0.5");
-        screen = Click(session, "HuodongView/content/btns/btn1", false);
+        screen = session.Click("HuodongView/content/btns/btn1", false);
         Assert.Equal(new[] { "30/30", "30/6" }, Texts(screen, charge + "/process"));
-        screen = Click(session, "HuodongView/content/btns/btn5", false);
+        screen = session.Click("HuodongView/content/btns/btn5", false);
         Assert.Equal(new[] { "12/10", "12/50" }, Texts(screen, "HuodongView/content/obj5/list/Viewport/Content/item[^/]*/process/Text"));
 
-        screen = Click(session, "HuodongView/content/btns/btn6", false);
+        screen = session.Click("HuodongView/content/btns/btn6", false);
         const string login = "HuodongView/content/obj6/lsit/Viewport/Content/item[^/]*";
         Assert.Equal(new[] { "累计登录2天", "累计登录3天", "累计登录1天" }, Texts(screen, login + "/title"));
-        screen = Click(session, "HuodongView/content/obj6/lsit/Viewport/Content/item#2/btnGain");
+        screen = session.Click("HuodongView/content/obj6/lsit/Viewport/Content/item#2/btnGain");
         Assert.Equal(2, ((PBInt)session.Server.WaitForRequest("HuodongAccLoginGain").Message).Value);
         Assert.Equal(new[] { "累计登录3天", "累计登录1天", "累计登录2天" }, Texts(screen, login + "/title"));
 
         session.Server.Push("HuodongEnd", "PBInt", JsonNode.Parse("{\"value\":6}"));
         session.Run("wait 0.5");
         session.Run("click HuodongView/btnBack");
-        screen = Click(session, "MainView/bg/activity/btnHuodong", false);
+        screen = session.Click("MainView/bg/activity/btnHuodong", false);
         Assert.Equal(new[] { "累计充值", "千机召唤" }, Texts(screen, "HuodongView/content/btns/btn./Text"));
         Assert.DoesNotContain("HuodongView/content/btns/btn6", screen);
     }
@@ -73,7 +73,7 @@ public class ShopTests
         Assert.Equal(new[] { "铜币", "元宝", "突破丹", "千机券" }, Texts(screen, "HuodongView/content/obj2/circle/item./item/name").Take(4));
         Assert.Contains("HuodongView/content/obj2/score \"当前积分：30000\"", screen);
 
-        screen = Click(session, "HuodongView/content/obj2/btn1");
+        screen = session.Click("HuodongView/content/obj2/btn1");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("HuodongTurntablePlay").Message).Value);
         Assert.Contains("HuodongView/content/obj2/score \"当前积分：27500\"", screen);
         Assert.DoesNotContain(screen, l => l.StartsWith("ItemGainView"));
@@ -98,12 +98,12 @@ public class ShopTests
         Assert.Equal(new[] { "剩余<b>10</b>个" }, Texts(screen, rows + "/remain"));
         Assert.Equal(new[] { "经书：10", "经书：50" }, Texts(screen, rows + "/price"));
 
-        screen = Click(session, "HuodongView/content/obj3/bg/list/Viewport/Content/item(Clone)", false);
+        screen = session.Click("HuodongView/content/obj3/bg/list/Viewport/Content/item(Clone)", false);
         Assert.Contains("ItemNumSelectView/bg/num \"10\"", screen);
         session.Run("click ItemNumSelectView/bg/btnReset");
         session.Run("click ItemNumSelectView/bg/btnAdd");
         session.Run("click ItemNumSelectView/bg/btnAdd");
-        screen = Click(session, "ItemNumSelectView/bg/btnSure");
+        screen = session.Click("ItemNumSelectView/bg/btnSure");
         var ask = (PBPair)session.Server.WaitForRequest("HuodongExchange").Message;
         Assert.Equal((1, 3), (ask.Key, ask.Value));
         Assert.DoesNotContain(screen, l => l.StartsWith("ItemNumSelectView"));
@@ -126,11 +126,11 @@ public class ShopTests
         Assert.Equal(new[] { "突破礼包", "千机礼包" }, Texts(screen, rows + "/title"));
         Assert.Equal(new[] { "6广告币", "30广告币" }, Texts(screen, rows + "/btnGain/Text"));
 
-        screen = Click(session, "HuodongView/content/obj4/list/Viewport/Content/item(Clone)#2/btnGain", false);
+        screen = session.Click("HuodongView/content/obj4/list/Viewport/Content/item(Clone)#2/btnGain", false);
         Assert.DoesNotContain(session.Server.Requests, r => r.Code == "HuodongChargeGift");
         Assert.Contains(screen, l => l.StartsWith("message(Clone)/Text") && l.Contains("广告币"));
 
-        screen = Click(session, "HuodongView/content/obj4/list/Viewport/Content/item(Clone)/btnGain");
+        screen = session.Click("HuodongView/content/obj4/list/Viewport/Content/item(Clone)/btnGain");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("HuodongChargeGift").Message).Value);
         Assert.Equal(new[] { "0/1", "1/1" }, Texts(screen, rows + "/process"));
         Assert.Contains("message(Clone)/Text \"获得突破丹x5\"", screen);
@@ -155,17 +155,17 @@ public class ShopTests
         Assert.Equal("首次额外赠送<size=22><b>60</b></size>元宝", Texts(screen, rows + "/dis")[0]);
         Assert.Contains("ChargeView/bg/vip/Text \"60/100\"", screen);
 
-        screen = Click(session, "ChargeView/bg/list1/Viewport/Content/item(Clone)#2/btnBuy", false);
+        screen = session.Click("ChargeView/bg/list1/Viewport/Content/item(Clone)#2/btnBuy", false);
         Assert.DoesNotContain(session.Server.Requests, r => r.Code == "TokenCharge");
         Assert.Contains(screen, l => l.StartsWith("message(Clone)/Text") && l.Contains("广告币"));
 
-        screen = Click(session, "ChargeView/bg/list1/Viewport/Content/item(Clone)/btnBuy");
+        screen = session.Click("ChargeView/bg/list1/Viewport/Content/item(Clone)/btnBuy");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("TokenCharge").Message).Value);
         Assert.Contains("message(Clone)/Text \"获得元宝x120\"", screen);
         Assert.Equal("额外赠送<size=22><b>6</b></size>元宝", Texts(screen, rows + "/dis")[0]);
         Assert.Contains("ChargeView/bg/vip/Text \"70/100\"", screen);
 
-        screen = Click(session, "ChargeView/bg/vip/btnTq", false);
+        screen = session.Click("ChargeView/bg/vip/btnTq", false);
         Assert.Contains("VipView/bg/vip/level \"Vip.0\"", screen);
         Assert.Contains("VipView/bg/vip/Text \"70/100\"", screen);
         Assert.Contains(screen, l => l.StartsWith("VipView/bg/list1/Viewport/Content/") && l.Contains("可购买铜币<color=#009600>5</color>次"));
@@ -186,7 +186,7 @@ public class ShopTests
         Assert.Contains("BuyTongbiView/content/Text \"已购买次数：0/5\"", screen);
         Assert.Contains(screen, l => l.StartsWith("BuyTongbiView/content/item1/cost \"元宝："));
 
-        screen = Click(session, "BuyTongbiView/content/item1/btnSure");
+        screen = session.Click("BuyTongbiView/content/item1/btnSure");
         var buy = (PBPair)session.Server.WaitForRequest("BuyCurrenry").Message;
         Assert.Equal((1, 1), (buy.Key, buy.Value));
         Assert.Contains("BuyTongbiView/content/Text \"已购买次数：1/5\"", screen);
@@ -200,7 +200,7 @@ public class ShopTests
         Assert.Contains("BuyXuexiView/content/Text \"已购买次数：0/5\"", screen);
         session.Server.MergeScript(new JsonObject { ["BuyCurrenry"] = Reply("BuyCurrenry", "PBTripleGainLose", "{\"a\":1,\"b\":1,\"c\":1,"
             + "\"gainLose\":{\"resChange\":[{\"key\":103,\"value\":1500},{\"key\":102,\"value\":180}]}}") });
-        screen = Click(session, "BuyXuexiView/content/item1/btnSure");
+        screen = session.Click("BuyXuexiView/content/item1/btnSure");
         buy = (PBPair)session.Server.WaitForRequest("BuyCurrenry", 2).Message;
         Assert.Equal((2, 1), (buy.Key, buy.Value));
         Assert.Contains("BuyXuexiView/content/Text \"已购买次数：1/5\"", screen);
@@ -229,19 +229,19 @@ public class ShopTests
         Assert.Contains("AdsView/content/daily/process/reward1/lock", screen);
         Assert.Contains("AdsView/content/tickText \"广告已准备就绪\"", screen);
 
-        screen = Click(session, "AdsView/content/list/Viewport/Content/item(Clone)");
+        screen = session.Click("AdsView/content/list/Viewport/Content/item(Clone)");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("AdShopBuy").Message).Value);
         Assert.Contains("AdsView/content/daily/process/Text \"5/20\"", screen);
         Assert.Equal("剩余<b><color=#009600>9</color></b>次", Texts(screen, rows + "/remain")[0]);
         Assert.Contains(screen, l => l.StartsWith("AdsView/content/tickText \"广告冷却倒计时还剩："));
-        screen = Click(session, "AdsView/content/list/Viewport/Content/item(Clone)#2", false);
+        screen = session.Click("AdsView/content/list/Viewport/Content/item(Clone)#2", false);
         Assert.Contains("message(Clone)/Text \"广告冷却中！请稍后\"", screen);
         Assert.Single(session.Server.Requests, r => r.Code == "AdShopBuy");
 
         Assert.Contains("AdsView/content/daily/process/reward1/open", screen);
-        screen = Click(session, "AdsView/content/daily/process/reward1", false);
+        screen = session.Click("AdsView/content/daily/process/reward1", false);
         Assert.Contains("DungeonBoxView/bg/info \"可领取\"", screen);
-        screen = Click(session, "DungeonBoxView/bg/btnSure");
+        screen = session.Click("DungeonBoxView/bg/btnSure");
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("AdGainProcess").Message).Value);
         Assert.Contains("AdsView/content/daily/process/reward1/empty", screen);
         Assert.Contains("message(Clone)/Text \"获得元宝x20\"", screen);
@@ -293,23 +293,23 @@ public class ShopTests
         Assert.Contains("FuncShopView/bg/btns/Viewport/Content/btn1", screen);
         Assert.DoesNotContain("FuncShopView/bg/btns/Viewport/Content/btn2", screen);
 
-        screen = Click(session, list + "2", false);
+        screen = session.Click(list + "2", false);
         Assert.Contains("message(Clone)/Text \"元宝不足!\"", screen);
         Assert.DoesNotContain(screen, l => l.StartsWith("ItemNumSelectView"));
 
-        screen = Click(session, list + "1", false);
+        screen = session.Click(list + "1", false);
         Assert.Contains("ItemNumSelectView/bg/num \"5\"", screen);
         session.Run("click ItemNumSelectView/bg/btnReset");
         session.Run("click ItemNumSelectView/bg/btnAdd");
-        screen = Click(session, "ItemNumSelectView/bg/btnSure");
+        screen = session.Click("ItemNumSelectView/bg/btnSure");
         var buy = (PBTriple)session.Server.WaitForRequest("ShopFuncBuy").Message;
         Assert.Equal((1, 2, 1), (buy.A, buy.B, buy.C));
         Assert.Contains(list + "1/remain \"剩余<b><color=#009600>3</color></b>个\"", screen);
         Assert.Contains("message(Clone)/Text \"获得突破丹x2\"", screen);
 
-        screen = Click(session, "FuncShopView/bg/btnFresh", false);
+        screen = session.Click("FuncShopView/bg/btnFresh", false);
         Assert.Contains(screen, l => l.StartsWith("PromptView/content/info") && l.Contains("元宝x20"));
-        screen = Click(session, "PromptView/content/btnOK");
+        screen = session.Click("PromptView/content/btnOK");
         var fresh = (PBPair)session.Server.WaitForRequest("ShopFresh").Message;
         Assert.Equal((1, 1), (fresh.Key, fresh.Value));
         Assert.Contains(list + "1/name \"高级突破丹  x1\"", screen);
