@@ -117,14 +117,6 @@ public class MainPanel : PanelBase
         AddButtonClick(btnVip, (go) => { Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIVip); });
         AddButtonClick(btnRegister, (go) => { Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIRegister); });
 
-
-        // Both a level-up and leaving a guild change the info block, so both refresh every line of
-        // it rather than only the changed field.
-        RegisterEvent(GameEventID.GEPlayerLevelUp, UpdateMainInfo);
-        RegisterEvent(GameEventID.GEGuildExit, UpdateMainInfo);
-        // Binding an account changes AccountType, which decides whether the register button stays
-        // visible.
-        RegisterEvent(GameEventID.GEAccountBind, OnAccountBind);
     }
 
     /// <summary>
@@ -170,6 +162,13 @@ public class MainPanel : PanelBase
     {
         UpdateMainInfo(null);
         OnAccountBind(null);
+        // Both a level-up and leaving a guild change the info block, so both refresh every line of
+        // it rather than only the changed field.
+        RegisterEvent(GameEventID.GEPlayerLevelUp, UpdateMainInfo);
+        RegisterEvent(GameEventID.GEGuildExit, UpdateMainInfo);
+        // Binding an account changes AccountType, which decides whether the register button stays
+        // visible.
+        RegisterEvent(GameEventID.GEAccountBind, OnAccountBind);
 
 
         // Each hot-tip event carries the owning panel, the target button, and an array of the tip

@@ -213,8 +213,7 @@ public class MenpaiPanel : PanelBase
             UpdatePvpItem(pvpItems[i], pbInfo.Item[i]);
         }
         pvpMyRankText.text = string.Format("我的排名：{0}", pbInfo.Rank);
-        // The reward line always uses the rank 1000 row, not pbInfo.Rank.
-        pvpRewardText.text = "当前排名奖励：" + GameUtil.GetItemDescByTableWithColor(MenpaiPvpRewardProvider.Instance.GetConfByRank(1000).reward, 1);
+        pvpRewardText.text = "当前排名奖励：" + GameUtil.GetItemDescByTableWithColor(MenpaiPvpRewardProvider.Instance.GetConfByRank(pbInfo.Rank).reward, 1);
 
     }
     void UpdatePvpItem(GameObject go, PBOfflinePvpItem pb)

@@ -743,7 +743,14 @@ public class PlayerManager : Singleton<PlayerManager>
     }
     public void OnMenpaiNextLevel(PBCombatData pb)
     {
-        IL_UIManager.Instance.ShowView(GameSetting.NameUIShowCombat, true, new object[] { pb }, null);
+        IL_UIManager.Instance.ShowView(GameSetting.NameUIShowCombat, true, new object[] { pb, new Action(() =>
+        {
+            // A won fight's gains are applied when the combat view runs the callback.
+            if (pb.Result == 1)
+            {
+                OnGainLose(pb.GainLose);
+            }
+        }) }, null);
         if (pb.Result == 1)
         {
             menpaiLevel++;

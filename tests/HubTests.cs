@@ -28,18 +28,18 @@ public class HubTests
         Assert.Contains("message(Clone)/Text \"阅历达到初出茅庐二重开启\"", screen);
         Assert.DoesNotContain(screen, l => l.StartsWith("BossView"));
 
-        // 100 experience fills level 1 (LevelCfg need_exp 100): the shown block follows at once.
-        session.Server.Push("PlayerGainLose", "PBGainLose", new { resChange = new[] { new { key = 104, value = 100 } } });
-        session.WaitFor("等级：<color=#009600>2</color>");
-
         session.Run("click MainBottomView/bg/btns/btn2");
         screen = session.Screen();
         Assert.Contains("FormationView/obj1/levelInfo/battleScore \"当前战力：1200\"", screen);
         Assert.DoesNotContain(screen, l => l.StartsWith("MainView"));
         session.Run("click MainBottomView/bg/btns/btn1");
         screen = session.Screen();
-        Assert.Contains("MainView/bg/info/items/level/desc \"等级：<color=#009600>2</color>\"", screen);
+        Assert.Contains("MainView/bg/info/items/level/desc \"等级：<color=#009600>1</color>\"", screen);
         Assert.DoesNotContain(screen, l => l.StartsWith("FormationView"));
+
+        // 100 experience fills level 1 (LevelCfg need_exp 100): after the tab switch the block still follows at once.
+        session.Server.Push("PlayerGainLose", "PBGainLose", new { resChange = new[] { new { key = 104, value = 100 } } });
+        session.WaitFor("等级：<color=#009600>2</color>");
 
         session.Run("click MainView/bg/fun/btnCall");
         Assert.Contains("HeroCallView/item1/cost1 \"铜币:10000\"", session.Screen());

@@ -102,14 +102,17 @@ public class LoginTests
     }
 
     /// <summary>
-    /// B3 bind a guest account: the guest's register button opens the bind screen; /user/register with the guest's
-    /// and the new credentials succeeds, AccountBind goes out and the button disappears.
+    /// B3 bind a guest account: after a bottom-tab switch the guest's register button opens the bind screen;
+    /// /user/register with the guest's and the new credentials succeeds, AccountBind goes out and the button disappears.
     /// </summary>
     [Fact]
     public void GuestBindsAccount()
     {
         using var session = new GameSession();
-        var screen = session.EnterGame();
+        session.EnterGame();
+        session.Run("click MainBottomView/bg/btns/btn2");
+        session.Run("click MainBottomView/bg/btns/btn1");
+        var screen = session.Screen();
         Assert.Contains("MainView/bg/activity/btnRegister", screen);
 
         session.Run("click MainView/bg/activity/btnRegister");

@@ -12,13 +12,14 @@ public class MenpaiTests
 
     /// <summary>
     /// B27: the rank tab shows rank 1; browsing to rank 2 and challenging sends MenpaiNextLevel, the won fight
-    /// raises the rank, and the rank-2 skill (its prerequisite 基础刀法 at level 40) can now be learned with
-    /// MenpaiStudyWg, after which it reads as learned.
+    /// raises the rank and its gains show once the result closes, and the rank-2 skill (its prerequisite 基础刀法
+    /// at level 40) can now be learned with MenpaiStudyWg, after which it reads as learned.
     /// </summary>
     [Fact]
     public void WinRankChallengeThenLearnSectSkill()
     {
-        using var session = Enter("{ \"level\": 3, \"wugongs\": [ { \"entityId\": 1001, \"confId\": 111, \"level\": 40 } ] }", "{ \"MenpaiNextLevel\": [ { \"code\": \"MenpaiNextLevel\", \"type\": \"PBCombatData\", \"fields\": { \"result\": 1, " + Combat + " } } ],"
+        using var session = Enter("{ \"level\": 3, \"wugongs\": [ { \"entityId\": 1001, \"confId\": 111, \"level\": 40 } ] }", "{ \"MenpaiNextLevel\": [ { \"code\": \"MenpaiNextLevel\", \"type\": \"PBCombatData\", \"fields\": { \"result\": 1, " + Combat
+            + ", \"gainLose\": { \"resChange\": [ { \"key\": 102, \"value\": 300 } ] } } } ],"
             + " \"MenpaiStudyWg\": [ { \"code\": \"MenpaiStudyWg\", \"type\": \"PBGainLose\", \"fields\": { \"wugognChange\": [ { \"entityId\": 1002, \"confId\": 121, \"level\": 1 } ] } } ] }");
 
         session.Run("click MainBottomView/bg/btns/btn4");
@@ -37,6 +38,7 @@ public class MenpaiTests
         screen = session.WaitFor("MenpaiView/bg/obj1/level/Text \"二阶弟子\"");
         Assert.DoesNotContain(screen, l => l.StartsWith("BattleView"));
         Assert.Contains("MenpaiView/bg/obj1/btnBattle/Text \"已击杀\"", screen);
+        Assert.Contains(screen, l => l.Contains("元宝:<color=#00CB00>300</color>"));
         Assert.Contains("MenpaiView/bg/obj1/wugongs/item1/name \"血刀刀法\"", screen);
         session.Run("click MenpaiView/bg/obj1/wugongs/item1/btnStudy");
         Assert.Equal(121, ((PBInt)session.Server.WaitForRequest("MenpaiStudyWg").Message).Value);
@@ -58,10 +60,10 @@ public class MenpaiTests
     }
 
     /// <summary>
-    /// B28: the duel tab asks MenpaiPvpInfo and lists four opponents with the player's rank; a won duel
-    /// (MenpaiPvpBattle with the opponent's rank and id) spends the last attempt and asks the info again; with no
-    /// attempts left the "+" buys a reset after the prompt (BuyMenpaiPvpTimes); the rank button opens
-    /// MenpaiRankView filled from MenpaiRank.
+    /// B28: the duel tab asks MenpaiPvpInfo and lists four opponents with the player's rank and its reward; a won
+    /// duel (MenpaiPvpBattle with the opponent's rank and id) spends the last attempt and asks the info again; with
+    /// no attempts left the "+" buys a reset after the prompt (BuyMenpaiPvpTimes); the rank button opens
+    /// MenpaiRankView filled from MenpaiRank, and its reward tab labels the open bracket.
     /// </summary>
     [Fact]
     public void DuelBuyResetAndRankList()
@@ -81,14 +83,16 @@ public class MenpaiTests
         Assert.Contains("MenpaiView/bg/obj2/items/item4/rank \"第11名\"", screen);
         Assert.Contains("MenpaiView/bg/obj2/items/item4/name \"小师弟\"", screen);
         Assert.Contains("MenpaiView/bg/obj2/items/item1/score \"战力:9000\"", screen);
+        Assert.Contains(screen, l => l.StartsWith("MenpaiView/bg/obj2/info/reward \"当前排名奖励：") && l.Contains("元宝x10<"));
 
-        session.Server.MergeScript("{ \"MenpaiPvpInfo\": " + PvpList(11) + " }");
-        session.Run("click MenpaiView/bg/obj2/items/item4/btnBattle");
+        session.Server.MergeScript("{ \"MenpaiPvpInfo\": " + PvpList(9) + " }");
+        session.Run("click MenpaiView/bg/obj2/items/item3/btnBattle");
         var duel = (PBPairIntLong)session.Server.WaitForRequest("MenpaiPvpBattle").Message;
-        Assert.Equal(11, duel.Key);
-        Assert.Equal(90011, duel.Value);
+        Assert.Equal(9, duel.Key);
+        Assert.Equal(90009, duel.Value);
         session.CloseBattle();
-        screen = session.WaitFor("我的排名：11");
+        screen = session.WaitFor("我的排名：9");
+        Assert.Contains(screen, l => l.StartsWith("MenpaiView/bg/obj2/info/reward \"当前排名奖励：") && l.Contains("元宝x50<"));
         Assert.Equal(2, session.Server.Requests.Count(r => r.Code == "MenpaiPvpInfo"));
         Assert.Contains("MenpaiView/bg/obj2/count/Text \"剩余挑战次数0/3\"", screen);
         Assert.Contains(screen, l => l.Contains("元宝:<color=#00CB00>250</color>"));
@@ -107,6 +111,8 @@ public class MenpaiTests
         session.Server.WaitForRequest("MenpaiRank");
         screen = session.WaitFor("二师姐");
         Assert.Contains(screen, l => l.StartsWith("MenpaiRankView/bg/list/Viewport/Content/") && l.EndsWith("battlescore \"战力：8000\""));
+        screen = session.Click("MenpaiRankView/bg/btns/item2", false);
+        Assert.Contains(screen, l => l.StartsWith("MenpaiRankView/bg/list/Viewport/Content/") && l.EndsWith("rank \">11\""));
     }
 
     /// <summary>
