@@ -750,8 +750,17 @@ public class GuildMainPanel : PanelBase
 
     private void UpdateTab4Info(List<PBGuild> info = null)
     {
-        // Always asks the server for the recommended list. The list is drawn in
-        // OnGuildRecommendInfo when the GEGuildRecommend event arrives.
+        // A search result is drawn as the recommended list is; without one the server is asked for
+        // the recommended list, drawn in OnGuildRecommendInfo when the GEGuildRecommend event arrives.
+        if (info != null)
+        {
+            PBGuildList list = new PBGuildList();
+            list.Guilds.AddRange(info);
+            ClientEvent e = new ClientEvent(GameEventID.GEGuildRecommend);
+            e.AddParameter(list);
+            OnGuildRecommendInfo(e);
+            return;
+        }
         Singleton<IL_NetManager>.Instance.SendMessage2Server(RequestCode.GuildRecommend, PBUtil.Int(1));
     }
     //click

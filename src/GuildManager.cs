@@ -179,6 +179,7 @@ public class GuildManager : Singleton<GuildManager>
 	public void OnMemberJoin(PBGuildMember pb)
 	{
 		guildInfo.Members.Add(pb);
+		guildInfo.CurrNum++;
 		Singleton<ClientEventManager>.Instance.AddEvent(GameEventID.GEGuildMemberJoin, false).AddParameter(pb);
 	}
 	public void OnGuildApplyList(PBApplyList pb)

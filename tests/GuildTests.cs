@@ -10,9 +10,9 @@ public class GuildTests
     const string Me = "{\"playerId\":10001,\"name\":\"无名\",\"level\":2,\"job\":3,\"contri\":50,\"online\":true}";
 
     /// <summary>
-    /// B56: without a guild the list and create tabs show; applying to a listed guild flips its button, creating
-    /// one opens the guild's own tabs, leaving closes the screen; a GuildJoinGuild push makes the player a member
-    /// and a GuildBeKick push ends it.
+    /// B56: without a guild the list and create tabs show; a search by name lists only the matching guild without
+    /// asking the server again; applying to a listed guild flips its button, creating one opens the guild's own
+    /// tabs, leaving closes the screen; a GuildJoinGuild push makes the player a member and a GuildBeKick push ends it.
     /// </summary>
     [Fact]
     public void FindApplyCreateLeaveJoinAndKick()
@@ -25,6 +25,12 @@ public class GuildTests
         var screen = session.WaitFor("GuildMainView/bg/obj4/info/name \"青龙帮\"");
         Assert.Contains("GuildMainView/bg/title/name \"暂无帮会\"", screen);
         Assert.Equal(new[] { "btn4", "btn6" }, screen.Where(l => l.StartsWith("GuildMainView/btns/btn") && l.Count(c => c == '/') == 2).Select(l => l.Split('/')[2]));
+
+        session.Run("input GuildMainView/bg/obj4/searchText 白虎堂");
+        screen = session.Click("GuildMainView/bg/obj4/btnSearch", false);
+        Assert.Contains("GuildMainView/bg/obj4/info/name \"白虎堂\"", screen);
+        Assert.DoesNotContain(screen, l => l.StartsWith("GuildMainView/bg/obj4/list/Viewport/Content/501"));
+        Assert.Single(session.Server.Requests, r => r.Code == "GuildRecommend");
 
         session.Run("click GuildMainView/bg/obj4/list/Viewport/Content/502");
         session.Server.MergeScript(new JsonObject { ["GuildApplyJoin"] = Reply("GuildApplySuccess", "PBPairIntLong", "{\"key\":1,\"value\":502}") });
@@ -87,7 +93,7 @@ public class GuildTests
 
     /// <summary>
     /// B57: the leader saves the announcement, accepts one applicant and refuses another, sees the GuildMemberJoin
-    /// push in the roster, makes a member a 堂主 and expels him.
+    /// push in the roster and its count, makes a member a 堂主 and expels him.
     /// </summary>
     [Fact]
     public void LeaderRunsTheGuild()
@@ -120,6 +126,7 @@ public class GuildTests
         session.Run("click GuildMainView/btns/btn1");
         screen = session.WaitFor(roster + "30001/name \"昵称：李四\"");
         Assert.Contains("GuildMainView/bg/obj1/notice \"招贤纳士\"", screen);
+        Assert.Contains("GuildMainView/bg/obj1/num \"帮会人数: 3/30\"", screen);
 
         session.Server.MergeScript(new JsonObject { ["GuildModityJob"] = Reply("GuildModityJob", "PBPairIntLong", "{\"key\":2,\"value\":20001}") });
         session.Run("click " + roster + "20001");
@@ -133,7 +140,7 @@ public class GuildTests
         session.Run("click " + roster + "20001");
         session.Run("click GuildMemberSettingView/bg/btn4");
         Assert.Equal(20001, ((PBLong)session.Server.WaitForRequest("GuildKickMember").Message).Value);
-        screen = session.WaitFor("GuildMainView/bg/obj1/num \"帮会人数: 1/30\"");
+        screen = session.WaitFor("GuildMainView/bg/obj1/num \"帮会人数: 2/30\"");
         Assert.DoesNotContain(screen, l => l.StartsWith(roster + "20001"));
     }
 
