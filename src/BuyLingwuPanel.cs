@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using view;
 /// <summary>
-/// Its only action opens the function shop on the SHUSI tab, then shows the buy view.
+/// Its only action opens the function shop on the SHUSI tab and closes this view.
 /// </summary>
 public class BuyLingwuPanel : PanelBase
 {

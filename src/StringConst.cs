@@ -30,7 +30,7 @@ public class StringConst
     /// <summary>
     /// 门派 names by MenpaiType.
     /// </summary>
-    public static readonly string[] jobName = { "", "血刀门", "华山派", "崆峒派", "少林寺" };
+    public static readonly string[] jobName = { "", "雪刀门", "华山派", "崆峒派", "少林寺" };
 
     /// <summary>
     /// Slot names by EquipPos.
@@ -108,7 +108,7 @@ public class StringConst
     /// </summary>
     public static readonly Dictionary<FuncShopType, List<string>> FuncShopBtns = new Dictionary<FuncShopType, List<string>>()
     {
-        { FuncShopType.MENPAI, new List<string>() { "血刀门", "华山派", "崆峒派", "少林寺" } },
+        { FuncShopType.MENPAI, new List<string>() { "雪刀门", "华山派", "崆峒派", "少林寺" } },
         { FuncShopType.WUGONG, new List<string>() { "拳法", "刀法", "剑法", "奇门" } },
     };
 

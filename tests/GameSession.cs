@@ -73,7 +73,10 @@ public sealed class GameSession : IDisposable
         get { lock (errors) return errors.ToString(); }
     }
 
-    /// <summary>Runs one command (click, input, drag, wait, screen) and returns the lines it printed.</summary>
+    /// <summary>
+    /// Runs one command (click, input, drag, wait, screen), or several, one a line, written in one batch, and
+    /// returns the lines the last one printed.
+    /// </summary>
     public List<string> Run(string command)
     {
         player.StandardInput.WriteLine(command);
@@ -81,14 +84,14 @@ public sealed class GameSession : IDisposable
         player.StandardInput.Flush();
         var result = new List<string>();
         bool started = false;
-        var timeout = TimeSpan.FromSeconds(30 + (command.StartsWith("wait ") ? double.Parse(command.Substring(5), CultureInfo.InvariantCulture) : 0));
+        var timeout = TimeSpan.FromSeconds(30 + (command.StartsWith("wait ") ? double.Parse(command.Substring(5).Split('\n')[0], CultureInfo.InvariantCulture) : 0));
         while (true)
         {
             if (!lines.TryTake(out var line, timeout))
                 throw new Exception("player gave no answer to '" + command + "'; output:\n" + string.Join("\n", Output) + "\nlog:\n" + Errors);
             Output.Add(line);
             if (line == "> " + Fence && started) return result;
-            if (line == "> " + command) started = true;
+            if (line == "> " + command.Split('\n').Last()) started = true;
             else if (started) result.Add(line);
         }
     }
@@ -100,18 +103,20 @@ public sealed class GameSession : IDisposable
     }
 
     /// <summary>
-    /// Clicks and returns the screen: after the request the click sends and its reply have arrived, or, for a
-    /// click that only acts on the client (<paramref name="sends"/> false), a moment later.
+    /// Clicks and returns the screen a fixed number of frames after the click, for one that only acts on the client
+    /// (<paramref name="sends"/> false), or after the request it sends has reached the server: the click (or, once the
+    /// request is there, the rest), the wait and the screen go to the player in one batch, so no check depends on how
+    /// quickly this process sends its next command.
     /// </summary>
     public List<string> Click(string path, bool sends = true)
     {
         int before = Server.Requests.Count(r => r.Code != "Ping");
+        if (!sends) return Run("click " + path + "\nwait 0.3\nscreen");
         Run("click " + path);
         var end = DateTime.UtcNow.AddSeconds(10);
-        while (sends && Server.Requests.Count(r => r.Code != "Ping") == before && DateTime.UtcNow < end)
+        while (Server.Requests.Count(r => r.Code != "Ping") == before && DateTime.UtcNow < end)
             Run("wait 0.1");
-        Run(sends ? "wait 0.4" : "wait 0.3");
-        return Screen();
+        return Run("wait 0.4\nscreen");
     }
 
     /// <summary>Lets the game run until a screen line contains <paramref name="text"/>; returns that screen.</summary>

@@ -67,7 +67,7 @@ public class HubTests
 
         session.Run("click FormationView/obj1/levelInfo/btnDetail");
         screen = session.Screen();
-        Assert.Contains("HeroAttrDetailView/obj1/job/item1/Text \"血刀门     一阶\"", screen);
+        Assert.Contains("HeroAttrDetailView/obj1/job/item1/Text \"雪刀门     一阶\"", screen);
         session.Run("click HeroAttrDetailView/btnBack");
 
         session.Run("click FormationView/obj1/levelInfo/btnExper");

@@ -23,12 +23,6 @@ public partial class GameServer
     /// <summary>The login host the server list names; the client reaches it through http_proxy.</summary>
     public string LoginHost = "login.example";
 
-    /// <summary>Adds an account, as one registered earlier.</summary>
-    public void AddAccount(string userName, string password)
-    {
-        lock (accounts) accounts[userName] = password;
-    }
-
     /// <summary>One JSON object a line: the test server (id "0", listed on platform 0 only) and one live server.</summary>
     string ServerList()
     {

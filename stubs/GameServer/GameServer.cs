@@ -38,7 +38,6 @@ public partial class GameServer : IDisposable
 
     /// <summary>The live reply script; tests may change it between steps.</summary>
     public JsonObject Script { get; private set; } = new JsonObject();
-    public readonly List<string> LogLines = new List<string>();
     public event Action<string> Logged;
     public int TcpPort { get; private set; }
 
@@ -130,7 +129,6 @@ public partial class GameServer : IDisposable
 
     void Log(string line)
     {
-        lock (sync) LogLines.Add(line);
         Logged?.Invoke(line);
     }
 

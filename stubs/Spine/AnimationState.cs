@@ -81,8 +81,6 @@ namespace Spine
             return entry;
         }
 
-        public void ClearTracks() { tracks.Clear(); }
-
         static TrackEntry NewEntry(int trackIndex, string animationName, bool loop, float delay)
         {
             return new TrackEntry

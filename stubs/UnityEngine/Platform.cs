@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's platform services: Screen, Application, RuntimePlatform, Debug, PlayerPrefs and
-// the blank asset types (Sprite, ScriptableObject), plus the UnityEngine.SceneManagement namespace.
+// the blank asset type ScriptableObject, plus the UnityEngine.SceneManagement namespace.
 // Debug writes to standard error, so that standard output stays the player's screen. Settings come from the
 // environment: UNITY_PLATFORM (a RuntimePlatform name, default LinuxPlayer) and PERSISTENT_DATA_PATH (default
 // "<current directory>/userdata"); PlayerPrefs persist in PlayerPrefs.txt (JSON) there.
@@ -69,7 +69,6 @@ namespace UnityEngine
 
         public static void Log(object message) { Write("", message); }
         public static void Log(object message, Object context) { Write("", message); }
-        public static void LogFormat(string format, params object[] args) { Write("", string.Format(format, args)); }
         public static void LogWarning(object message) { Write("Warning: ", message); }
         public static void LogWarning(object message, Object context) { Write("Warning: ", message); }
         public static void LogError(object message) { Write("Error: ", message); }
@@ -81,7 +80,7 @@ namespace UnityEngine
     /// change. Missing keys read as "" and 0.</summary>
     public static class PlayerPrefs
     {
-        static Dictionary<string, string[]> prefs;   // key -> [type ("s", "i" or "f"), value]
+        static Dictionary<string, string[]> prefs;   // key -> [type ("s" or "i"), value]
 
         static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
 
@@ -111,21 +110,13 @@ namespace UnityEngine
 
         public static string GetString(string key, string defaultValue = "") { return Get(key, "s") ?? defaultValue; }
         public static int GetInt(string key, int defaultValue = 0) { string v = Get(key, "i"); return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture); }
-        public static float GetFloat(string key, float defaultValue = 0) { string v = Get(key, "f"); return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture); }
         public static void SetString(string key, string value) { Set(key, "s", value ?? ""); }
         public static void SetInt(string key, int value) { Set(key, "i", value.ToString(CultureInfo.InvariantCulture)); }
-        public static void SetFloat(string key, float value) { Set(key, "f", value.ToString("R", CultureInfo.InvariantCulture)); }
         public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
 
         public static void DeleteKey(string key)
         {
             if (Prefs.Remove(key)) Save();
-        }
-
-        public static void DeleteAll()
-        {
-            Prefs.Clear();
-            Save();
         }
 
         public static void Save()
@@ -134,9 +125,6 @@ namespace UnityEngine
             File.WriteAllText(FilePath, JsonSerializer.Serialize(Prefs, new JsonSerializerOptions { WriteIndented = true }));
         }
     }
-
-    /// <summary>A blank image asset (no pixels here).</summary>
-    public class Sprite : Object { }
 
     public class ScriptableObject : Object
     {

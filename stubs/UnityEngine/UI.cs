@@ -30,10 +30,7 @@ namespace UnityEngine.UI
         public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
     }
 
-    public class Image : MaskableGraphic
-    {
-        public Sprite sprite;
-    }
+    public class Image : MaskableGraphic { }
 
     public class Selectable : UIBehaviour
     {
@@ -85,54 +82,46 @@ namespace UnityEngine.UI
         }
     }
 
-    /// <summary>value is clamped to [minValue, maxValue] (rounded with wholeNumbers) and onValueChanged fires, at
-    /// once, only when it changes.</summary>
+    /// <summary>value is clamped to [0, 1] and onValueChanged fires, at once, only when it changes.</summary>
     public class Slider : Selectable
     {
         public class SliderEvent : UnityEvent<float> { }
 
         [SerializeField] float m_MinValue;
         [SerializeField] float m_MaxValue = 1;
-        [SerializeField] bool m_WholeNumbers;
         [SerializeField] float m_Value;
         [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
 
         public SliderEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
-        public float minValue { get { return m_MinValue; } set { m_MinValue = value; Set(m_Value); } }
-        public float maxValue { get { return m_MaxValue; } set { m_MaxValue = value; Set(m_Value); } }
-        public bool wholeNumbers { get { return m_WholeNumbers; } set { m_WholeNumbers = value; Set(m_Value); } }
 
         public virtual float value
         {
-            get { return m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; }
+            get { return m_Value; }
             set { Set(value); }
         }
 
         void Set(float input)
         {
             float v = Mathf.Clamp(input, m_MinValue, m_MaxValue);
-            if (m_WholeNumbers) v = Mathf.Round(v);
             if (m_Value == v) return;
             m_Value = v;
             m_OnValueChanged.Invoke(v);
         }
     }
 
-    /// <summary>Setting text keeps at most characterLimit characters (0 = no limit) and fires onValueChanged when
-    /// it changes; onEndEdit is fired by whoever ends the edit (the player).</summary>
+    /// <summary>Setting text fires onValueChanged when it changes; onEndEdit is fired by whoever ends the edit (the
+    /// player).</summary>
     public class InputField : Selectable
     {
         public class OnChangeEvent : UnityEvent<string> { }
         public class SubmitEvent : UnityEvent<string> { }
 
         [SerializeField] string m_Text = "";
-        [SerializeField] int m_CharacterLimit;
         [SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
         [SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
 
         public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
         public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }
-        public int characterLimit { get { return m_CharacterLimit; } set { m_CharacterLimit = value; } }
 
         public string text
         {
@@ -140,7 +129,6 @@ namespace UnityEngine.UI
             set
             {
                 value = value ?? "";
-                if (m_CharacterLimit > 0 && value.Length > m_CharacterLimit) value = value.Substring(0, m_CharacterLimit);
                 if (m_Text == value) return;
                 m_Text = value;
                 m_OnValueChanged.Invoke(value);
@@ -161,7 +149,6 @@ namespace UnityEngine.UI
 
     public abstract class LayoutGroup : UIBehaviour
     {
-        public virtual void CalculateLayoutInputHorizontal() { }
         public virtual void CalculateLayoutInputVertical() { }
     }
 
