@@ -84,14 +84,15 @@ public sealed class GameSession : IDisposable
         player.StandardInput.Flush();
         var result = new List<string>();
         bool started = false;
-        var timeout = TimeSpan.FromSeconds(30 + (command.StartsWith("wait ") ? double.Parse(command.Substring(5).Split('\n')[0], CultureInfo.InvariantCulture) : 0));
+        var batch = command.Split('\n');
+        var timeout = TimeSpan.FromSeconds(30 + (batch[0].StartsWith("wait ") ? double.Parse(batch[0].Substring(5), CultureInfo.InvariantCulture) : 0));
         while (true)
         {
             if (!lines.TryTake(out var line, timeout))
                 throw new Exception("player gave no answer to '" + command + "'; output:\n" + string.Join("\n", Output) + "\nlog:\n" + Errors);
             Output.Add(line);
             if (line == "> " + Fence && started) return result;
-            if (line == "> " + command.Split('\n').Last()) started = true;
+            if (line == "> " + batch[batch.Length - 1]) started = true;
             else if (started) result.Add(line);
         }
     }
