@@ -124,8 +124,7 @@ public class BagTests
             "{\"key\":30111,\"value\":2,\"gainLose\":{\"itemChange\":[{\"key\":30111,\"value\":-20},{\"key\":20111,\"value\":2}]}}") });
         session.Run("click BagView/bg/btns1/btn3");
         session.Run("click " + List + "30211");
-        session.Run("click " + Detail + "composeBtn");
-        Assert.Contains("message(Clone)/Text \"当前数量不足，不能合成\"", session.Screen());
+        Assert.Contains("message(Clone)/Text \"当前数量不足，不能合成\"", session.Click(Detail + "composeBtn", false));
         session.Run("click ItemDetailView/btnBack");
 
         session.Run("click " + List + "30111");
@@ -180,8 +179,7 @@ public class BagTests
         session.Run("click MainTopView/bg/currency/item(Clone)#4/add");
         const string View = "BuyWuxueView/content/";
 
-        session.Run("click " + View + "btnSure");
-        Assert.Contains("message(Clone)/Text \"请先选择需要分解的碎片\"", session.Screen());
+        Assert.Contains("message(Clone)/Text \"请先选择需要分解的碎片\"", session.Click(View + "btnSure", false));
         Assert.DoesNotContain(session.Server.Requests, r => r.Code == "ResolveFrag");
 
         session.Run("click " + View + "list/Viewport/Content/30111");

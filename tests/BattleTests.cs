@@ -98,8 +98,7 @@ public class BattleTests
         session.WaitFor("DungeonView");
         session.Run("click DungeonView/bg/obj1/btnBattle");
         session.WaitFor("BattleView/bg/btnJunp");
-        session.Run("click BattleView/bg/btnJunp");
-        Assert.Contains("message(Clone)/Text \"至少有一人出手一次之后才可跳过\"", session.Screen());
+        Assert.Contains("message(Clone)/Text \"至少有一人出手一次之后才可跳过\"", session.Click("BattleView/bg/btnJunp", false));
 
         session.WaitFor("BattleView/bg/rounds \"2/99\"");
         session.Run("click BattleView/bg/btnJunp");

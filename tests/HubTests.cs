@@ -23,8 +23,7 @@ public class HubTests
         Assert.DoesNotContain("MainView/bg/fun/btnCall/gameFunLock", screen);
 
         // World boss needs 阅历 level 2: a toast tells why and nothing opens.
-        session.Run("click MainView/bg/fun/btnBoss");
-        screen = session.WaitFor("阅历达到初出茅庐二重开启");
+        screen = session.Click("MainView/bg/fun/btnBoss", false);
         Assert.Contains("message(Clone)/Text \"阅历达到初出茅庐二重开启\"", screen);
         Assert.DoesNotContain(screen, l => l.StartsWith("BossView"));
 
