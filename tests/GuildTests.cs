@@ -86,7 +86,7 @@ public class GuildTests
         replies["GuildInfo"] = Reply("GuildInfo", "PBGuild", Guild);
         var session = Enter(fields + ",{\"guildId\":77}", replies);
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildInfo").Message).Value);
-        session.Run("click MainView/bg/fun/btnGuild");
+        session.Run("wait 0.4\nclick MainView/bg/fun/btnGuild");
         session.WaitFor("GuildMainView/bg/title/name \"新帮\"");
         return session;
     }

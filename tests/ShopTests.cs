@@ -233,7 +233,7 @@ public class ShopTests
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("AdShopBuy").Message).Value);
         Assert.Contains("AdsView/content/daily/process/Text \"5/20\"", screen);
         Assert.Equal("剩余<b><color=#009600>9</color></b>次", Texts(screen, rows + "/remain")[0]);
-        Assert.Contains(screen, l => l.StartsWith("AdsView/content/tickText \"广告冷却倒计时还剩："));
+        session.WaitFor("AdsView/content/tickText \"广告冷却倒计时还剩：");
         screen = session.Click("AdsView/content/list/Viewport/Content/item(Clone)#2", false);
         Assert.Contains("message(Clone)/Text \"广告冷却中！请稍后\"", screen);
         Assert.Single(session.Server.Requests, r => r.Code == "AdShopBuy");
