@@ -130,7 +130,6 @@ public sealed class GameSession : IDisposable
             if (screen.Any(l => l.Contains(text))) return screen;
             if (DateTime.UtcNow > end)
                 throw new Exception("the screen never showed '" + text + "':\n" + string.Join("\n", screen) + "\nlog:\n" + Errors);
-            Run("wait 0.2");
         }
     }
 
