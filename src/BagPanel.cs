@@ -71,6 +71,7 @@ public class BagPanel : PanelBase
         // Reset before choosing a tab, or reopening on the same tab would return early and skip
         // the rebuild.
         tabBagType = -1;
+        fragBagType = -1;
 
         if (args != null && args.Length > 0)
         {
