@@ -70,6 +70,7 @@ public class BookDetailPanel : PanelBase
         UpdateWugongZhaoshi(fromBag);
 
         if (fromBag) UpdateFuncButton();
+        else destoryAllPerfabItems("items");
 
 
         // Rebuilt after filling so the content size fitters pick up the new text height at once.
@@ -182,6 +183,8 @@ public class BookDetailPanel : PanelBase
         var wconf = Singleton<WugongProvider>.Instance.GetConfById(conf.compose_target);
 
         CommonDebugLog.Log("zhaoshi id count is " + wconf.zhaoshi_id.Count);
+
+        foreach (var zs in zsTexts) zs.SetActive(false);
 
         for (var i = 0; i < wconf.zhaoshi_id.Count; i++)
         {
