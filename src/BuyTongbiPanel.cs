@@ -51,6 +51,10 @@ public class BuyTongbiPanel : PanelBase
         {
             btnTen.GetComponent<Button>().interactable = false;
         }
+        else
+        {
+            btnTen.GetComponent<Button>().interactable = true;
+        }
     }
     void OnSureButtonClick(GameObject go, int count)
     {
