@@ -32,8 +32,8 @@ public class BuyWuxuePanel : PanelBase
     {
         UpdateListInfo(null);
         UpdateReward();
-        // On GEResolveFlag only the list and owned count are rebuilt; chooseList and the reward
-        // text are left as they are.
+        // On GEResolveFlag the list and owned count are rebuilt; chooseList is cleared and the
+        // reward text refreshed.
         RegisterEvent(GameEventID.GEResolveFlag, UpdateListInfo);
     }
 
@@ -62,6 +62,8 @@ public class BuyWuxuePanel : PanelBase
     void UpdateListInfo(ClientEvent ce)
     {
         UpdateInfo(null);
+        chooseList.Clear();
+        UpdateReward();
         destoryAllPerfabItems("items");
         var d = Singleton<PlayerManager>.Instance.GetResolveList();
         d.ForEach((e) =>
