@@ -262,7 +262,7 @@ public class DungeonPanel : PanelBase
     private void ProcessAnimationOfAll()
     {
         // Turns a running action counter into a slot from 0 to 3: 0 is the player, and 1 to 3
-        // index enimies directly.
+        // select enimies[slot - 1].
         int mod = currentAction % 4;
         SkeletonGraphic actor;
         switch (mod)
@@ -274,17 +274,17 @@ public class DungeonPanel : PanelBase
                 }
             case 1:
                 {
-                    actor = enimies[mod];
+                    actor = enimies[mod - 1];
                     break;
                 }
             case 2:
                 {
-                    actor = enimies[mod];
+                    actor = enimies[mod - 1];
                     break;
                 }
             default:
                 {
-                    actor = enimies[mod];
+                    actor = enimies[mod - 1];
                     break;
                 }
         }
