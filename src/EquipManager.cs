@@ -97,6 +97,7 @@ public class EquipManager : Singleton<EquipManager>{
         // Wear slots are indexed by pos - 1, so pos values start at 1. Writing 0 marks the slot as
         // empty.
         PlayerManager.Instance.GetWearEquips()[(int)equipCg.pos - 1] = 0;
+        OnUpdateCacherEquips();
 
         ClientEventManager.Instance.AddEvent(GameEventID.GEPlayerWearEquip);
     }
@@ -118,6 +119,7 @@ public class EquipManager : Singleton<EquipManager>{
         // Overwrites whatever entity id held this slot before. The previous equip is not unworn
         // separately.
         PlayerManager.Instance.GetWearEquips()[(int)equipCg.pos - 1] = pb.Value;
+        OnUpdateCacherEquips();
 
         ClientEventManager.Instance.AddEvent(GameEventID.GEPlayerWearEquip);
         ClientEventManager.Instance.AddEvent(GameEventID.GEPlayerFragCompose);
