@@ -51,6 +51,12 @@ public class EquipSelectEx2Panel : view.PanelBase
     public override void OnShow()
     {
         destoryAllPerfabItems("items");
+        currentSelected = null;
+        currentSelectId = 0;
+        for (var i = 0; i < 6; i++)
+        {
+            CommonGameObject.GetChild(srcAttrObj, (i + 1).ToString()).SetActive(false);
+        }
         // args[0] is the equip list, args[1] the callback and args[2] the entity id of the current
         // item; the list is sorted in place.
         List<PBEquip> list = (List<PBEquip>)args[0];
