@@ -42,6 +42,8 @@ public class EquipSelectExPanel : view.PanelBase
     {
         // Items from the previous show are removed first so the list does not pile up.
         destoryAllPerfabItems("items");
+        currentSelectId = 0;
+        currentSelected = null;
         List<PBEquip> list = (List<PBEquip>)args[0];
 
         // args[0] is sorted in place, so the caller's list order changes as well.
