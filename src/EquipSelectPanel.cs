@@ -71,6 +71,10 @@ public class EquipSelectPanel : view.PanelBase
         list = Singleton<EquipManager>.Instance.SortEquipsSmallToBig(list);
 
         destoryAllPerfabItems("items");
+        destoryAllPerfabItems("attrItem");
+        destoryAllPerfabItems("baseItem");
+        chooseId = 0;
+        chooseObj = null;
 
         int index = 0;
 
