@@ -11,8 +11,8 @@ public class FunTraceUtil
             return false;
         }
 
-        // cfg is read after the open check, so an id with no config entry fails here.
-        int id = cfg.id;
+        // cfg is read after the open check; an id with no config entry falls back to funId.
+        int id = cfg != null ? cfg.id : funId;
         switch (id)
         {
             default:
