@@ -346,11 +346,11 @@ public class FuncShopPanel : PanelBase
         var currentCount = Singleton<ShopManager>.Instance.GetCurrentFreshCount(this.shopType, subIndex + 1);
         var freshCount = currentCount + 1;
 
-        // Unlike UpdateFreshCost, this lookup does not check sub_type, so it can pick a cost row
-        // that belongs to a different sub-type.
+        // Like UpdateFreshCost, this lookup matches both type and sub_type, so it picks the cost
+        // row of the current sub-type.
         var cfg = Singleton<ShopFreshCostProvider>.Instance.GetConfByCondition(e =>
         {
-            return e.type == this.shopType && freshCount >= e.times_begin && freshCount <= e.times_end;
+            return e.type == this.shopType && e.sub_type == subIndex + 1 && freshCount >= e.times_begin && freshCount <= e.times_end;
         });
 
         if (cfg == null)
