@@ -151,6 +151,7 @@ public class GuidePanel : PanelBase
             }
             else if (this.guides[i].type == 3 || this.guides[i].type == 4)
             {
+                this.stepContinue = true;
             }
             else if (this.guides[i].type == 5)
             {
@@ -167,6 +168,7 @@ public class GuidePanel : PanelBase
                 yield return new WaitForSeconds(0f);
             }
             this.stepContinue = false;
+            this.dialog.SetActive(false);
             // Reports each finished step as "playerId_guideId".
             Util.onTalkingDataGuideInfo(Singleton<PlayerManager>.Instance.GetPlayerId() + "_" + this.guides[i].id);
         }
