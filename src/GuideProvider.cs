@@ -91,17 +91,13 @@ public class GuideProvider : Singleton<GuideProvider>
         List<GuideCfg> enableGuides = new List<GuideCfg>();
 
         int nextId = id;
-        // This is a single pass in enumeration order. A step is picked up only if it comes after
-        // its predecessor in that order, so the chain's order in the table matters.
-        foreach (GuideCfg guide in GuideCfgs.Values)
+        // Each step is looked up by id, so the chain's order in the table does not matter.
+        GuideCfg guide;
+        // A next_id of 0 ends the chain.
+        while (nextId != 0 && GuideCfgs.TryGetValue(nextId, out guide) && !enableGuides.Contains(guide))
         {
-            // A next_id of 0 ends the chain.
-            if (nextId == 0) break;
-            if (guide.id == nextId)
-            {
-                enableGuides.Add(guide);
-                nextId = guide.next_id;
-            }
+            enableGuides.Add(guide);
+            nextId = guide.next_id;
         }
         // An id of 0 or an unknown id gives an empty list.
         return enableGuides;
