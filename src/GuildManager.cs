@@ -194,7 +194,7 @@ public class GuildManager : Singleton<GuildManager>
 	/// </summary>
 	public void OnLoginSuccess(PBCharLoginSuccess pb)
 	{
-		orderTime = pb.GuildInfo.MissionRemainTime;
+		orderTime = Singleton<PlayerManager>.Instance.GetServerTime() + pb.GuildInfo.MissionRemainTime;
 		guildId = pb.GuildId;
 		tongbiContriTimes = pb.GuildInfo.TongbiContriTimes;
 		yuanbaoContriTimes = pb.GuildInfo.YuanbaoContriTimes;
@@ -243,7 +243,7 @@ public class GuildManager : Singleton<GuildManager>
 	{
 		guildInfo = pb.Guild;
 		guildId = guildInfo.GuildId;
-		orderTime = pb.GuildInfo.MissionRemainTime;
+		orderTime = Singleton<PlayerManager>.Instance.GetServerTime() + pb.GuildInfo.MissionRemainTime;
 		tongbiContriTimes = pb.GuildInfo.TongbiContriTimes;
 		yuanbaoContriTimes = pb.GuildInfo.YuanbaoContriTimes;
 		bossAttackTimes = pb.GuildInfo.BossTimes;

@@ -181,12 +181,12 @@ public class GuildTests
     /// <summary>
     /// B59 the mill: its info fills the levels and three orders; a donation, starting the second order, raising
     /// the first by one star and the third to five stars, taking new orders and the mill rank each send the
-    /// clicked order and show the reply.
+    /// clicked order and show the reply; the orders' reset counts down from the login's remaining time.
     /// </summary>
     [Fact]
     public void MillDonateAndRunOrders()
     {
-        using var session = EnterGuild("{}", new JsonObject { ["GuildMillInfo"] = Reply("GuildMillInfo", "PBGuildMillInfo",
+        using var session = EnterGuild("{\"serverTime\":1700000000,\"guildInfo\":{\"missionRemainTime\":7200}}", new JsonObject { ["GuildMillInfo"] = Reply("GuildMillInfo", "PBGuildMillInfo",
             "{\"level\":1,\"coin\":50000,\"mission\":[{\"key\":1},{\"key\":2},{\"key\":3}]}") });
         const string mill = "GuildMainView/bg/obj2/item2/";
         const string orders = mill + "orders/Viewport/Content/item(Clone)";
@@ -196,6 +196,7 @@ public class GuildTests
         Assert.Contains(mill + "current/count \"订单数量：3\"", screen);
         Assert.Contains(mill + "target/lv \"等级：2级\"", screen);
         Assert.Equal(new[] { "1小时", "2小时", "3小时" }, Times(screen, orders));
+        Assert.Contains(screen, l => l == mill + "time \"02:00:00\"" || l.StartsWith(mill + "time \"01:59:"));
 
         session.Server.MergeScript(new JsonObject { ["GuildMillContri"] = Reply("GuildMillContri", "PBPairGainLose", "{\"key\":1,\"value\":150000,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":0}]}}") });
         session.Run("click " + mill + "btnSend");
