@@ -48,7 +48,7 @@ public class GuildMemberSettingPanel : PanelBase
         member = (PBGuildMember)args[0];
         // Only a leader keeps every button enabled. A deputy viewing a leader or deputy gets
         // nothing; a deputy viewing anyone else can only expel. Every other rank gets nothing.
-        // Buttons are only ever disabled here, never re-enabled.
+        // Apart from expel for a deputy, buttons are only ever disabled here, never re-enabled.
         if (Singleton<GuildManager>.Instance.GetMyGuildJob() != (int)GuildJob.Bangzhu)
         {
 
@@ -68,7 +68,7 @@ public class GuildMemberSettingPanel : PanelBase
                     btnGuildLeader.interactable = false;
                     btnGuildDuozhu.interactable = false;
                     btnGuildMember.interactable = false;
-
+                    btnKick.interactable = true;
 
                 }
 
