@@ -41,6 +41,8 @@ public class ItemBoxSelect1Panel : PanelBase {
         // offered.
         ItemDropCfg cfg  = ItemDropProvider.Instance.GetConfById(itemCfg.use_param);
         selectIndex = -1;
+        foreach (GameObject row in rewards) GameObject.Destroy(row);
+        rewards.Clear();
         int index = 0;
         cfg.choose_data.ForEach(pair =>
         {
