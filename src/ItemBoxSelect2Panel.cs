@@ -87,8 +87,10 @@ public class ItemBoxSelect2Panel : PanelBase {
 
 	void OnSliderChange(GameObject go){
 		// The *100 and /100 cancel out; a slider value of 0.5 with 7 owned gives 3, since the cast
-		// truncates. A low slider position can therefore give 0, a count the buttons never allow.
+		// truncates. The result is then kept between 1 and maxCount, as the buttons do.
 		selectNum = (int)(slider.value * 100 * maxCount / 100);
+		if (selectNum < 1) selectNum = 1;
+		if (selectNum > maxCount)  selectNum = maxCount;
 		numText.text = selectNum + "";
 	}
 
