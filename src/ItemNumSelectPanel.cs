@@ -156,9 +156,8 @@ public class ItemNumSelectPanel : PanelBase
     {
         // Truncates, so the count only reaches maxCount at the very end of the slider.
         selectNum = (int)(slider.value * maxCount);
-        // At least one is kept. If maxCount is 0, the division below gives infinity, and the count
-        // can exceed the max.
-        if (selectNum <= 0)
+        // At least one is kept while maxCount is above 0; with a max of 0 the count stays 0.
+        if (selectNum <= 0 && maxCount > 0)
         {
             selectNum = 1;
             slider.value = 1.0F * selectNum / maxCount;
