@@ -19,7 +19,8 @@ public class ItemShowPanel : PanelBase
 
     public override void OnShow()
     {
-        // Earlier rows are not cleared here, so a second showing adds to the old rows.
+        // Earlier rows go back to the pool before the current items are added.
+        destoryAllPerfabItems("item");
         foreach(KeyValuePair<int,long> pair in (Dictionary<int, long> )args[0])
         {
             GameObject obj = getListItemPerfab("item", prefab);
