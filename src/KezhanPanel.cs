@@ -78,6 +78,7 @@ public class KezhanPanel : PanelBase {
 		else
         {
 			desc.text = "补给已经准备好\n请大侠笑纳";
+			btn.interactable = true;
 			if (dt.Hour < perfect)
 			{
 				text.text = GameUtil.GetItemDesc(ItemConst.SpeedCard2, 1);
