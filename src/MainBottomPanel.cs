@@ -12,6 +12,7 @@ public class MainBottomPanel : PanelBase
     /// </summary>
     int chooseIndex = -1;
     Button[] btnGroup = new Button[6];
+    bool posOffsetDone = false;
 
 	public override void OnStart ()
 	{
@@ -31,8 +32,9 @@ public class MainBottomPanel : PanelBase
         float screenHeight = Screen.height;
         // On screens taller than 2:1 the bar is moved down, e.g. ratio 2.2 lowers y by 10 percent
         // of its current value.
-        if ( (screenHeight/screenWidth) >= 2.0f )
+        if ( !posOffsetDone && (screenHeight/screenWidth) >= 2.0f )
         {
+            posOffsetDone = true;
             rootObj.transform.position = new Vector3(rootObj.transform.position.x, rootObj.transform.position.y - rootObj.transform.position.y * ((screenHeight / screenWidth) - 2.0f) / 2f, rootObj.transform.position.z);
         }
 
