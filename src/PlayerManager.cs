@@ -309,6 +309,10 @@ public class PlayerManager : Singleton<PlayerManager>
                 {
                     return 1;
                 }
+                else if (aIndex == bIndex)
+                {
+                    return 0;
+                }
                 else
                 {
                     return -1;
@@ -361,6 +365,10 @@ public class PlayerManager : Singleton<PlayerManager>
                     if (GameUtil.GetWugongWeiLi(a) < GameUtil.GetWugongWeiLi(b))
                     {
                         return 1;
+                    }
+                    else if (GameUtil.GetWugongWeiLi(a) == GameUtil.GetWugongWeiLi(b))
+                    {
+                        return 0;
                     }
                     else
                     {
