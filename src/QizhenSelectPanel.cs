@@ -65,6 +65,9 @@ public class QizhenSelectPanel : PanelBase
 
 		currentEffect.text = "";
 		targetEffect.text = "";
+		SetStatus(currentChooseObj, false);
+		currentChooseId = 0;
+		currentChooseObj = null;
 		var itemCfg = Singleton<QizhenMaiItemProvider>.Instance.GetConfById(itemId);
 		var items = Singleton<PlayerManager>.Instance.GetItemListByType(ItemType.QIZHEN);
 		var showList = new List<QizhenCfg>();
