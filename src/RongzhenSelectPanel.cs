@@ -53,7 +53,7 @@ public class RongzhenSelectPanel : PanelBase
     private void OnRongzhenTabClick(GameObject go, int index)
     {
         chooseTabIndex = index;
-        chooseQuality = 0;
+        chooseQuality = chooseIds.Count == 0 ? 0 : Singleton<QizhenProvider>.Instance.GetConfById(chooseIds[0]).quality;
         GameUtil.SetTabStatus(btns, index);
         UpdateRongzhenTabInfo();
         UpdateRongzhenSelectInfo();

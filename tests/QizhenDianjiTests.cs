@@ -72,8 +72,8 @@ public class QizhenDianjiTests
     }
 
     /// <summary>
-    /// B24: a needle breaks down from its detail (QizhenResolve); four needles picked in the fuse tab fuse into one
-    /// (QizhenRongzhu); the forge tab forges two (QizhenZhuzao slot, count).
+    /// B24: a needle breaks down from its detail (QizhenResolve); four needles picked in the fuse tab, across a
+    /// switch of needle type, fuse into one (QizhenRongzhu); the forge tab forges two (QizhenZhuzao slot, count).
     /// </summary>
     [Fact]
     public void ResolveFuseAndForgeNeedles()
@@ -101,6 +101,7 @@ public class QizhenDianjiTests
         Assert.Contains("EquipOperationView/bg/obj4/btnRongZhen/cost \"铜币：0/10000\"", session.Screen());
         session.Run("click EquipOperationView/bg/obj4/bottom/item1");
         session.Run("click RongzhenSelectView/bg/list/Viewport/Content/item(Clone)");
+        session.Run("click RongzhenSelectView/bg/btns/btn2\nclick RongzhenSelectView/bg/btns/btn1");
         for (int i = 0; i < 3; i++) session.Run("click RongzhenSelectView/bg/list/Viewport/Content/item#2");
         screen = session.Screen();
         Assert.Contains("RongzhenSelectView/bg/bottom/item4/Text \"基础针\"", screen);
