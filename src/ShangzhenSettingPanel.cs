@@ -44,11 +44,11 @@ public class ShangzhenSettingPanel : PanelBase
     public override void OnShow()
     {
         //初始化数据
+        info.Clear();
         for (int i = 0; i < 3; i++)
         {
             List<int> temp = new List<int>();
-            // Rows are added on every show without clearing the list first, so a second show makes
-            // it longer than three.
+            // Rows are rebuilt on every show after clearing the list, so it always holds three.
             info.Add(temp);
             for (int j = 0; j < 3; j++)
             {
