@@ -262,9 +262,12 @@ public class TitlePanel : PanelBase
                });
             }
          }
-         // The first config is selected even if it was skipped above for lacking player data, and
-         // row highlight 0 then points at a different title.
-         OnItemClick(null, Tuple.Create(0, confList[0].id));
+         // The first config that has player data is selected, which is the title shown in row 0.
+         var firstConf = confList.FirstOrDefault(c => TitleManager.Instance.GetDataById(c.id) != null);
+         if (firstConf != null)
+         {
+            OnItemClick(null, Tuple.Create(0, firstConf.id));
+         }
       }
    }
 
