@@ -76,8 +76,8 @@ public class TowerPanel : PanelBase
             return;
         }
 
-        // The check uses >, so the request is still allowed when ResetTimes equals the VIP limit.
-        if (Singleton<DungeonManager>.Instance.GetTowerInfo().ResetTimes > Singleton<VipProvider>.Instance.GetConfById(Singleton<VipManager>.Instance.VipInfo.VipLevel).tower_reset)
+        // The check uses >=, so the request is refused once ResetTimes reaches the VIP limit.
+        if (Singleton<DungeonManager>.Instance.GetTowerInfo().ResetTimes >= Singleton<VipProvider>.Instance.GetConfById(Singleton<VipManager>.Instance.VipInfo.VipLevel).tower_reset)
         {
             GameUtil.ShowUIMessage("已达到当前重置次数上限，请提升VIP等级");
             return;

@@ -128,7 +128,7 @@ public class DungeonTests
     /// <summary>
     /// B33 the tower: sweeping from floor 2 (highest 6) lands on floor 5; resetting, after its prompt, goes back to
     /// floor 1 and raises the next reset's cost; attacking the current floor plays the battle and, once it is closed,
-    /// moves on to floor 2.
+    /// moves on to floor 2; a second reset past the VIP limit is refused.
     /// </summary>
     [Fact]
     public void TowerRushResetAndAttack()
@@ -167,6 +167,10 @@ public class DungeonTests
         Assert.Contains("TowerView/tower/list/item1/done", screen);
         Assert.Contains("TowerView/tower/list/item2/btnGo", screen);
         Assert.Contains("MainTopView/bg/currency/item(Clone)/Text \"铜币:<color=#00CB00>10400</color>\"", screen);
+
+        screen = session.Click("TowerView/tower/btnReset", false);
+        Assert.Contains("message(Clone)/Text \"已达到当前重置次数上限，请提升VIP等级\"", screen);
+        Assert.DoesNotContain(screen, l => l.StartsWith("PromptView"));
     }
 
     /// <summary>
