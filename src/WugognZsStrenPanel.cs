@@ -51,6 +51,9 @@ public class WugognZsStrenPanel : PanelBase
 	public override void OnShow()
 	{
 		wugong = Singleton<PlayerManager>.Instance.GetWugongByEntityId((long) args[0]);
+		SetShow(currentObj, false);
+		currentObj = null;
+		chooseIndex = -1;
 
 		UpdateZhoshiItems();
 		UpdateButton();
@@ -268,6 +271,7 @@ public class WugognZsStrenPanel : PanelBase
 			}
 			else
 			{
+				items[i].SetActive(true);
 				var desc = CommonGameObject.GetChildComponent<Text>(items[i], "Text");
 				var str = conf.zhaoshi_name[i] + "：" + GameUtil.GetAbilityDescByIdAndLevel(conf.zhaoshi_id[i], 1);
 				var pro = 0;
