@@ -84,6 +84,7 @@ public class WugongJingjiePanel : PanelBase
         }
         else
         {
+            targetObj.SetActive(true);
             var target = GameUtil.GetWugongAttrs(wugong.ConfId, wugong.Level, wugong.Jingjie + 1);
             targetAttrText.text =
                 string.Format("威力：{0}\n{1}",
