@@ -214,14 +214,13 @@ public class WugongPanel : PanelBase
 
     private void OnLearnPageClick(GameObject go, int index)
     {
-        // The learn page wraps within 1 to maxLearnPage. With 0 pages, both bounds collapse and
-        // the page stays at 0 or 1.
+        // The learn page wraps within 1 to maxLearnPage. With 0 pages, the page stays at 1.
         this.learnPage += index;
         if (this.learnPage < 1)
         {
             this.learnPage = this.maxLearnPage;
         }
-        if (this.learnPage > this.maxLearnPage)
+        if (this.learnPage > this.maxLearnPage || this.learnPage < 1)
         {
             this.learnPage = 1;
         }
