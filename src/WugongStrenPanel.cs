@@ -112,7 +112,7 @@ public class WugongStrenPanel : PanelBase {
         if (type == 2) {
             // Levels left under the current break cap. For example, cap 40 and level 35 gives 5,
             // so the ten-level button asks for 5. The buttons are only enabled when this is above
-            // 1.
+            // 0.
             int leftCount = GameUtil.GetMaxLevelByBreakLevel (wugong.BreakLevel) - wugong.Level;
             count = Mathf.Min (10, leftCount);
         }
@@ -256,9 +256,9 @@ public class WugongStrenPanel : PanelBase {
         int leftCount = GameUtil.GetMaxLevelByBreakLevel (wugong.BreakLevel) - wugong.Level;
         var wugongConf = Singleton<WugongProvider>.Instance.GetConfById (wugong.ConfId);
         nextOneNeedText.text = "下级需要：" + Singleton<ItemProvider>.Instance.GetConfById (103).name + "x" + Singleton<WugongStrenCostProvider>.Instance.GetStrenNeedStudyPoint (wugong.Level, wugongConf.quality, 1);
-        // With one level or fewer left, both buttons are disabled. The ten-level row still shows
+        // With no level left, both buttons are disabled. The ten-level row still shows
         // the label and the cost of ten levels.
-        if (leftCount > 1) {
+        if (leftCount > 0) {
             btnTen.interactable = true;
             btnOne.interactable = true;
             int count = Mathf.Min (10, leftCount);

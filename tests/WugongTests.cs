@@ -56,12 +56,12 @@ public class WugongTests
 
     /// <summary>
     /// B19: one level, then ten (capped by the break level) reach the cap of 20; the break button sends
-    /// WugongBreak and the panel shows the next cap and the pills left.
+    /// WugongBreak and the panel shows the next cap and the pills left; one level below the cap can still level up.
     /// </summary>
     [Fact]
     public void LevelUpAndBreakThrough()
     {
-        using var session = Enter("{\"bagItems\":[{\"key\":10039,\"value\":5}],\"wugongs\":[{\"entityId\":1001,\"confId\":111,\"level\":1},{\"entityId\":1002,\"confId\":131,\"level\":9}]}");
+        using var session = Enter("{\"bagItems\":[{\"key\":10039,\"value\":5}],\"wugongs\":[{\"entityId\":1001,\"confId\":111,\"level\":19},{\"entityId\":1002,\"confId\":131,\"level\":9}]}");
         session.Run("click MainBottomView/bg/btns/btn5");
         session.Run("click WugongView/bg/obj1/list/item2");
         var screen = session.Screen();
@@ -91,6 +91,11 @@ public class WugongTests
         Assert.Contains("WugongStrenView/content/break/Image/cost1/count \"4/2\"", screen);
         Assert.Contains("WugongStrenView/content/lv/Image/btn10/Text \"升十级\"", screen);
         Assert.Contains("WugongStrenView/content/lv/Image/current \"当前持有：学习点x30\"", screen);
+
+        session.Run("click WugongStrenView/btnBack\nclick WugongView/bg/obj1/list/item1");
+        session.Run("click WugongStrenView/content/lv/Image/btn1");
+        up = (PBPairIntLong)session.Server.WaitForRequest("WugongLvUp", 3).Message;
+        Assert.Equal((1, 1001L), (up.Key, up.Value));
     }
 
     /// <summary>B20: 领悟 unlocks the next move (WgZsActive); once all are open, 精研 refines the chosen move (WgZsLvUp).</summary>
