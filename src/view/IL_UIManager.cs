@@ -247,7 +247,8 @@ namespace view
                     }
                     else
                     {
-                        // The callback is not stored on this path, so it is dropped.
+                        // The callback is stored so the show path can run it.
+                        loadedView.CallBack = action;
                         loadedView.setActive(true);
                     }
                 }
