@@ -17,6 +17,7 @@ namespace view
         protected Dictionary<string, List<GameObject>> cacherPerfabMap = new Dictionary<string, List<GameObject>>();
         protected object[] args;
         private Action callBack;
+        private List<KeyValuePair<GameEventID, Action<ClientEvent>>> replacedEvents = new List<KeyValuePair<GameEventID, Action<ClientEvent>>>();
 
         public Action CallBack
         {
@@ -354,10 +355,15 @@ namespace view
         #endregion
         #region 界面管理器注册
         /// <summary>
-        /// eventMap keeps one action per id, and OnClose removes exactly what eventMap holds.
+        /// eventMap keeps the latest action per id; earlier ones are kept aside so OnClose removes them all.
         /// </summary>
         protected void RegisterEvent(GameEventID id, Action<ClientEvent> action)
         {
+            Action<ClientEvent> previous;
+            if (eventMap.TryGetValue(id, out previous))
+            {
+                replacedEvents.Add(new KeyValuePair<GameEventID, Action<ClientEvent>>(id, previous));
+            }
             Singleton<ClientEventManager>.Instance.AddProcessFunction(id, action);
             eventMap[id] = action;
         }
@@ -393,6 +399,11 @@ namespace view
                 Singleton<ClientEventManager>.Instance.RemoveProcessFunction(item.Key, item.Value);
             }
             eventMap.Clear();
+            foreach (KeyValuePair<GameEventID, Action<ClientEvent>> item in replacedEvents)
+            {
+                Singleton<ClientEventManager>.Instance.RemoveProcessFunction(item.Key, item.Value);
+            }
+            replacedEvents.Clear();
         }
         public virtual void OnDestroy()
         {
