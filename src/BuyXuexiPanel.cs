@@ -46,11 +46,14 @@ public class BuyXuexiPanel : PanelBase
         cost2Text.text = string.Format("{0}：{1}", GameUtil.GetItemInfoById(102).Item1, element2[0]);
         reward2Text.text = string.Format("{0}：{1}", GameUtil.GetItemInfoById(103).Item1, element2[1]);
         timesText.text = string.Format("已购买次数：{0}/{1}", Singleton<PlayerManager>.Instance.BuyXuexiTimes, Singleton<VipProvider>.Instance.GetConfById(Singleton<VipManager>.Instance.VipInfo.VipLevel).buy_xuexi);
-        // The ten-batch button is disabled once fewer than 10 purchases remain; nothing in this
-        // class enables it again.
+        // The ten-batch button is disabled while fewer than 10 purchases remain.
         if (Singleton<VipProvider>.Instance.GetConfById(Singleton<VipManager>.Instance.VipInfo.VipLevel).buy_xuexi - Singleton<PlayerManager>.Instance.BuyXuexiTimes < 10)
         {
             btnTen.GetComponent<Button>().interactable = false;
+        }
+        else
+        {
+            btnTen.GetComponent<Button>().interactable = true;
         }
     }
     void OnSureButtonClick(GameObject go, int count)
