@@ -1245,9 +1245,8 @@ public class HotTipManager
 		PBWugong wugong = Singleton<PlayerManager>.Instance.GetWugongByEntityId(entityId);
 		var curLv = wugong.Level;
 		var nextMaxLv = GameUtil.GetMaxLevelByBreakLevel(wugong.BreakLevel);
-		// Upgrading needs at least two levels of room under the break cap; with cap 40 and level
-		// 39 no tip shows.
-		if (nextMaxLv- curLv>1)
+		// Upgrading needs room under the break cap; with cap 40 and level 40 no tip shows.
+		if (nextMaxLv- curLv>0)
 		{
 			WugongCfg conf = Singleton<WugongProvider>.Instance.GetConfById(wugong.ConfId);
 			long haveItem = Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.XUEXIDIAN);
@@ -1266,7 +1265,7 @@ public class HotTipManager
 		var curLv = wugong.Level;
 		var nextMaxLv = GameUtil.GetMaxLevelByBreakLevel(wugong.BreakLevel);
 		var rest = nextMaxLv - curLv;
-		if (rest> 1)
+		if (rest> 0)
 		{
 			// The cost is for up to ten levels at once, limited by the room left; with cap 40 and
 			// level 35 it checks five levels.
