@@ -9,6 +9,7 @@ using view;
 /// </summary>
 public class MainTopPanel : PanelBase
 {
+    bool posOffsetDone = false;
     /// <summary>
     /// Each entry is { currency, has add button }. The list order is load-bearing: UpdateInfo,
     /// UpdateAllCurrency and the ad tip in OnShow address the created items by index, so inserting
@@ -218,8 +219,9 @@ public class MainTopPanel : PanelBase
         // On screens at least twice as tall as wide, shifts the bar upward in proportion to the
         // extra height. Example: at 1080x2400 the ratio is 2.22, so y grows by y*0.22/2, about 11
         // percent.
-        if (h / w >= 2)
+        if (!posOffsetDone && h / w >= 2)
         {
+            posOffsetDone = true;
             rootObj.transform.position = new Vector3(rootObj.transform.position.x, rootObj.transform.position.y + rootObj.transform.position.y * (h / w - 2) / 2, rootObj.transform.position.z);
         }
 
