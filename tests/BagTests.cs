@@ -24,7 +24,7 @@ public class BagTests
         return session;
     }
 
-    /// <summary>B12: the type tabs list their items, the filter narrows the equipment, and a prompt buys slots.</summary>
+    /// <summary>The type tabs list their items, the filter narrows the equipment, and a prompt buys slots.</summary>
     [Fact]
     public void BrowseByTypeAndBuySlots()
     {
@@ -64,7 +64,7 @@ public class BagTests
         Assert.Contains("MainTopView/bg/currency/item(Clone)/Text \"元宝:<color=#00CB00>180</color>\"", screen);
     }
 
-    /// <summary>B13: open all random boxes at once, then a choice box with its second reward.</summary>
+    /// <summary>Open all random boxes at once, then a choice box with its second reward.</summary>
     [Fact]
     public void UseBoxes()
     {
@@ -96,7 +96,7 @@ public class BagTests
         Assert.DoesNotContain(screen, l => l.StartsWith(List + "10061") || l.StartsWith("ItemBoxSelect1View"));
     }
 
-    /// <summary>B14: sell one of two pills; the price follows the count picked.</summary>
+    /// <summary>Sell one of two pills; the price follows the count picked.</summary>
     [Fact]
     public void SellItems()
     {
@@ -116,7 +116,7 @@ public class BagTests
         Assert.DoesNotContain(screen, l => l.StartsWith("ItemDetailView") || l.StartsWith("ItemNumSelectView"));
     }
 
-    /// <summary>B15: 25 fragments make two books; 5 of another kind are too few and send nothing.</summary>
+    /// <summary>25 fragments make two books; 5 of another kind are too few and send nothing.</summary>
     [Fact]
     public void ComposeFragments()
     {
@@ -140,7 +140,7 @@ public class BagTests
         Assert.Equal(new[] { "FragCompose" }, session.Server.Requests.Select(r => r.Code).Where(c => c == "FragCompose"));
     }
 
-    /// <summary>B16: break down fragments from their detail, and a top-quality book after its prompt.</summary>
+    /// <summary>Break down fragments from their detail, and a top-quality book after its prompt.</summary>
     [Fact]
     public void BreakDownFragmentsAndBooks()
     {
@@ -169,7 +169,7 @@ public class BagTests
         Assert.DoesNotContain(screen, l => l.StartsWith(List + "20151"));
     }
 
-    /// <summary>B16: BuyWuxueView (top bar 武学点 "+") refuses with nothing ticked, then breaks down the ticked fragments.</summary>
+    /// <summary>BuyWuxueView (top bar 武学点 "+") refuses with nothing ticked, then breaks down the ticked fragments.</summary>
     [Fact]
     public void ResolveTickedFragments()
     {

@@ -2,7 +2,7 @@ using System.Text.Json.Nodes;
 using Xunit;
 using static GameSession;
 
-/// <summary>Battle playback (A10): a combat reply played on the frame clock, its result window, and skipping it.</summary>
+/// <summary>Battle playback: a combat reply played on the frame clock, its result window, and skipping it.</summary>
 public class BattleTests
 {
     /// <summary>
@@ -42,7 +42,7 @@ public class BattleTests
         + "{\"frame\":30,\"steps\":[" + Recover + ",{\"action\":1,\"id\":1,\"param1\":111},{\"action\":5,\"id\":2,\"param1\":100},{\"action\":8,\"id\":2}]}]";
 
     /// <summary>
-    /// A10 with B30's DungeonNormal: the campaign's fight button sends DungeonNormal; its combat plays round by round
+    /// Campaign battle: the campaign's fight button sends DungeonNormal; its combat plays round by round
     /// (the buff icon, the damage, the spent inner energy, the dodge) to the enemy's death; the result window shows
     /// the win and the gained copper; closing it closes the battle and applies the gains: the copper and the next
     /// stage, which opens chapter two.
@@ -84,7 +84,7 @@ public class BattleTests
     }
 
     /// <summary>
-    /// A10 skip: before anyone has acted the skip button only says so; once the first round is over it opens the
+    /// Battle skip: before anyone has acted the skip button only says so; once the first round is over it opens the
     /// result window at once. A lost battle shows the loss, and closing it applies nothing.
     /// </summary>
     [Fact]

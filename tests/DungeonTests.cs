@@ -4,7 +4,7 @@ using Protobuf;
 using Xunit;
 using static GameSession;
 
-/// <summary>The campaign, daily and martial-arts dungeons, the tower and its floors (B30–B34).</summary>
+/// <summary>The campaign, daily and martial-arts dungeons, the tower and its floors.</summary>
 public class DungeonTests
 {
     /// <summary>Waits for the result window of a combat reply and closes it; returns the screen after.</summary>
@@ -15,7 +15,7 @@ public class DungeonTests
     }
 
     /// <summary>
-    /// B30 campaign: the first fast battle is free and goes out at once, the second asks for its yuanbao first; the
+    /// Campaign: the first fast battle is free and goes out at once, the second asks for its yuanbao first; the
     /// idle reward is claimed; the chapter chest, reached at stage 3, shows its rewards and claims them, after which
     /// the progress line counts down to the next chest.
     /// </summary>
@@ -56,7 +56,7 @@ public class DungeonTests
     }
 
     /// <summary>
-    /// B31 daily dungeons: a stage's battle sends its id; after the won battle its gains land and one attempt is
+    /// Daily dungeons: a stage's battle sends its id; after the won battle its gains land and one attempt is
     /// spent. Buying an attempt for the tab asks for its yuanbao and sends the tab index.
     /// </summary>
     [Fact]
@@ -88,7 +88,7 @@ public class DungeonTests
     }
 
     /// <summary>
-    /// B32 martial-arts dungeons: a cleared stage is swept (WgDungeonSweep), which spends an attempt; the next,
+    /// Martial-arts dungeons: a cleared stage is swept (WgDungeonSweep), which spends an attempt; the next,
     /// uncleared one is fought (WgDungeonBattle), which spends one more and marks it cleared; buying adds one back.
     /// </summary>
     [Fact]
@@ -126,7 +126,7 @@ public class DungeonTests
     }
 
     /// <summary>
-    /// B33 the tower: sweeping from floor 2 (highest 6) lands on floor 5; resetting, after its prompt, goes back to
+    /// The tower: sweeping from floor 2 (highest 6) lands on floor 5; resetting, after its prompt, goes back to
     /// floor 1 and raises the next reset's cost; attacking the current floor plays the battle and, once it is closed,
     /// moves on to floor 2; a second reset past the VIP limit is refused.
     /// </summary>
@@ -174,7 +174,7 @@ public class DungeonTests
     }
 
     /// <summary>
-    /// B34 tower floors: the floor list comes from TowerPvpInfo; a player who holds no floor challenges a held one
+    /// Tower floors: the floor list comes from TowerPvpInfo; a player who holds no floor challenges a held one
     /// with TowerPVPAttack, and the battle's experience is gained once (150 at level 1: level 2, not 3); then the
     /// empty floor is occupied.
     /// </summary>

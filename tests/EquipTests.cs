@@ -28,7 +28,7 @@ public class EquipTests
         return session;
     }
 
-    /// <summary>B7: wear clothes in the empty slot, swap the sword for another, then take it off.</summary>
+    /// <summary>Wear clothes in the empty slot, swap the sword for another, then take it off.</summary>
     [Fact]
     public void WearSwapAndRemove()
     {
@@ -65,7 +65,7 @@ public class EquipTests
         Assert.DoesNotContain(screen, l => l.StartsWith("EquipDetailView"));
     }
 
-    /// <summary>B8: feed a spare sword into the worn one; the reply's level shows and the fed piece leaves the list.</summary>
+    /// <summary>Feed a spare sword into the worn one; the reply's level shows and the fed piece leaves the list.</summary>
     [Fact]
     public void Strengthen()
     {
@@ -92,7 +92,7 @@ public class EquipTests
         Assert.Contains(Tab + "btnStren/cost \"铜币：<color=#009F00>0/9900</color>\"", screen);
     }
 
-    /// <summary>B9: pass the worn sword's level on to a spare one picked in EquipSelectEXView.</summary>
+    /// <summary>Pass the worn sword's level on to a spare one picked in EquipSelectEXView.</summary>
     [Fact]
     public void PassOn()
     {
@@ -123,7 +123,7 @@ public class EquipTests
         Assert.Contains(Tab + "btnCc/cost \"铜币：0/6500\"", screen);
     }
 
-    /// <summary>B10: move the spare sword's bonus onto the worn one's first line, then keep the old bonus.</summary>
+    /// <summary>Move the spare sword's bonus onto the worn one's first line, then keep the old bonus.</summary>
     [Fact]
     public void ReforgeAndRollBack()
     {
@@ -161,7 +161,7 @@ public class EquipTests
     }
 
     /// <summary>
-    /// B11: sell the strengthened spare sword from its detail after the prompt, then sell the white pieces in bulk
+    /// Sell the strengthened spare sword from its detail after the prompt, then sell the white pieces in bulk
     /// from SellView.
     /// </summary>
     [Fact]

@@ -7,7 +7,7 @@ using static GameSession;
 public class GuideGmTests
 {
     /// <summary>
-    /// A7 GM tool, from the settings on this platform: a mail with typed and picked rewards, a ban and a mute go out
+    /// GM tool, from the settings on this platform: a mail with typed and picked rewards, a ban and a mute go out
     /// in GMInfo; the server's ServerMessageBox text shows as a toast.
     /// </summary>
     [Fact]
@@ -65,7 +65,7 @@ public class GuideGmTests
     }
 
     /// <summary>
-    /// A8 tutorial: a dialog naming the sect's first art, a click step pressing the sect tab and waiting for its
+    /// Tutorial: a dialog naming the sect's first art, a click step pressing the sect tab and waiting for its
     /// screen, a dialog, a delay, a click step to the martial-arts tab, the drag step sending WugongInFormation and
     /// waiting for the server's reply, a last dialog; then the guide closes.
     /// </summary>
@@ -103,7 +103,7 @@ public class GuideGmTests
         Assert.DoesNotContain(session.Screen(), l => l.StartsWith("GuideView"));
     }
 
-    /// <summary>A8: skip ends the guide at its first step.</summary>
+    /// <summary>Skip ends the guide at its first step.</summary>
     [Fact]
     public void GuideSkipEndsIt()
     {

@@ -10,7 +10,7 @@ public class GuildTests
     const string Me = "{\"playerId\":10001,\"name\":\"无名\",\"level\":2,\"job\":3,\"contri\":50,\"online\":true}";
 
     /// <summary>
-    /// B56: without a guild the list and create tabs show; a search by name lists only the matching guild without
+    /// Without a guild the list and create tabs show; a search by name lists only the matching guild without
     /// asking the server again; applying to a listed guild flips its button, creating one opens the guild's own
     /// tabs, leaving closes the screen; a GuildJoinGuild push makes the player a member and a GuildBeKick push ends it.
     /// </summary>
@@ -92,7 +92,7 @@ public class GuildTests
     }
 
     /// <summary>
-    /// B57: the leader saves the announcement, accepts one applicant and refuses another, sees the GuildMemberJoin
+    /// The leader saves the announcement, accepts one applicant and refuses another, sees the GuildMemberJoin
     /// push in the roster and its count, makes a member a 堂主 and expels him.
     /// </summary>
     [Fact]
@@ -145,7 +145,7 @@ public class GuildTests
     }
 
     /// <summary>
-    /// B58: with today's 铜币 donations used up the 铜币 count stays at 0 and a donation of nothing is refused; one
+    /// With today's 铜币 donations used up the 铜币 count stays at 0 and a donation of nothing is refused; one
     /// 元宝 unit (the VIP 0 cap) is donated and the reply updates the guild funds and the player's contribution.
     /// </summary>
     [Fact]
@@ -179,7 +179,7 @@ public class GuildTests
     }
 
     /// <summary>
-    /// B59 the mill: its info fills the levels and three orders; a donation, starting the second order, raising
+    /// The mill: its info fills the levels and three orders; a donation, starting the second order, raising
     /// the first by one star and the third to five stars, taking new orders and the mill rank each send the
     /// clicked order and show the reply; the orders' reset counts down from the login's remaining time.
     /// </summary>
@@ -245,7 +245,7 @@ public class GuildTests
         return screen.Where(l => l.StartsWith(orders + "/time \"")).Select(l => l.Split('"')[1]).ToArray();
     }
 
-    /// <summary>B60: a guild skill's next level costs base + step; levelling it sends the skill and shows its new level.</summary>
+    /// <summary>A guild skill's next level costs base + step; levelling it sends the skill and shows its new level.</summary>
     [Fact]
     public void SkillLevelUp()
     {
@@ -267,7 +267,7 @@ public class GuildTests
         Assert.Contains(screen, l => l.StartsWith(skill + "/cost \"铜币：<color=#00CB00>2500</color>"));
     }
 
-    /// <summary>B61: the guild boss fight plays to its end and closes; with no attempts left no request is sent.</summary>
+    /// <summary>The guild boss fight plays to its end and closes; with no attempts left no request is sent.</summary>
     [Fact]
     public void BossAttackUsesTheLastAttempt()
     {

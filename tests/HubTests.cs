@@ -7,7 +7,7 @@ using static GameSession;
 public class HubTests
 {
     /// <summary>
-    /// B5 main hub with A9 locks and toasts: the info block, the lock overlay on a feature the hero's level has not
+    /// Main hub with locks and toasts: the info block, the lock overlay on a feature the hero's level has not
     /// opened, its tip as a toast, a level-up from an experience push refreshing the block, the bottom tabs hiding and
     /// showing their views, a quick-go opening its screen and the top bar's "+" opening the buy screen.
     /// </summary>
@@ -51,7 +51,7 @@ public class HubTests
         Assert.DoesNotContain(session.Server.Requests, r => r.Code != "AuthLogin" && r.Code != "Ping");
     }
 
-    /// <summary>B6 the hero: FormationView tab 0, the attribute detail and the 阅历 screen; B5 HelpView from the sect screen.</summary>
+    /// <summary>The hero: FormationView tab 0, the attribute detail and the 阅历 screen; HelpView from the sect screen.</summary>
     [Fact]
     public void HeroScreensShowProfileAttributesAndYueli()
     {
@@ -80,7 +80,7 @@ public class HubTests
     }
 
     /// <summary>
-    /// A9 hot tips: the red dot on the mail button lights when an unread mail arrives; the martial-art screen's level-up
+    /// Hot tips: the red dot on the mail button lights when an unread mail arrives; the martial-art screen's level-up
     /// buttons light while the study points cover one and ten levels, beside the list's own dot.
     /// </summary>
     [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 public class LoginTests
 {
     /// <summary>
-    /// A1 startup, B1 guest login and B2 create a hero: the background and tools windows open with the login screen,
+    /// Startup, guest login and creating a hero: the background and tools windows open with the login screen,
     /// which fills its server button from the server list while the notice shows; the player picks the test server in
     /// the server list, logs in as a guest, the game server answers AuthLogin with LoginNoRole and the create screen
     /// opens. A name longer than six characters is refused there; the chosen gender, sect and name go out in
@@ -65,7 +65,7 @@ public class LoginTests
     }
 
     /// <summary>
-    /// B1 account login: the account screen logs in with a name and password and enters the game. After switching
+    /// Account login: the account screen logs in with a name and password and enters the game. After switching
     /// account, a wrong password shows the login failure and clears the saved account, so the next login is a guest's.
     /// </summary>
     [Fact]
@@ -102,7 +102,7 @@ public class LoginTests
     }
 
     /// <summary>
-    /// B3 bind a guest account: after a bottom-tab switch the guest's register button opens the bind screen;
+    /// Bind a guest account: after a bottom-tab switch the guest's register button opens the bind screen;
     /// /user/register with the guest's and the new credentials succeeds, AccountBind goes out and the button disappears.
     /// </summary>
     [Fact]

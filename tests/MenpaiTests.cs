@@ -11,7 +11,7 @@ public class MenpaiTests
         + "\"targetGroup\": { \"level\": 3, \"name\": \"对手\", \"confId\": 1, \"attrs\": [ { \"key\": 1, \"value\": 500 } ] }";
 
     /// <summary>
-    /// B27: the rank tab shows rank 1; browsing to rank 2 and challenging sends MenpaiNextLevel, the won fight
+    /// The rank tab shows rank 1; browsing to rank 2 and challenging sends MenpaiNextLevel, the won fight
     /// raises the rank and its gains show once the result closes, and the rank-2 skill (its prerequisite 基础刀法
     /// at level 40) can now be learned with MenpaiStudyWg, after which it reads as learned.
     /// </summary>
@@ -60,7 +60,7 @@ public class MenpaiTests
     }
 
     /// <summary>
-    /// B28: the duel tab asks MenpaiPvpInfo and lists four opponents with the player's rank and its reward; a won
+    /// The duel tab asks MenpaiPvpInfo and lists four opponents with the player's rank and its reward; a won
     /// duel (MenpaiPvpBattle with the opponent's rank and id) spends the last attempt and asks the info again; with
     /// no attempts left the "+" buys a reset after the prompt (BuyMenpaiPvpTimes); the rank button opens
     /// MenpaiRankView filled from MenpaiRank, and its reward tab labels the open bracket.
@@ -116,7 +116,7 @@ public class MenpaiTests
     }
 
     /// <summary>
-    /// B29: the cultivation tab shows the first mastery's layer, exp against the next layer's need, half prices
+    /// The cultivation tab shows the first mastery's layer, exp against the next layer's need, half prices
     /// while discounts last and a free high tier; training (MenpaiMasterXiulian type 1, tier 2) shows the new
     /// layer and counts from the reply; the discount countdown runs down and the recovery push refills it.
     /// </summary>

@@ -7,11 +7,11 @@ using Protobuf;
 using Xunit;
 using static GameSession;
 
-/// <summary>Summon, missions, sign-in, new-player rewards, the seven-day event and the inn (B38–B43).</summary>
+/// <summary>Summon, missions, sign-in, new-player rewards, the seven-day event and the inn.</summary>
 public class MissionTests
 {
     /// <summary>
-    /// B38 summon: a free normal single call sends QianjiCall(1, 1); the reply clears the free flag, so the
+    /// Summon: a free normal single call sends QianjiCall(1, 1); the reply clears the free flag, so the
     /// label turns to the cost, and the gain shows. Ten high calls with ten vouchers held cost the vouchers.
     /// </summary>
     [Fact]
@@ -46,7 +46,7 @@ public class MissionTests
     }
 
     /// <summary>
-    /// B39 missions: a finished daily is claimed (MissionGain) and turns to done; with two claimed the second chest
+    /// Missions: a finished daily is claimed (MissionGain) and turns to done; with two claimed the second chest
     /// opens and is claimed through its popup (GainDailyProcess), then shows empty; the MissionChange push makes a
     /// running mission claimable; a "go" button leads to its feature.
     /// </summary>
@@ -89,7 +89,7 @@ public class MissionTests
         session.WaitFor("HusongView");
     }
 
-    /// <summary>B40 sign-in: today's sign-in mission is claimed (MissionGain); the button turns to signed.</summary>
+    /// <summary>Sign-in: today's sign-in mission is claimed (MissionGain); the button turns to signed.</summary>
     [Fact]
     public void DailySignIn()
     {
@@ -108,7 +108,7 @@ public class MissionTests
     }
 
     /// <summary>
-    /// B41 new-player rewards: the second day's mission is today's; claiming it (MissionGain) marks its row gained
+    /// New-player rewards: the second day's mission is today's; claiming it (MissionGain) marks its row gained
     /// and the button claimed.
     /// </summary>
     [Fact]
@@ -131,7 +131,7 @@ public class MissionTests
     }
 
     /// <summary>
-    /// B42 seven-day event on day 2: day 2's login reward is claimed (SevenGainReward) and moves to the claimed end;
+    /// Seven-day event on day 2: day 2's login reward is claimed (SevenGainReward) and moves to the claimed end;
     /// day 2's half-price offer is bought (SevenBuy); after the SevenChange push the level goal shows claimable.
     /// </summary>
     [Fact]
@@ -172,7 +172,7 @@ public class MissionTests
     }
 
     /// <summary>
-    /// B43 inn: at 13:00 local the noon supply (speed card 10053 before 14:00) is ready and the evening one is
+    /// Inn: at 13:00 local the noon supply (speed card 10053 before 14:00) is ready and the evening one is
     /// not; claiming slot 0 (KezhanGain) marks it claimed.
     /// </summary>
     [Fact]

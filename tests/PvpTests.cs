@@ -19,7 +19,7 @@ public class PvpTests
     }
 
     /// <summary>
-    /// B37: ArenaView shows the top list, rank, score and the rank's reward from ArenaInfo; the challenge button opens
+    /// ArenaView shows the top list, rank, score and the rank's reward from ArenaInfo; the challenge button opens
     /// ArenaChooseView (ArenaGetPlayer), a won ArenaBattle spends the last attempt and asks ArenaInfo again. With no
     /// attempts left the button only says so; "+" buys one (ArenaTimesBuy); the reward button lists the rank rewards.
     /// </summary>
@@ -69,7 +69,7 @@ public class PvpTests
     }
 
     /// <summary>
-    /// B35: HusongView lists the running convoys from HusongInfo (ended ones left out) with countdowns that run;
+    /// HusongView lists the running convoys from HusongInfo (ended ones left out) with countdowns that run;
     /// a refresh (HusongFresh) picks the reply's tier and raises the price, starting (HusongBegin) spends an escort
     /// and lists the player's own convoy, "+" buys an escort after the prompt (HusongBuyTimes), and robbing a
     /// convoy (HusongRob with its owner's id) closes the screen for the fight, whose gains apply once it closes.
@@ -141,7 +141,7 @@ public class PvpTests
     }
 
     /// <summary>
-    /// B36: BossView shows the boss and the player's damage from BOSS_INFO; a BOSS_BATTLE fight updates them and
+    /// BossView shows the boss and the player's damage from BOSS_INFO; a BOSS_BATTLE fight updates them and
     /// spends the last attempt, after which the button only says so and "+" buys one (BUY_BOSS_BATTLE). A BossHurt
     /// push shows the other player's hit and the boss's respawn countdown, BOSS_REBORN brings it back, and leaving
     /// sends BossLeave.
@@ -191,7 +191,7 @@ public class PvpTests
     }
 
     /// <summary>
-    /// B36: the boss popups: the damage tiers (BossMissonView) claim a reached tier with BossGainReward, the rank
+    /// The boss popups: the damage tiers (BossMissonView) claim a reached tier with BossGainReward, the rank
     /// view asks RankInfo (highest damage, first sect) and lists it, the reward view lists the rank rewards, the
     /// record view lists GetBossRecord.
     /// </summary>

@@ -4,11 +4,11 @@ using Protobuf;
 using Xunit;
 using static GameSession;
 
-/// <summary>Meridians and needles (B23, B24), classics and annotations (B25, B26).</summary>
+/// <summary>Meridians and needles, classics and annotations.</summary>
 public class QizhenDianjiTests
 {
     /// <summary>
-    /// B23: a locked acupoint opens after the prompt (QizhenMaiOpen), a needle is set in it (QizhenEquip slot, needle)
+    /// A locked acupoint opens after the prompt (QizhenMaiOpen), a needle is set in it (QizhenEquip slot, needle)
     /// and the page's counts, the 灵枢 and attribute views follow; 卸下 clears the page (QizhenEquip 0, page).
     /// </summary>
     [Fact]
@@ -72,7 +72,7 @@ public class QizhenDianjiTests
     }
 
     /// <summary>
-    /// B24: a needle breaks down from its detail (QizhenResolve); four needles picked in the fuse tab, across a
+    /// A needle breaks down from its detail (QizhenResolve); four needles picked in the fuse tab, across a
     /// switch of needle type, fuse into one (QizhenRongzhu); the forge tab forges two (QizhenZhuzao slot, count).
     /// </summary>
     [Fact]
@@ -125,7 +125,7 @@ public class QizhenDianjiTests
     }
 
     /// <summary>
-    /// B25: a fragment is collected (DianjiShoulu) and studied (DianJiYandu); the timer counts down each second; the
+    /// A fragment is collected (DianjiShoulu) and studied (DianJiYandu); the timer counts down each second; the
     /// queue buys a slot (DianjiBuyQueue) and speeds the study up an hour (DianJiYanduSpeed); the DianjiTimeok push
     /// ends it and 完成 sends DianJiCompleteYandu. A second study is stopped (DianJiStopYandu).
     /// </summary>
@@ -207,7 +207,7 @@ public class QizhenDianjiTests
     }
 
     /// <summary>
-    /// B26: annotation is refused until every part is studied; on a studied classic Zhushu raises one grid, whose
+    /// Annotation is refused until every part is studied; on a studied classic Zhushu raises one grid, whose
     /// detail opens; "+" leads to the book market.
     /// </summary>
     [Fact]

@@ -6,7 +6,7 @@ public class SessionTests
     const string Settings = "SettingView/content/list/Viewport/Content/";
 
     /// <summary>
-    /// B4 settings: the music and sound switches turn off and stay off when the screen opens again; switching account
+    /// Settings: the music and sound switches turn off and stay off when the screen opens again; switching account
     /// returns to the login screen, whose login button then uses the saved account.
     /// </summary>
     [Fact]
@@ -38,7 +38,7 @@ public class SessionTests
     }
 
     /// <summary>
-    /// A2 heartbeat: after login a Ping goes out every ten seconds of frames, and the Pong is taken.
+    /// Heartbeat: after login a Ping goes out every ten seconds of frames, and the Pong is taken.
     /// </summary>
     [Fact]
     public void PingEveryTenSecondsAfterLogin()
@@ -55,7 +55,7 @@ public class SessionTests
     }
 
     /// <summary>
-    /// A4 disconnect: the server drops the connection during the main game; the prompt shows and its OK returns to
+    /// Disconnect: the server drops the connection during the main game; the prompt shows and its OK returns to
     /// the login screen, and no more pings go out.
     /// </summary>
     [Fact]

@@ -5,11 +5,11 @@ using Xunit;
 using static GameSession;
 using static MissionTests;
 
-/// <summary>Events, top-up and VIP, buying currency, ads and the function shops (B44–B51).</summary>
+/// <summary>Events, top-up and VIP, buying currency, ads and the function shops.</summary>
 public class ShopTests
 {
     /// <summary>
-    /// B44 event milestones: the charge-total tab claims its reached row (HuodongAccChargeGain), which moves to the
+    /// Event milestones: the charge-total tab claims its reached row (HuodongAccChargeGain), which moves to the
     /// claimed end; the HuodongAccChargeChange push makes the next one reachable; the summon tab shows the
     /// HuodongCallProcessChange push; the login tab claims day 2 (HuodongAccLoginGain); after HuodongEnd the ended
     /// event's tab is gone.
@@ -60,7 +60,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// B45 lucky wheel: a single spin (HuodongTurntablePlay 1) takes 2500 points off the score; the wheel turns for
+    /// Lucky wheel: a single spin (HuodongTurntablePlay 1) takes 2500 points off the score; the wheel turns for
     /// five seconds and then the gains show.
     /// </summary>
     [Fact]
@@ -83,7 +83,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// B46 exchange: a row opens the count picker; three are exchanged (HuodongExchange id, 3) and the row's
+    /// Exchange: a row opens the count picker; three are exchanged (HuodongExchange id, 3) and the row's
     /// remaining count drops by three.
     /// </summary>
     [Fact]
@@ -112,7 +112,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// B47 gift packs: a pack paid with ad coins is bought (HuodongChargeGift) and then sold out; a pack dearer
+    /// Gift packs: a pack paid with ad coins is bought (HuodongChargeGift) and then sold out; a pack dearer
     /// than the coins held is refused by the panel without a request.
     /// </summary>
     [Fact]
@@ -137,7 +137,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// B48 top-up: a product dearer than the ad coins held is refused by the panel; a cheaper one is bought
+    /// Top-up: a product dearer than the ad coins held is refused by the panel; a cheaper one is bought
     /// (TokenCharge); the UpdateVipInfo push before the reply shows the new VIP exp, the first-charge bonus turns
     /// to the usual one, and the VIP screen shows the same level.
     /// </summary>
@@ -172,7 +172,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// B49 buying currency: from the top bar's copper "+", one batch is bought (BuyCurrenry 1, 1) and the reply's
+    /// Buying currency: from the top bar's copper "+", one batch is bought (BuyCurrenry 1, 1) and the reply's
     /// crit and count show; from the bag screen's study-point "+", one batch of study points (BuyCurrenry 2, 1).
     /// </summary>
     [Fact]
@@ -208,7 +208,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// B50 ads on this platform: an ad-shop item asks for its reward at once (AdShopBuy); the reply counts one more
+    /// Ads on this platform: an ad-shop item asks for its reward at once (AdShopBuy); the reply counts one more
     /// ad, lowers the item's remaining times and starts the cooldown, which refuses the next ad; the first
     /// milestone box, reached, is claimed through its popup (AdGainProcess).
     /// </summary>
@@ -248,7 +248,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// B50/A6 ads on a mobile platform: the item loads the rewarded ad, which reports loaded, opened, finished and
+    /// Ads on a mobile platform: the item loads the rewarded ad, which reports loaded, opened, finished and
     /// closed through HotFacade.OnExternalMessage; only then is the reward asked (AdShopBuy).
     /// </summary>
     [Fact]
@@ -266,7 +266,7 @@ public class ShopTests
     }
 
     /// <summary>
-    /// B51 function shop: the ShopInfo push opens the market; a row is bought through the count picker
+    /// Function shop: the ShopInfo push opens the market; a row is bought through the count picker
     /// (ShopFuncBuy index, count, type) and its remaining count drops; a row dearer than the yuanbao held is
     /// refused; a confirmed refresh (ShopFresh type, sub type) and the ShopChange push bring new goods.
     /// </summary>

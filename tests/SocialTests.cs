@@ -8,7 +8,7 @@ using static GameSession;
 public class SocialTests
 {
     /// <summary>
-    /// B52 mail: the newest mail shows first; deleting a read mail, claiming one, the NewMail push, claim-all and
+    /// Mail: the newest mail shows first; deleting a read mail, claiming one, the NewMail push, claim-all and
     /// delete-all each change the list the panel shows.
     /// </summary>
     [Fact]
@@ -54,7 +54,7 @@ public class SocialTests
     }
 
     /// <summary>
-    /// B53 chat: each channel's history loads once, an empty message is refused on the client, the player's own
+    /// Chat: each channel's history loads once, an empty message is refused on the client, the player's own
     /// message and another player's ChatRs join the open channel.
     /// </summary>
     [Fact]
@@ -91,7 +91,7 @@ public class SocialTests
     }
 
     /// <summary>
-    /// B54 friends: hearts sent and collected, a recommended player asked, a pushed request accepted and another
+    /// Friends: hearts sent and collected, a recommended player asked, a pushed request accepted and another
     /// refused, a friend's info pushed and a friend deleted through the prompt; each reply redraws the lists.
     /// </summary>
     [Fact]
@@ -154,7 +154,7 @@ public class SocialTests
     }
 
     /// <summary>
-    /// B55 titles: a title earned through the TitleProcessChange push can be equipped from the formation screen,
+    /// Titles: a title earned through the TitleProcessChange push can be equipped from the formation screen,
     /// the detail view lists the passive and active effects, and it can be taken off again.
     /// </summary>
     [Fact]

@@ -4,10 +4,10 @@ using Protobuf;
 using Xunit;
 using static GameSession;
 
-/// <summary>Martial arts (B17–B22): learn from a book, compendium, level up, moves, realm, lineup pages.</summary>
+/// <summary>Martial arts: learn from a book, compendium, level up, moves, realm, lineup pages.</summary>
 public class WugongTests
 {
-    /// <summary>B17: an unlearned book in the bag offers 学习; BookWgStudy goes out, the book leaves the bag.</summary>
+    /// <summary>An unlearned book in the bag offers 学习; BookWgStudy goes out, the book leaves the bag.</summary>
     [Fact]
     public void StudyBookFromBag()
     {
@@ -34,7 +34,7 @@ public class WugongTests
         Assert.Contains("WugongView/bg/obj1/list/item2/name \"血刀刀法\"", session.Screen());
     }
 
-    /// <summary>B18: the compendium lists a type's martial arts, highest id first; an entry opens the book read-only.</summary>
+    /// <summary>The compendium lists a type's martial arts, highest id first; an entry opens the book read-only.</summary>
     [Fact]
     public void CompendiumOpensBookReadOnly()
     {
@@ -55,7 +55,7 @@ public class WugongTests
     }
 
     /// <summary>
-    /// B19: one level, then ten (capped by the break level) reach the cap of 20; the break button sends
+    /// One level, then ten (capped by the break level) reach the cap of 20; the break button sends
     /// WugongBreak and the panel shows the next cap and the pills left; one level below the cap can still level up.
     /// </summary>
     [Fact]
@@ -98,7 +98,7 @@ public class WugongTests
         Assert.Equal((1, 1001L), (up.Key, up.Value));
     }
 
-    /// <summary>B20: 领悟 unlocks the next move (WgZsActive); once all are open, 精研 refines the chosen move (WgZsLvUp).</summary>
+    /// <summary>领悟 unlocks the next move (WgZsActive); once all are open, 精研 refines the chosen move (WgZsLvUp).</summary>
     [Fact]
     public void ActivateAndRefineMoves()
     {
@@ -132,7 +132,7 @@ public class WugongTests
         Assert.Contains(screen, l => l.StartsWith("WgZsStrenView/content/bottom/cost") && l.Contains("剩余14%可用,当前总概率36%"));
     }
 
-    /// <summary>B21: a learned martial art's book offers 境界; WugongStarUp raises the realm and the costs move on.</summary>
+    /// <summary>A learned martial art's book offers 境界; WugongStarUp raises the realm and the costs move on.</summary>
     [Fact]
     public void RaiseRealmFromBook()
     {
@@ -158,7 +158,7 @@ public class WugongTests
     }
 
     /// <summary>
-    /// B22: the combo list puts the missing skill of a combo in the first empty slot; a skill dragged onto a slot
+    /// The combo list puts the missing skill of a combo in the first empty slot; a skill dragged onto a slot
     /// goes in with WugongInFormation; sort, filter and the attribute total work on the list; the next page sends
     /// WgIndexChange and shows that page's empty slots.
     /// </summary>
