@@ -280,18 +280,18 @@ public class WugongPanel : PanelBase
 			GameUtil.InitPrefabItem(this.zuheContent, getListItemPerfab("formationItem", this.zuhePrefab), delegate(GameObject o)
 			{
 				CommonGameObject.GetChildComponent<Text>(o, "name").text = allConfig[i].name;
-				GameObject child = CommonGameObject.GetChild(o, "btnOK");
-				GameObject child2 = CommonGameObject.GetChild(o, "list");
+				GameObject btnOk = CommonGameObject.GetChild(o, "btnOK");
+				GameObject slots = CommonGameObject.GetChild(o, "list");
 				for( int j = 0; j < allConfig[i].formation.Count; j++ )
 				{
 					WugongCfg conf = Singleton<WugongProvider>.Instance.GetConfById(allConfig[i].formation[j]);
-					GameObject child3 = CommonGameObject.GetChild(child2, "item" + (j + 1));
-					child3.SetActive(true);
-					Text childComponent = CommonGameObject.GetChildComponent<Text>(child3, "name");
-					childComponent.text = conf.name;
-					childComponent.color = StringConst.colorInfo[conf.quality];
-					CommonGameObject.GetChild(child3, "state").SetActive(Singleton<PlayerManager>.Instance.GetWugongByConfId(conf.id) == null);
-					AddButtonClick(child3, delegate(GameObject gameObject)
+					GameObject slot = CommonGameObject.GetChild(slots, "item" + (j + 1));
+					slot.SetActive(true);
+					Text nameText = CommonGameObject.GetChildComponent<Text>(slot, "name");
+					nameText.text = conf.name;
+					nameText.color = StringConst.colorInfo[conf.quality];
+					CommonGameObject.GetChild(slot, "state").SetActive(Singleton<PlayerManager>.Instance.GetWugongByConfId(conf.id) == null);
+					AddButtonClick(slot, delegate(GameObject gameObject)
 					{
 						Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIItemBookDetail, true, new object[]
 						{
@@ -301,7 +301,7 @@ public class WugongPanel : PanelBase
 					});
 				}
 				WugongFormationCfg frmationItemData = allConfig[i];
-				AddButtonClick(child, delegate(GameObject gameObject)
+				AddButtonClick(btnOk, delegate(GameObject gameObject)
 				{
 					int wugongFormationRemainCount = Singleton<PlayerManager>.Instance.GetWugongFormationRemainCount();
 					// res holds the skill config ids from this combination that are not worn yet.
@@ -365,10 +365,10 @@ public class WugongPanel : PanelBase
             GameUtil.InitPrefabItem(this.formationContent, getListItemPerfab("zhenfaItem", this.formationPrefab), delegate(GameObject o)
             {
                 CommonGameObject.GetChildComponent<Text>(o, "name").text = allConfig[i].name;
-                GameObject child = CommonGameObject.GetChild(o, "state");
-                GameObject child2 = CommonGameObject.GetChild(o, "zhen");
-                child.SetActive(false);
-                child2.SetActive(false);
+                GameObject state = CommonGameObject.GetChild(o, "state");
+                GameObject zhen = CommonGameObject.GetChild(o, "zhen");
+                state.SetActive(false);
+                zhen.SetActive(false);
                 o.name = allConfig[i].id + "";
                 this.AddButtonClick<int>(o, ZhenfaItemClick, i);
             });
@@ -385,51 +385,51 @@ public class WugongPanel : PanelBase
 		GameUtil.SetTabStatus(this.getListItems("zhenfaItem"), index);
 		// Formation config ids are 1-based while list and page indexes are 0-based, hence index +
 		// 1.
-		ZhenfaCfg confById = Singleton<ZhenfaProvider>.Instance.GetConfById(index + 1);
-		string text = "";
-		string text2 = "";
-		int num = 0;
-		int num2 = 0;
+		ZhenfaCfg zhenfaConf = Singleton<ZhenfaProvider>.Instance.GetConfById(index + 1);
+		string kezhiText = "";
+		string beikeText = "";
+		int kezhiCount = 0;
+		int beikeCount = 0;
 		// additions[i] is this formation's modifier against formation id i + 1. Values of 0 or
 		// more are listed as counters, and negative values as countered-by. Each value is shown as
 		// an integer percent: 1550 / 100 gives 15, and -250 / 100 gives -2.
-		for( int i = 0; i < confById.additions.Count; i++ )
+		for( int i = 0; i < zhenfaConf.additions.Count; i++ )
 		{
-			ZhenfaCfg confById2 = Singleton<ZhenfaProvider>.Instance.GetConfById(i + 1);
-			if( confById.additions[i] >= 0 )
+			ZhenfaCfg otherConf = Singleton<ZhenfaProvider>.Instance.GetConfById(i + 1);
+			if( zhenfaConf.additions[i] >= 0 )
 			{
-				num++;
-				text += string.Format(num + "." + confById2.name + "+" + confById.additions[i] / 100 + "%伤害\r\n");
+				kezhiCount++;
+				kezhiText += string.Format(kezhiCount + "." + otherConf.name + "+" + zhenfaConf.additions[i] / 100 + "%伤害\r\n");
 			}
 			else
 			{
-				num2++;
+				beikeCount++;
 				// There is no "+" here because a negative value already prints with its own minus
 				// sign.
-				text2 += string.Format(num2 + "." + confById2.name + confById.additions[i] / 100 + "%伤害\r\n");
+				beikeText += string.Format(beikeCount + "." + otherConf.name + zhenfaConf.additions[i] / 100 + "%伤害\r\n");
 			}
 		}
-		Text childComponent = CommonGameObject.GetChildComponent<Text>(this.btnFormationLv, "cost");
-        int num3 = (int)Singleton<PlayerManager>.Instance.GetItemCountById(confById.lv_cost);
+		Text costText = CommonGameObject.GetChildComponent<Text>(this.btnFormationLv, "cost");
+        int have = (int)Singleton<PlayerManager>.Instance.GetItemCountById(zhenfaConf.lv_cost);
         // The required cost always comes from cost entry 1. The owned count comes from this
         // formation's lv_cost item. When the player owns fewer than required, the level button is
         // disabled and the count is shown in colour 6.
-        int num4 = Singleton<ZhenfaCostProvider>.Instance.GetConfById(1).cost;
-        if (num4 > num3)
+        int need = Singleton<ZhenfaCostProvider>.Instance.GetConfById(1).cost;
+        if (need > have)
 		{
 			this.btnFormationLv.GetComponent<Button>().interactable = false;
-			childComponent.text = "消耗：" + GameUtil.GetNameByConfId(confById.lv_cost) + string.Format(StringConst.colorText[6], num3 + "/" + num4);
+			costText.text = "消耗：" + GameUtil.GetNameByConfId(zhenfaConf.lv_cost) + string.Format(StringConst.colorText[6], have + "/" + need);
 		}
 		else
 		{
 			this.btnFormationLv.GetComponent<Button>().interactable = true;
-			childComponent.text = "消耗：" + GameUtil.GetNameByConfId(confById.lv_cost) + string.Format(StringConst.colorText[2], num3 + "/" + num4);
+			costText.text = "消耗：" + GameUtil.GetNameByConfId(zhenfaConf.lv_cost) + string.Format(StringConst.colorText[2], have + "/" + need);
 		}
-		this.formationKezhiText.text = text;
-		this.formationBeikeText.text = text2;
+		this.formationKezhiText.text = kezhiText;
+		this.formationBeikeText.text = beikeText;
 		this.currentFromationAttrText.text = "0级\r\n当前等级无效果";
-		ZhenfaAttrCfg confById3 = Singleton<ZhenfaAttrProvider>.Instance.GetConfById(confById.level_attr[0]);
-		this.nextFromationAttrText.text = "1级\r\n" + GameUtil.getAttrDescByListForLine(confById3.attr, false, "\r\n") + "\r\n" + confById3.buff_desc;
+		ZhenfaAttrCfg attrConf = Singleton<ZhenfaAttrProvider>.Instance.GetConfById(zhenfaConf.level_attr[0]);
+		this.nextFromationAttrText.text = "1级\r\n" + GameUtil.getAttrDescByListForLine(attrConf.attr, false, "\r\n") + "\r\n" + attrConf.buff_desc;
 	}
 
     private void OnFormationLvClick(GameObject go)
@@ -450,10 +450,10 @@ public class WugongPanel : PanelBase
 
 	private void OnFormationPageChangeClick(GameObject go, int index)
 	{
-		ZhenfaCfg confById = Singleton<ZhenfaProvider>.Instance.GetConfById(this.zhenfaPage + 1);
+		ZhenfaCfg zhenfaConf = Singleton<ZhenfaProvider>.Instance.GetConfById(this.zhenfaPage + 1);
 		this.currentFromationAttrText.text = "0级\r\n当前等级无效果";
-		ZhenfaAttrCfg confById2 = Singleton<ZhenfaAttrProvider>.Instance.GetConfById(confById.level_attr[1]);
-		this.nextFromationAttrText.text = "2级\r\n" + GameUtil.getAttrDescByListForLine(confById2.attr, false, "\r\n") + "\r\n" + confById2.buff_desc;
+		ZhenfaAttrCfg attrConf = Singleton<ZhenfaAttrProvider>.Instance.GetConfById(zhenfaConf.level_attr[1]);
+		this.nextFromationAttrText.text = "2级\r\n" + GameUtil.getAttrDescByListForLine(attrConf.attr, false, "\r\n") + "\r\n" + attrConf.buff_desc;
 	}
 
 	private void OnWgUpdateSortLearn(ClientEvent e)
@@ -523,24 +523,24 @@ public class WugongPanel : PanelBase
 							wugong.EntityId
 						});
 						o.name = "item" + (i + 1);
-						Text childComponent = CommonGameObject.GetChildComponent<Text>(o, "name");
-						Text childComponent2 = CommonGameObject.GetChildComponent<Text>(o, "level");
-						GameObject child = CommonGameObject.GetChild(o, "pos");
-						WugongCfg confById = Singleton<WugongProvider>.Instance.GetConfById(wugong.ConfId);
-						childComponent.text = confById.name;
-						childComponent.color = StringConst.colorInfo[confById.quality];
-						childComponent2.text = "LV." + wugong.Level;
+						Text nameText = CommonGameObject.GetChildComponent<Text>(o, "name");
+						Text levelText = CommonGameObject.GetChildComponent<Text>(o, "level");
+						GameObject posObj = CommonGameObject.GetChild(o, "pos");
+						WugongCfg conf = Singleton<WugongProvider>.Instance.GetConfById(wugong.ConfId);
+						nameText.text = conf.name;
+						nameText.color = StringConst.colorInfo[conf.quality];
+						levelText.text = "LV." + wugong.Level;
 						// WugongWearPos returns 0 for a skill that is not worn. Any positive value
 						// is used directly as an index into numInfo for the slot label.
-						int num2 = Singleton<PlayerManager>.Instance.WugongWearPos(wugong.ConfId);
-						if( num2 > 0 )
+						int wearPos = Singleton<PlayerManager>.Instance.WugongWearPos(wugong.ConfId);
+						if( wearPos > 0 )
 						{
-							child.SetActive(true);
-							CommonGameObject.GetChildComponent<Text>(child, "Text").text = StringConst.numInfo[num2];
+							posObj.SetActive(true);
+							CommonGameObject.GetChildComponent<Text>(posObj, "Text").text = StringConst.numInfo[wearPos];
 						}
 						else
 						{
-							child.SetActive(false);
+							posObj.SetActive(false);
 						}
                         o.GetComponent<UGUIForDrag>().EndDragDelegateEx = delegate (UnityEngine.EventSystems.PointerEventData data)
                             {
@@ -587,14 +587,14 @@ public class WugongPanel : PanelBase
 		for( int i = 0; i < userWugongs.Length; i++ )
 		{
 			long id = userWugongs[i];
-			Text childComponent = CommonGameObject.GetChildComponent<Text>(this.itemsList[i], "name");
-			Text childComponent2 = CommonGameObject.GetChildComponent<Text>(this.itemsList[i], "level");
+			Text nameText = CommonGameObject.GetChildComponent<Text>(this.itemsList[i], "name");
+			Text levelText = CommonGameObject.GetChildComponent<Text>(this.itemsList[i], "level");
 			PBWugong wugong = Singleton<PlayerManager>.Instance.GetWugongByEntityId(id);
-			childComponent2.text = string.Empty;
+			levelText.text = string.Empty;
 			if( wugong == null )
 			{
-				childComponent.text = StringConst.numInfo[i + 1];
-				childComponent.color = Color.white;
+				nameText.text = StringConst.numInfo[i + 1];
+				nameText.color = Color.white;
 				// Empty slots cannot be dragged. Filled slots re-assign their drop handler and
 				// click handler on every refresh.
 				this.itemsList[i].GetComponent<UGUIForDrag>().drag = false;
@@ -603,18 +603,18 @@ public class WugongPanel : PanelBase
                 // check, which passes true.
                 if (i >= 6 && !Singleton<FunOpenProvider>.Instance.GetFunIsOpenByFunId (i + 31, false)) 
                 {
-                    childComponent2.text = Singleton<FunOpenProvider>.Instance.GetConfById(i + 31).tip_info;
+                    levelText.text = Singleton<FunOpenProvider>.Instance.GetConfById(i + 31).tip_info;
                 }
 			}
 			else
 			{
-				WugongCfg confById = Singleton<WugongProvider>.Instance.GetConfById(wugong.ConfId);
-				childComponent.text = confById.name;
-				childComponent.color = StringConst.colorInfo[confById.quality];
-				childComponent2.text = "LV." + wugong.Level;
-				UGUIForDrag component = this.itemsList[i].GetComponent<UGUIForDrag>();
-				component.drag = true;
-                component.EndDragDelegateEx = delegate (UnityEngine.EventSystems.PointerEventData data)
+				WugongCfg conf = Singleton<WugongProvider>.Instance.GetConfById(wugong.ConfId);
+				nameText.text = conf.name;
+				nameText.color = StringConst.colorInfo[conf.quality];
+				levelText.text = "LV." + wugong.Level;
+				UGUIForDrag dragger = this.itemsList[i].GetComponent<UGUIForDrag>();
+				dragger.drag = true;
+                dragger.EndDragDelegateEx = delegate (UnityEngine.EventSystems.PointerEventData data)
                 {
                     Vector2 pos = data.position;
                     CommonDebugLog.Log(string.Format(" x is {0} and y is {1}", pos.x, pos.y));
@@ -697,10 +697,10 @@ public class WugongPanel : PanelBase
 		// therefore overlap, and the lower index wins.
 		for( int i = 0; i < 9; i++ )
 		{
-			RectTransform component = this.itemsList[i].transform.GetComponent<RectTransform>();
-			if( Math.Abs(position.x - component.position.x) < component.rect.width )
+			RectTransform slotRect = this.itemsList[i].transform.GetComponent<RectTransform>();
+			if( Math.Abs(position.x - slotRect.position.x) < slotRect.rect.width )
 			{
-				if( Math.Abs(position.y - component.position.y) < component.rect.height )
+				if( Math.Abs(position.y - slotRect.position.y) < slotRect.rect.height )
 				{
 					CommonDebugLog.Log(" is in this area ");
 					return i;
