@@ -74,9 +74,9 @@ public class GuidePanel : PanelBase
     /// </summary>
     private void OnGuideEvent(ClientEvent e)
     {
-        string text = e.GetParameter<string>(0);
-        string text2 = e.GetParameter<string>(1);
-        CommonDebugLog.Log("OnGuideEvent clientevent>>>> waitName = " + text + ", info = " + text2);
+        string waitName = e.GetParameter<string>(0);
+        string info = e.GetParameter<string>(1);
+        CommonDebugLog.Log("OnGuideEvent clientevent>>>> waitName = " + waitName + ", info = " + info);
         if (this.waitInfo.ContainsKey("waitName"))
         {
             CommonDebugLog.Log("OnGuideEvent waitInfo--- waitName = " + this.waitInfo["waitName"]);
@@ -88,12 +88,12 @@ public class GuidePanel : PanelBase
         // The two keys are set together by CheckClickState. An empty waitInfo therefore never
         // matches, so stray events do not advance the guide.
         if (this.waitInfo.ContainsKey("waitName") &&
-            this.waitInfo["waitName"].Equals(text) &&
+            this.waitInfo["waitName"].Equals(waitName) &&
             this.waitInfo.ContainsKey("info") &&
-            this.waitInfo["info"].Equals(text2)
+            this.waitInfo["info"].Equals(info)
         ) {
             // Hides the loading view that CheckClickState opened for "net" waits.
-            if (text.Equals("net"))
+            if (waitName.Equals("net"))
             {
                 Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUILoading, false, null, null);
             }

@@ -120,9 +120,9 @@ public class GuildContriPanel : PanelBase
         List<int> guildContriYuanbaoInfo = Singleton<SystemProvider>.Instance.GetGuildContriYuanbaoInfo();
         // Index 1 of each list is guild funds per unit and index 2 is guild contribution per unit.
         // For example, 2 units × 5 plus 1 unit × 20 gives 30.
-        int num = this.item1Count * guildContriTongbiInfo[1] + this.item2Count * guildContriYuanbaoInfo[1];
-        int num2 = this.item1Count * guildContriTongbiInfo[2] + this.item2Count * guildContriYuanbaoInfo[2];
-        this.rewardText.text = string.Format("获得帮贡：<color=#03CF00>{0}</color>\r\n获得帮会资金：<color=#03CF00>{1}</color>", num2, num);
+        int funds = this.item1Count * guildContriTongbiInfo[1] + this.item2Count * guildContriYuanbaoInfo[1];
+        int contribution = this.item1Count * guildContriTongbiInfo[2] + this.item2Count * guildContriYuanbaoInfo[2];
+        this.rewardText.text = string.Format("获得帮贡：<color=#03CF00>{0}</color>\r\n获得帮会资金：<color=#03CF00>{1}</color>", contribution, funds);
         // If the player holds at least today's remaining allowance, the allowance is shown.
         // Otherwise the amount held is shown. The second figure is always the full daily VIP cap.
         if (Singleton<PlayerManager>.Instance.GetItemCountById(101) >= (Singleton<VipProvider>.Instance.GetConfById(Singleton<VipManager>.Instance.VipInfo.VipLevel).guild_tongbi - Singleton<GuildManager>.Instance.TongbiContriTimes) * guildContriTongbiInfo[0])

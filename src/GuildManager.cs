@@ -62,11 +62,11 @@ public class GuildManager : Singleton<GuildManager>
 	public List<PBGuild> GetGuildSearchResult(string info)
 	{
 		List<PBGuild> list = new List<PBGuild>();
-		for (int num = 0; num < guildList.Guilds.Count; num++)
+		for (int i = 0; i < guildList.Guilds.Count; i++)
 		{
-			if (guildList.Guilds[num].Name.Equals(info) || info.Equals(string.Concat(guildList.Guilds[num].GuildId)))
+			if (guildList.Guilds[i].Name.Equals(info) || info.Equals(string.Concat(guildList.Guilds[i].GuildId)))
 			{
-				list.Add(guildList.Guilds[num]);
+				list.Add(guildList.Guilds[i]);
 			}
 		}
 		return list;
@@ -419,12 +419,12 @@ public class GuildManager : Singleton<GuildManager>
 	/// </summary>
 	public int GetOrderRemainTime()
 	{
-		int num = orderTime - Singleton<PlayerManager>.Instance.GetServerTime();
-		if (num <= 0)
+		int remain = orderTime - Singleton<PlayerManager>.Instance.GetServerTime();
+		if (remain <= 0)
 		{
 			return 0;
 		}
-		return num;
+		return remain;
 	}
 	public int GetLevel()
 	{

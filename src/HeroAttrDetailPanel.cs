@@ -66,20 +66,20 @@ public class HeroAttrDetailPanel : PanelBase
 
         for (int i = 0; i < baseAttrs.Count; i++)
         {
-            Text text = CommonGameObject.GetChildComponent<Text>(objs[0], string.Format("base/item{0}/Text", i + 1));
-            Text text2 = CommonGameObject.GetChildComponent<Text>(objs[0], string.Format("base/item{0}/Text1", i + 1));
+            Text valueText = CommonGameObject.GetChildComponent<Text>(objs[0], string.Format("base/item{0}/Text", i + 1));
+            Text descText = CommonGameObject.GetChildComponent<Text>(objs[0], string.Format("base/item{0}/Text1", i + 1));
 
 
-            text.text = GameUtil.getAttrDesc((int)baseAttrs[i], (int)Singleton<PlayerManager>.Instance.GetAttrValueByAttrbute(baseAttrs[i]), true,false);
+            valueText.text = GameUtil.getAttrDesc((int)baseAttrs[i], (int)Singleton<PlayerManager>.Instance.GetAttrValueByAttrbute(baseAttrs[i]), true,false);
 
-            text2.text = "";
+            descText.text = "";
             if (StringConst.attrDesc.ContainsKey(baseAttrs[i]))
             {
                 // These two attributes show six percent of their value, truncated; a value of 250
                 // shows 15.
                 if (baseAttrs[i] == BattleAttribute.XIUYANG || baseAttrs[i] == BattleAttribute.TIAOXI)
                 {
-                    text2.text = string.Format(StringConst.attrDesc[baseAttrs[i]],
+                    descText.text = string.Format(StringConst.attrDesc[baseAttrs[i]],
                         (int)(Singleton<PlayerManager>.Instance.GetAttrValueByAttrbute(baseAttrs[i])*0.06));
                 }
                 else if (baseAttrs[i] == BattleAttribute.JUQI)
@@ -89,14 +89,14 @@ public class HeroAttrDetailPanel : PanelBase
                     // 100/(50+12.6) ≈ 1.6.
                     double n = 50 + Math.Pow(count, 0.55);
                     double ret = 100 / n;
-                    text2.text = string.Format(StringConst.attrDesc[baseAttrs[i]],
+                    descText.text = string.Format(StringConst.attrDesc[baseAttrs[i]],
                        ret);
                 }
                 else
                 {
                     // Attributes that have a description but no rule here show an empty second
                     // line.
-                    text2.text = "";
+                    descText.text = "";
                 }
             }
 

@@ -162,7 +162,7 @@ public class HotTipManager
     }
 	public static void GetTaskDailyTips(object[] info)
     {
-		int num = 0;
+		int finished = 0;
 		var dailys = Singleton<PlayerManager>.Instance.GetMissionListByType((int)MissionType.DAILY);
 		for (int i = 0; i < dailys.Count; i++)
         {
@@ -171,7 +171,7 @@ public class HotTipManager
 			// below.
 			if (dailys[i].Status==2)
             {
-				num++;
+				finished++;
 			}
 			else
 			{
@@ -189,7 +189,7 @@ public class HotTipManager
 			{
 				// As many completed dailies as the reward's need are required. Reward ids 1 to 3 are
 				// tried and missing configs are skipped.
-				if (num>=conf.need&&!Singleton<PlayerManager>.Instance.GainDaily.Contains(i))
+				if (finished>=conf.need&&!Singleton<PlayerManager>.Instance.GainDaily.Contains(i))
                 {
 					info[0] = true;
 					return;

@@ -88,35 +88,35 @@ public class SettingPanel : PanelBase
 
     private void ChangeVoiceClick(GameObject go)
     {
-        int num = PlayerPrefs.GetInt("voice");
-        if (num == 1)
+        int off = PlayerPrefs.GetInt("voice");
+        if (off == 1)
         {
-            num = 0;
+            off = 0;
             AudioManager.instance.enableAudio = true;
         }
         else
         {
-            num = 1;
+            off = 1;
             AudioManager.instance.enableAudio = false;
         }
-        PlayerPrefs.SetInt("voice", num);
+        PlayerPrefs.SetInt("voice", off);
         UpdateTextInfo();
     }
 
     private void ChangeSoundClick(GameObject go)
     {
-        int num = PlayerPrefs.GetInt("sound");
-        if (num == 1)
+        int off = PlayerPrefs.GetInt("sound");
+        if (off == 1)
         {
-            num = 0;
+            off = 0;
             AudioManager.instance.enableSound = true;
         }
         else
         {
-            num = 1;
+            off = 1;
             AudioManager.instance.enableSound = false;
         }
-        PlayerPrefs.SetInt("sound", num);
+        PlayerPrefs.SetInt("sound", off);
         UpdateTextInfo();
     }
 
