@@ -366,7 +366,7 @@ public class GuidePanel : PanelBase
             ':'
         };
         string[] array = offsetInfo.Split(separator);
-        go.transform.position = go.transform.position + new Vector3((float)int.Parse(array[0]), (float)int.Parse(array[1]), 0f);
+        go.transform.position = go.transform.position + new Vector3(int.Parse(array[0]), int.Parse(array[1]), 0f);
     }
 
     private void HandGuideClick(GameObject go, Tuple<GameObject, GuideCfg> info)

@@ -270,7 +270,7 @@ public class IL_NetManager : Singleton<IL_NetManager>
         if (message == null)
         {
             // With no message, the length is just the id's 2 bytes.
-            bytes.WriteShort((ushort)(2));
+            bytes.WriteShort(2);
             bytes.WriteShort((ushort)id);
         }
         else

@@ -287,7 +287,7 @@ public class MainTopPanel : PanelBase
     {
         for (int i = 0; i < currencys.Count; i++)
         {
-            CommonGameObject.GetChildComponent<Text>(getListItems("items")[i], "Text").text = GameUtil.GetItemInfoById((int)currencys[i][0]).Item1 + string.Format(":<color=#00CB00>{0}</color>", Singleton<PlayerManager>.Instance.GetItemCountById((int)(int)currencys[i][0]));
+            CommonGameObject.GetChildComponent<Text>(getListItems("items")[i], "Text").text = GameUtil.GetItemInfoById((int)currencys[i][0]).Item1 + string.Format(":<color=#00CB00>{0}</color>", Singleton<PlayerManager>.Instance.GetItemCountById((int)currencys[i][0]));
         }
     }
 }

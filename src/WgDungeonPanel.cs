@@ -49,10 +49,10 @@ public class WgDungeonPanel : PanelBase
 	    btnAdd = CommonGameObject.GetChild(rootObj, "content/btnAdd");
 
 	    
-	    AddButtonClick(btnShop, (Action<GameObject>) ( o =>
+	    AddButtonClick(btnShop, o =>
 	    {
 		    Singleton<IL_UIManager>.Instance.ShowView(GameSetting.NameUIFuncShop, true, new object[] { FuncShopType.WUGONG }, null);
-	    }));
+	    });
 	    AddButtonClick(btnAdd, OnBtnAddClick);
 	    AddBackButtonClick();
 	    

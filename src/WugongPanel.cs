@@ -481,7 +481,7 @@ public class WugongPanel : PanelBase
 		this.learnCountText.text = "武学数量:" + this.maxWugongCount;
 		// One page holds 20 skills. For example, 41 skills give ceil(41 / 20) = 3 pages, and no
 		// skills give 0 pages.
-		this.maxLearnPage = Convert.ToInt32(Math.Ceiling((double)this.showWugongList.Count / 20.0));
+		this.maxLearnPage = Convert.ToInt32(Math.Ceiling(this.showWugongList.Count / 20.0));
 		this.destoryAllPerfabItems("learnItem");
 		for( int i = 0; i < this.maxLearnPage; i++ )
 		{

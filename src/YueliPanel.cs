@@ -64,7 +64,7 @@ public class YueliPanel : PanelBase {
         // Each item is taken as 130 wide. The list scrolls so the current step (1-based) sits at
         // the start.
         itemContent.transform.localPosition = new Vector3(-130 * (Singleton<LevelProvider>.Instance.GetCurrentYueliStep() - 1), itemContent.transform.localPosition.y, itemContent.transform.localPosition.z); 
-        OnItemClick(null, (int)Singleton<LevelProvider>.Instance.GetCurrentYueliStep() - 1);
+        OnItemClick(null, Singleton<LevelProvider>.Instance.GetCurrentYueliStep() - 1);
     }
 
     // 更新进度条信息
