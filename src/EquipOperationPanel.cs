@@ -237,7 +237,7 @@ public class EquipOperationPanel: PanelBase
         // together.
         int cost = Singleton<SystemProvider>.Instance.GetRonglianCostByQualityAndLevel(targetCfg.quality, cfg.level);
 
-        if (Singleton<PlayerManager>.Instance.GetItemCountById(101) < cost)
+        if (Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN) < cost)
         {
             GameUtil.ShowUIMessage(Singleton<ItemProvider>.Instance.GetConfById(101).name + "不足!");
             return;
@@ -273,7 +273,7 @@ public class EquipOperationPanel: PanelBase
         // Cost depends on the source level only. UpdateChuanchengCost shows the same value.
         int cost = Singleton<SystemProvider>.Instance.GetChuanchengCostByLevel(srcEquip.Level);
         
-        if (Singleton<PlayerManager>.Instance.GetItemCountById(101) < cost)
+        if (Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN) < cost)
         {
             GameUtil.ShowUIMessage(Singleton<ItemProvider>.Instance.GetConfById(101).name + "不足！");
             return;
@@ -904,18 +904,18 @@ public class EquipOperationPanel: PanelBase
         {
             int costNum = Singleton<SystemProvider>.Instance.GetChuanchengCostByLevel(src.Level);
 
-            if (Singleton<PlayerManager>.Instance.GetItemCountById(101) < costNum)
+            if (Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN) < costNum)
             {
-                cost.text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：<color=#A20000>{costNum}/{Singleton<PlayerManager>.Instance.GetItemCountById(101)}</color>";
+                cost.text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：<color=#A20000>{costNum}/{Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN)}</color>";
             }
             else
             {
-                cost.text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：<color=#009600>{costNum}/{Singleton<PlayerManager>.Instance.GetItemCountById(101)}</color>";   
+                cost.text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：<color=#009600>{costNum}/{Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN)}</color>";   
             } 
         }
         else
         {
-            cost.text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：{0}/{Singleton<PlayerManager>.Instance.GetItemCountById(101)}";
+            cost.text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：{0}/{Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN)}";
         }
     }
 
@@ -1078,18 +1078,18 @@ public class EquipOperationPanel: PanelBase
             EquipCfg cfg = Singleton<EquipProvider>.Instance.GetConfById(target.EquipId);
             int costNum = Singleton<SystemProvider>.Instance.GetRonglianCostByQualityAndLevel(targetCfg.quality, cfg.level);
             
-            if (Singleton<PlayerManager>.Instance.GetItemCountById(101) < costNum)
+            if (Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN) < costNum)
             {
-                cost.text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：<color=#A20000>{costNum}/{Singleton<PlayerManager>.Instance.GetItemCountById(101)}</color>";
+                cost.text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：<color=#A20000>{costNum}/{Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN)}</color>";
             }
             else
             {
-                cost.text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：<color=#009600>{costNum}/{Singleton<PlayerManager>.Instance.GetItemCountById(101)}</color>";   
+                cost.text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：<color=#009600>{costNum}/{Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN)}</color>";   
             } 
         }
         else
         {
-            CommonGameObject.GetChildComponent<Text>(btnRonglian, "cost").text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：0/{Singleton<PlayerManager>.Instance.GetItemCountById(101)}";
+            CommonGameObject.GetChildComponent<Text>(btnRonglian, "cost").text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：0/{Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN)}";
         }
     }
 
@@ -1117,7 +1117,7 @@ public class EquipOperationPanel: PanelBase
     /// </summary>
     private void UpdateRongZhenInfo()
     {
-        CommonGameObject.GetChildComponent<Text>(btnRongZhen, "cost").text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：0/{Singleton<PlayerManager>.Instance.GetItemCountById(101)}";
+        CommonGameObject.GetChildComponent<Text>(btnRongZhen, "cost").text = $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：0/{Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN)}";
     }
     
     private void UpdateZhuZhenInfo()
@@ -1142,16 +1142,16 @@ public class EquipOperationPanel: PanelBase
         }
         
         
-        if (Singleton<PlayerManager>.Instance.GetItemCountById(101) <
+        if (Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN) <
             int.Parse(s[1]) * currentZhuzhenCount)
         {
             cost1.text =
-                $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}:<color=#A20000>{int.Parse(s[1]) * currentZhuzhenCount}/{Singleton<PlayerManager>.Instance.GetItemCountById(101)}</color>";
+                $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}:<color=#A20000>{int.Parse(s[1]) * currentZhuzhenCount}/{Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN)}</color>";
         }
         else
         {
             cost1.text =
-                $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}:<color=#009600>{int.Parse(s[1]) * currentZhuzhenCount}/{Singleton<PlayerManager>.Instance.GetItemCountById(101)}</color>";
+                $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}:<color=#009600>{int.Parse(s[1]) * currentZhuzhenCount}/{Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN)}</color>";
         }
     }
 
@@ -1192,15 +1192,15 @@ public class EquipOperationPanel: PanelBase
                 Text cost = CommonGameObject.GetChildComponent<Text>(btnRongZhen, "cost");
                 // The label is rewritten for each filled slot, so it ends up showing the cost for
                 // the last filled slot's quality.
-                if (Singleton<PlayerManager>.Instance.GetItemCountById(101) < Singleton<SystemProvider>.Instance.GetRongzhenCostByQuality(itemCfg.quality))
+                if (Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN) < Singleton<SystemProvider>.Instance.GetRongzhenCostByQuality(itemCfg.quality))
                 {
                     cost.text =
-                        $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：<color=#A20000>{Singleton<SystemProvider>.Instance.GetRongzhenCostByQuality(itemCfg.quality).ToString()}/{Singleton<PlayerManager>.Instance.GetItemCountById(101)}</color>";
+                        $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：<color=#A20000>{Singleton<SystemProvider>.Instance.GetRongzhenCostByQuality(itemCfg.quality).ToString()}/{Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN)}</color>";
                 }
                 else
                 {
                     cost.text =
-                        $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：<color=#009600>{Singleton<SystemProvider>.Instance.GetRongzhenCostByQuality(itemCfg.quality).ToString()}/{Singleton<PlayerManager>.Instance.GetItemCountById(101)}</color>";    
+                        $"{Singleton<ItemProvider>.Instance.GetConfById(101).name}：<color=#009600>{Singleton<SystemProvider>.Instance.GetRongzhenCostByQuality(itemCfg.quality).ToString()}/{Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN)}</color>";    
                 }
             }
         }
@@ -1238,7 +1238,7 @@ public class EquipOperationPanel: PanelBase
         
         // The cost check uses only the first needle's quality.
         ItemCfg itemCfg = Singleton<ItemProvider>.Instance.GetConfById(chooseQizhenIds[0]);
-        if (Singleton<PlayerManager>.Instance.GetItemCountById(101) < Singleton<SystemProvider>.Instance.GetRongzhenCostByQuality(itemCfg.quality))
+        if (Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN) < Singleton<SystemProvider>.Instance.GetRongzhenCostByQuality(itemCfg.quality))
         {
             GameUtil.ShowUIMessage(Singleton<ItemProvider>.Instance.GetConfById(101).name + "不足！");
             return;
@@ -1256,7 +1256,7 @@ public class EquipOperationPanel: PanelBase
             return;
         }
         
-        if (Singleton<PlayerManager>.Instance.GetItemCountById(101) < int.Parse(s[1]) * currentZhuzhenCount)
+        if (Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN) < int.Parse(s[1]) * currentZhuzhenCount)
         {
             GameUtil.ShowUIMessage(Singleton<ItemProvider>.Instance.GetConfById(101).name + "不足！");
             return;

@@ -77,9 +77,9 @@ public class GuildContriPanel : PanelBase
         }
         // Affordable units are the item count divided by the unit cost, truncated. For example,
         // 250000 held at a cost of 100000 gives 2.
-        if (this.item1Count >= (int)(Singleton<PlayerManager>.Instance.GetItemCountById(101) / Singleton<SystemProvider>.Instance.GetGuildContriTongbiInfo()[0]))
+        if (this.item1Count >= (int)(Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN) / Singleton<SystemProvider>.Instance.GetGuildContriTongbiInfo()[0]))
         {
-            this.item1Count = (int)(Singleton<PlayerManager>.Instance.GetItemCountById(101) / Singleton<SystemProvider>.Instance.GetGuildContriTongbiInfo()[0]);
+            this.item1Count = (int)(Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN) / Singleton<SystemProvider>.Instance.GetGuildContriTongbiInfo()[0]);
         }
         if (this.item1Count <= 0)
         {
@@ -97,9 +97,9 @@ public class GuildContriPanel : PanelBase
         {
             this.item2Count = Singleton<VipProvider>.Instance.GetConfById(Singleton<VipManager>.Instance.VipInfo.VipLevel).guild_yuanbao - Singleton<GuildManager>.Instance.YuanbaoContriTimes;
         }
-        if (this.item2Count >= (int)(Singleton<PlayerManager>.Instance.GetItemCountById(102) / Singleton<SystemProvider>.Instance.GetGuildContriYuanbaoInfo()[0]))
+        if (this.item2Count >= (int)(Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.YUANBAO) / Singleton<SystemProvider>.Instance.GetGuildContriYuanbaoInfo()[0]))
         {
-            this.item2Count = (int)(Singleton<PlayerManager>.Instance.GetItemCountById(102) / Singleton<SystemProvider>.Instance.GetGuildContriYuanbaoInfo()[0]);
+            this.item2Count = (int)(Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.YUANBAO) / Singleton<SystemProvider>.Instance.GetGuildContriYuanbaoInfo()[0]);
         }
         if (this.item2Count <= 0)
         {
@@ -125,7 +125,7 @@ public class GuildContriPanel : PanelBase
         this.rewardText.text = string.Format("获得帮贡：<color=#03CF00>{0}</color>\r\n获得帮会资金：<color=#03CF00>{1}</color>", contribution, funds);
         // If the player holds at least today's remaining allowance, the allowance is shown.
         // Otherwise the amount held is shown. The second figure is always the full daily VIP cap.
-        if (Singleton<PlayerManager>.Instance.GetItemCountById(101) >= (Singleton<VipProvider>.Instance.GetConfById(Singleton<VipManager>.Instance.VipInfo.VipLevel).guild_tongbi - Singleton<GuildManager>.Instance.TongbiContriTimes) * guildContriTongbiInfo[0])
+        if (Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN) >= (Singleton<VipProvider>.Instance.GetConfById(Singleton<VipManager>.Instance.VipInfo.VipLevel).guild_tongbi - Singleton<GuildManager>.Instance.TongbiContriTimes) * guildContriTongbiInfo[0])
         {
             this.info1Text.text = string.Format("今日<color=#03CF00>VIP.{0}</color>上限：<color=#03CF00>{1}</color>/{2}", new object[]
             {
@@ -139,11 +139,11 @@ public class GuildContriPanel : PanelBase
             this.info1Text.text = string.Format("今日<color=#03CF00>VIP.{0}</color>上限：<color=#03CF00>{1}</color>/{2}", new object[]
             {
                 Singleton<VipManager>.Instance.VipInfo.VipLevel,
-                Singleton<PlayerManager>.Instance.GetItemCountById(101),
+                Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.TONGQIAN),
                 Singleton<VipProvider>.Instance.GetConfById(Singleton<VipManager>.Instance.VipInfo.VipLevel).guild_tongbi * guildContriTongbiInfo[0]
             });
         }
-        if (Singleton<PlayerManager>.Instance.GetItemCountById(102) >= (Singleton<VipProvider>.Instance.GetConfById(Singleton<VipManager>.Instance.VipInfo.VipLevel).guild_yuanbao - Singleton<GuildManager>.Instance.YuanbaoContriTimes) * guildContriYuanbaoInfo[0])
+        if (Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.YUANBAO) >= (Singleton<VipProvider>.Instance.GetConfById(Singleton<VipManager>.Instance.VipInfo.VipLevel).guild_yuanbao - Singleton<GuildManager>.Instance.YuanbaoContriTimes) * guildContriYuanbaoInfo[0])
         {
             this.info2Text.text = string.Format("今日<color=#03CF00>VIP.{0}</color>上限：<color=#03CF00>{1}</color>/{2}", new object[]
             {
@@ -156,7 +156,7 @@ public class GuildContriPanel : PanelBase
         this.info2Text.text = string.Format("今日<color=#03CF00>VIP.{0}</color>上限：<color=#03CF00>{1}</color>/{2}", new object[]
         {
             Singleton<VipManager>.Instance.VipInfo.VipLevel,
-            Singleton<PlayerManager>.Instance.GetItemCountById(102),
+            Singleton<PlayerManager>.Instance.GetItemCountById(CurrencyType.YUANBAO),
             Singleton<VipProvider>.Instance.GetConfById(Singleton<VipManager>.Instance.VipInfo.VipLevel).guild_yuanbao * guildContriYuanbaoInfo[0]
         });
     }
