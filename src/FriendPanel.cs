@@ -117,6 +117,7 @@ public class FriendPanel : PanelBase
         }
         else
         {
+            btnSend.GetComponent<UnityEngine.UI.Button>().interactable = true;
             CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(btnSend, "Text").text = "赠送爱心";
             CommonGameObject.GetChildComponent<UnityEngine.UI.Text>(btnSend, "Text").color = Color.green;
             AddButtonClick<long>(btnSend, OnFriendSendHeartClick, friend.Id);
@@ -402,14 +403,12 @@ public class FriendPanel : PanelBase
     {
         UnityEngine.UI.InputField inputField = CommonGameObject.GetChildComponent<UnityEngine.UI.InputField>(objs[1],"InputField");
 
-        // Only an empty field is caught here; long.Parse throws on text that is not a number.
-        if(inputField.text.Equals(""))
+        // An empty field or text that is not a number asks for the id again.
+        if(inputField.text.Equals("") || !long.TryParse(inputField.text, out long id))
         {
             GameUtil.ShowUIMessage("请输入ID");
             return;
         }
-
-        long id = long.Parse(inputField.text);
 
         var pb = new PBLong();
 

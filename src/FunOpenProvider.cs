@@ -4,8 +4,8 @@ using UnityEngine;
 using System.Linq;
 
 /// <summary>
-/// Holds the feature unlock table. Each row may require a player level, a menpai level and a main
-/// id.
+/// Holds the feature unlock table. Each row may require a player level, a menpai level, a VIP level
+/// and a main id.
 /// </summary>
 public class FunOpenProvider : Singleton<FunOpenProvider>
     {
@@ -109,6 +109,14 @@ public class FunOpenProvider : Singleton<FunOpenProvider>
             }
             // Compares against the player's menpai level.
             if (funOpenCfg.menpai_level > 0 && PlayerManager.Instance.GetMenpaiLevel () < funOpenCfg.menpai_level)
+            {
+                if (isShowMessage)
+                {
+                    GameUtil.ShowUIMessage (funOpenCfg.tip_info);
+                }
+                return false;
+            }
+            if (funOpenCfg.vip_level > 0 && VipManager.Instance.VipInfo.VipLevel < funOpenCfg.vip_level)
             {
                 if (isShowMessage)
                 {

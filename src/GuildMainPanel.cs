@@ -425,8 +425,8 @@ public class GuildMainPanel : PanelBase
         GameObject target = CommonGameObject.GetChild(objs[1],"item2/target");
        
           UpdateGuildMillLevelAdd(comp,level);
-          // The right-hand side previews the next level. At level 9 it asks for level 10, which
-          // shows the max-level text and needs no config.
+          // The right-hand side previews the next level. At level 9 or 10 it asks for level 10 or
+          // 11, which shows the max-level text and needs no config.
           UpdateGuildMillLevelAdd(target,level+1);
         //exp
         Slider expComp = CommonGameObject.GetChildComponent<Slider>(objs[1], "item2/exp");
@@ -452,8 +452,9 @@ public class GuildMainPanel : PanelBase
        Text lv = CommonGameObject.GetChildComponent<Text>(obj, "lv");
        Text count = CommonGameObject.GetChildComponent<Text>(obj, "count");
        Text add = CommonGameObject.GetChildComponent<Text>(obj, "add");
-       // At the cap no config is read, and all three labels show the max-level text.
-       if(level ==  10){
+       // At the cap, or past it for the next-level preview, no config is read, and all three
+       // labels show the max-level text.
+       if(level >=  10){
             
             lv.text = "已满级";
             count.text = "已满级";

@@ -68,7 +68,8 @@ public class VipPanel : PanelBase
         }
         // The title row goes first so it sits above the perk rows in the list.
         AddPrivilegeInfo($"<size=25><b>【VIP<color=#009600>{currentLevel}级</color>拥有的特权：】</b></size>");
-        // Perks with a count of 0 are left out, so lower tiers show shorter lists.
+        // Perks with a count of 0 are left out, so lower tiers show shorter lists; a boss_times of
+        // 0 means no limit and is listed as such.
         if (vipConf.fast_times > 0)
         {
             AddPrivilegeInfo($"快速战斗<color=#009600>{vipConf.fast_times}</color>次");
@@ -96,6 +97,10 @@ public class VipPanel : PanelBase
         if (vipConf.boss_times > 0)
         {
             AddPrivilegeInfo($"BOSS挑战可购买<color=#009600>{vipConf.boss_times}</color>次");
+        }
+        else
+        {
+            AddPrivilegeInfo("BOSS挑战<color=#009600>不限</color>次数");
         }
         if (vipConf.arena_times > 0)
         {

@@ -179,9 +179,10 @@ public class GuildTests
     }
 
     /// <summary>
-    /// The mill: its info fills the levels and three orders; a donation, starting the second order, raising
-    /// the first by one star and the third to five stars, taking new orders and the mill rank each send the
-    /// clicked order and show the reply; the orders' reset counts down from the login's remaining time.
+    /// The mill: its info fills the levels and three orders; a donation (one to the top level shows it full),
+    /// starting the second order, raising the first by one star and the third to five stars, taking new orders and
+    /// the mill rank each send the clicked order and show the reply; the orders' reset counts down from the login's
+    /// remaining time.
     /// </summary>
     [Fact]
     public void MillDonateAndRunOrders()
@@ -203,6 +204,10 @@ public class GuildTests
         Assert.Equal(1, ((PBInt)session.Server.WaitForRequest("GuildMillContri").Message).Value);
         screen = session.WaitFor(mill + "exp/Text \"15万/20万\"");
         Assert.Contains("message(Clone)/Text \"捐献成功！\"", screen);
+        session.Server.MergeScript(new JsonObject { ["GuildMillContri"] = Reply("GuildMillContri", "PBPairGainLose", "{\"key\":10,\"value\":0,\"gainLose\":{\"resChange\":[{\"key\":101,\"value\":0}]}}") });
+        session.Run("click " + mill + "btnSend");
+        session.Server.WaitForRequest("GuildMillContri", 2);
+        Assert.Contains(mill + "target/lv \"已满级\"", session.WaitFor(mill + "exp/Text \"已满级\""));
 
         session.Server.MergeScript(new JsonObject { ["GuildMillMissionBegin"] = Reply("GuildMillMissionStart", "PBPair", "{\"key\":2,\"value\":1700000000}") });
         session.Run("click " + orders + "#2/btnStart");

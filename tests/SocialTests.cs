@@ -91,8 +91,9 @@ public class SocialTests
     }
 
     /// <summary>
-    /// Friends: hearts sent and collected, a recommended player asked, a pushed request accepted and another
-    /// refused, a friend's info pushed and a friend deleted through the prompt; each reply redraws the lists.
+    /// Friends: hearts sent and collected, a recommended player asked (an id that is not a number is asked for
+    /// again), a pushed request accepted and another refused, a friend's info pushed and a friend deleted through the
+    /// prompt; each reply redraws the lists, and a recycled row can send a heart again.
     /// </summary>
     [Fact]
     public void FriendsGiftsRequestsAndDelete()
@@ -122,6 +123,9 @@ public class SocialTests
         session.Run("click FriendView/content/obj2/list/Viewport/Content/item(Clone)/btnApply");
         Assert.Equal(20005, ((PBLong)session.Server.WaitForRequest("FriendApply").Message).Value);
         session.WaitFor("\"已申请\"");
+        // The empty field (made by the first click) and a name in it both ask for the id.
+        screen = session.Run("click FriendView/content/obj2/btnApply\ninput FriendView/content/obj2/InputField 王五\nclick FriendView/content/obj2/btnApply\nwait 0.3\nscreen");
+        Assert.Equal(2, screen.Count(l => l == "message(Clone)/Text \"请输入ID\""));
 
         session.Run("click FriendView/content/btns/btn3");
         session.Server.MergeScript(new JsonObject { ["FriendApplyRes"] = Reply("FriendAdd", "PBFriendItem", "{\"id\":20002,\"name\":\"李四\",\"level\":3}") });
@@ -151,6 +155,10 @@ public class SocialTests
         Assert.Equal(20001, ((PBLong)session.Server.WaitForRequest("FriendDelete").Message).Value);
         screen = session.WaitFor("好友数量：<color=#00FF00>1/30</color>");
         Assert.DoesNotContain(screen, l => l.Contains("张三"));
+        // 李四's row is the one recycled from 张三's, whose send button was disabled.
+        session.Server.MergeScript(new JsonObject { ["FriendSendGift"] = Reply("FriendSendGift", "PBLong", "{\"value\":20002}") });
+        session.Run("click " + friends + "20002/btnSend");
+        Assert.Equal(20002, ((PBLong)session.Server.WaitForRequest("FriendSendGift", 2).Message).Value);
     }
 
     /// <summary>
