@@ -155,9 +155,9 @@ public class DungeonTests
         Assert.Contains("TowerView/tower/list/item4/btnGo", screen);
 
         session.Click("TowerView/tower/btnReset", false);
-        screen = session.Click("PromptView/content/btnOK");
+        session.Click("PromptView/content/btnOK");
         session.Server.WaitForRequest("TowerReset");
-        Assert.Contains("message(Clone)/Text \"重置成功\"", screen);
+        screen = session.WaitFor("message(Clone)/Text \"重置成功\"");
         Assert.Contains("TowerView/tower/list/item1/btnGo", screen);
         Assert.Contains("TowerView/tower/btnReset/cost \"元宝:100\"", screen);
 
